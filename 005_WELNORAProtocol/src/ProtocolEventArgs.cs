@@ -1,0 +1,9 @@
+namespace WELNORA.Protocol
+{
+    /// <summary>
+    /// Carries no data.
+    /// </summary>
+    public class ProtocolEventArgs
+    {
+    }
+}

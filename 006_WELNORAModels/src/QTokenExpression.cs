@@ -1,0 +1,28 @@
+using System;
+
+namespace WELNORA.Models
+{
+    public class QTokenExpression : IExpression
+    {
+        private Char charSplit;
+        public QTokenExpression()
+        {
+            charSplit = ';';
+        }
+        /// <summary>
+        /// Makes one token per ';'-separated piece; a trailing ';' yields an empty token.
+        /// </summary>
+        public void Execute(QContext context)
+        {
+            string strCmd = context.strCmd;
+            string[] strAry = strCmd.Split(charSplit);
+            foreach (string s in strAry)
+            {
+                QToken cmd = new QToken();
+                cmd.strCmd = s;
+                context.Tokens.Add(cmd);
+            }
+        }
+
+    }
+}

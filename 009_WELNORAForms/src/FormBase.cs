@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using WELNORA.BLL;
+using WELNORA.Common;
+using WELNORA.Dialogs;
+using WELNORA.Module;
+using WELNORA.Models;
+
+namespace WELNORA.Forms {
+	/// <summary>
+	/// Requires mediator to be assigned before ProgressDialog is called.
+	/// </summary>
+	public class FormBase : Form {
+		public AbstractMediator mediator = null;
+
+		public Dictionary<string, string[]> DriveTypes;
+		public EventHandler Callback = null;
+		public Dictionary<string, ModuleBase> Modules = new Dictionary<string, ModuleBase>();
+		public Dictionary<string, Controls.ControlBase> Switchs = new Dictionary<string, Controls.ControlBase>();
+		
+
+		public void ExecuteAction(Action action, string message) {
+				HHH param = new HHH();
+				param.Action = action;
+				param.Message = message;
+				new Thread(new System.Threading.ParameterizedThreadStart(ExecuteActionThread)) { IsBackground = true }.Start(param);
+			}
+
+		/// <summary>
+		/// Runs on a background thread, so the message box has no owner window and does not block
+		/// the form. If the action throws, the exception is unhandled on this thread and the
+		/// message is never shown.
+		/// </summary>
+		private void ExecuteActionThread(object obj) {
+				var p = obj as HHH;
+				p.Action.Invoke();
+				MessageBox.Show(p.Message);
+			}
+
+		/// <summary>
+		/// Search work type holds only while the modal dialog is open; ShowDialog blocks until it
+		/// closes, then resets to None.
+		/// </summary>
+		protected virtual void ProgressDialog(int milliSecond) {
+			mediator.SetWorkType(WELNORA.BLL.WorkType.Search);
+			var progress = new WELNORA.Dialogs.ProgressDialog(milliSecond);
+			progress.ShowDialog();
+			mediator.SetWorkType(WELNORA.BLL.WorkType.None);
+		}
+	}
+}

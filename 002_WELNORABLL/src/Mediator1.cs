@@ -41,6 +41,7 @@ namespace WELNORA.BLL
         {
             this.SerialState = new InitState();
             this.protocol = new WELNORA.Protocol.Modbus();
+            this.Filter = new Dictionary<ushort, string>();
         }
 
         public static Mediator1 CreateInstance()
@@ -140,9 +141,8 @@ namespace WELNORA.BLL
                 Counter = 0;
                 this.Address = address;
                 this.Type = OP_TYPE.READ_SINGLE;
-                // Result is the state's return value, which RunState and ReadyState always set to
-                // 0, so a failed transfer still returns 0 here; -1 only means the state or Work
-                // did not allow the call.
+                // Result is the state's return value: the protocol's result, or -1 when the state
+                // or Work did not allow the call.
                 int r = this.SerialState.Check(this);
                 value = this.Value;
                 return r;
@@ -323,6 +323,15 @@ namespace WELNORA.BLL
         FAIL = -1,
         IDLE = 0,
         BUSY = 1,
+        // 各处使用的工作名称：进行中的等于 BUSY，结束后的等于 IDLE
+        Search = BUSY,
+        waiting = BUSY,
+        DeviceConfigOperation = BUSY,
+        AcquireData = BUSY,
+        None = IDLE,
+        idle = IDLE,
+        PeriodicAction = IDLE,
+        Polling = IDLE,
     }
 
     /// <summary>

@@ -21,15 +21,16 @@ namespace WELNORA.BLL
                 if (result == 0)
                 {
                     context.SerialState = new RunState();
-                    context.SerialState.Check(context);
+                    return context.SerialState.Check(context);
                 }
             }
             else
             {
                 context.SerialState = new InitState();
             }
-            // Always 0, whether the probe succeeded or not.
-            return 0;
+            // -1 when the probe failed or the port is closed, otherwise the result of the pending
+            // operation.
+            return -1;
         }
 
         

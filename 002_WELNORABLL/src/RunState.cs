@@ -8,8 +8,8 @@ namespace WELNORA.BLL
         public RunState() { }
 
         /// <summary>
-        /// Performs the operation held in the context fields. Any nonzero protocol result drops
-        /// back to ReadyState, yet 0 is always returned.
+        /// Performs the operation held in the context fields and returns the protocol result. Any
+        /// nonzero result drops back to ReadyState.
         /// </summary>
         public int Check(Mediator1 context)
         {
@@ -49,7 +49,7 @@ namespace WELNORA.BLL
             {
                 context.SerialState = new ReadyState();
             }
-            return 0;
+            return Result;
         }
 
        public string GetState()

@@ -20,7 +20,27 @@ namespace WELNORA.Models {
         ClearFlash,
         RegisterType1,
         RegisterType2,
-        RegisterType3
+        RegisterType3,
+        Export,
+        Import,
+        // RegisterModule 发送的名称与 ESS42Form 处理的名称，指向同一操作
+        ReadBasicParam = RegisterType1,
+        ReadSettingParam = RegisterType2,
+        ReadAdvancedParam = RegisterType3,
+        DownloadParameter = SaveParameter,
+        ReadEepromParam = ReadFlash,
+        SaveEepromParam = SaveFlash,
+        ClearEepromParam = ClearFlash,
+        UpdateParam = UpdateFlash,
+        Clear = ReadBasicParam,
+        Clear1 = ReadSettingParam,
+        Save = Export,
+        Load = Import,
+        Read = ReadParameter,
+        Write = DownloadParameter,
+        RestoFactorySet = ClearEepromParam,
+        ReadDown = ReadEepromParam,
+        WriteDown = SaveEepromParam
     }
 
     /// <summary>
@@ -92,7 +112,9 @@ namespace WELNORA.Models {
      public enum LayoutType
      {
          Horizontal,
-         Vertical
+         Vertical,
+         Raw = Horizontal,
+         Single = Vertical
      }
 
     public enum ResultType

@@ -87,7 +87,8 @@ namespace WELNORA.Models
 
     public enum AxisY
     {
-        Primary, Secondary
+        Primary, Secondary,
+        Left = Primary, Right = Secondary
     }
 
     public enum AxisX

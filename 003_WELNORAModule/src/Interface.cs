@@ -57,7 +57,11 @@ namespace WELNORA.Module
         /// Connect is the default value (zero) of an uninitialized OperateType.
         /// </summary>
         Connect,
-        Disconnect
-
+        Disconnect,
+        CONNECT = Connect,
+        Open = Connect,
+        CLOSE = Disconnect,
+        Close = Disconnect,
+        DISCONNECT = Disconnect
     }
 }

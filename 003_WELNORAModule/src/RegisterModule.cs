@@ -1241,9 +1241,7 @@ namespace WELNORA.Module
                 object visiblevalue = dgvRegister.Rows[i].Cells[VisibleIndex].Value;
                 if (visiblevalue.ToString().ToUpper() == "FALSE" && !PublicInfo.Alpha) continue;
                 string strName = dgvRegister.Rows[i].Cells[NameIndex].Value.ToString();
-                // The value is matched by name across the whole list passed in, not only the list
-                // filtered to this module.
-                ushort value = (ushort)Convert.ToInt32(list.Where(m => m.Name == strName).FirstOrDefault().Value);
+                ushort value = (ushort)Convert.ToInt32(listtmp.Where(m => m.Name == strName).FirstOrDefault().Value);
                 dgvRegister.Rows[i].Cells[SetValueIndex].Value = value.ToString();
                 dgvRegister.Rows[i].Cells[CurValueIndex].Value = value.ToString();
             }

@@ -11,7 +11,7 @@ using static WELNORA.BLL.MotionBase;
 
 namespace WELNORA.Module
 {
-    public partial class ScopeModule_Servo : ModuleBase, IModule
+    public partial class ScopeModule_Servo : ScopeModule_TEST, IModule
     {
         private void RealTimeScope()
         {

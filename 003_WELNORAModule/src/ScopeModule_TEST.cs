@@ -21,7 +21,7 @@ namespace WELNORA.Module
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem 导出数据ToolStripMenuItem;
         private SaveFileDialog saveFileDialog1;
-        private WELNORA.Controls.ChartControl2 chartControl1;
+        protected WELNORA.Controls.ChartControl2 chartControl1;
         private Panel panel6;
         private WELNORA.Controls.ColorComboBox cmbChannel4Color;
         private Label label6;

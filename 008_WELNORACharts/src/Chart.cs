@@ -493,9 +493,8 @@ namespace WELNORA.Charts
 
         public double[] GetCurveData(int index)
         {
-            // The index counts channel columns in a row, but the bound check uses the number of
-            // axis groups.
-            if (!(Count > index))
+            // The index counts channel columns in a row, so it is bounded by the number of waves.
+            if (!(Waves.Count > index))
                 return new double[0];
             // Returns the index column from every stored row, oldest first.
             return Curves.Select(m => m[index]).ToArray();

@@ -89,10 +89,13 @@ namespace WELNORA.Charts
                 Curves.RemoveRange(0, Curves.Count - Chart.MAX_COUNT);
 
             // After new data the view snaps to the newest SHOW_COUNT rows, so any zoom is dropped;
-            // fewer rows show from 0.
+            // fewer rows show from 0. The zoom stack restarts from this view, so a selection is
+            // taken relative to the rows on screen.
             StartX = Curves.Count < Chart.SHOW_COUNT ? 0 : Curves.Count - Chart.SHOW_COUNT;
             EndX = Curves.Count;
             CountX = EndX - StartX;
+            Scales.Clear();
+            Scales.Add(new double[2] { StartX * 1.0 / Curves.Count, 1 });
 
             CalculatingCurve();
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using WELNORA.Models.DriverManage;
+using static WELNORA.Models.DriverManage;
 using WELNORA.Common;
 using WELNORA.Models;
 using WELNORA.ErrorManage2;
@@ -225,7 +225,7 @@ namespace WELNORA.Forms
             GlobalHelper.WriteSettings("FormText", cnName);
             GlobalHelper.WriteSettings("TypeIndex", i.ToString());
             GlobalHelper.WriteSettings("DefaultFile", paramPath);
-            GlobalHelper.WriteSettings("PA-Visible", Driver.Infos[groupName].PA_Visible);
+            GlobalHelper.WriteSettings("PA_Visible", Driver.Infos[groupName].PA_Visible);
             this.DialogResult = DialogResult.OK;
         }
 

@@ -12,7 +12,7 @@ using WELNORA.Common;
 using WELNORA.Controls;
 using WELNORA.Dialogs;
 using WELNORA.Models;
-using WELNORA.Models.DriverManage;
+using static WELNORA.Models.DriverManage;
 using WELNORA.Module;
 using Action = System.Action;
 
@@ -1217,7 +1217,7 @@ namespace WELNORA.Forms
             this.serialModule1.Location = new System.Drawing.Point(0, 0);
             this.serialModule1.Name = "serialModule1";
             this.serialModule1.Size = new System.Drawing.Size(325, 64);
-            this.serialModule1.State = 1;
+            this.serialModule1.State = (WELNORA.Module.ModuleState)1;
             this.serialModule1.TabIndex = 0;
             this.serialModule1.Type = WELNORA.Models.LayoutType.Raw;
             // 

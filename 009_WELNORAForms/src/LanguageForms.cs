@@ -11,7 +11,7 @@ using WELNORA.Module;
 using WELNORA.Dialogs;
 using WELNORA.Forms;
 using WELNORA.Models.CommModels;
-using WELNORA.Models.DriverManage;
+using static WELNORA.Models.DriverManage;
 using WELNORA.BLL.Devices.Commmunication;
 
 namespace WELNORA.Forms

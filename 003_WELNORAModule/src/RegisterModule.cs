@@ -399,6 +399,7 @@ namespace WELNORA.Module
                         if (dt.Rows[j]["参数类型"].ToString() != ParamType) continue;
                         if (o.ToString() != dt.Rows[j]["上位机参数"].ToString()) continue;
                         dgvRegister.Rows[i].Cells[SetValueIndex].Value = dt.Rows[j]["设置值"].ToString();
+                        DisplayCellColor(i);
                         break;
                     }
 

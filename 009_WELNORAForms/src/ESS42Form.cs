@@ -159,6 +159,11 @@ namespace WELNORA.Forms
             }
         }
 
+        protected override void ShowMessage(object sender, EventArgs e)
+        {
+            messageModule1.ShowMessage(sender, e);
+        }
+
         public override void LanguageChanged()
         {
             LanguageHelper.ForeachAllControls(this);

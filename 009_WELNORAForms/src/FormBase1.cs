@@ -235,6 +235,8 @@ namespace WELNORA.Forms
                 return;
             if (!mediator.Open())
             {
+                if (Callback != null)
+                    Callback(this, new MessageArgs(GetLanguageText("ConnectFailure")));
             }
         }
 
@@ -553,7 +555,8 @@ namespace WELNORA.Forms
                 }
                 if (PublicInfo.DataRefresh)
                 {
-                    DriveDataRefresh();
+                    // The labels belong to the UI thread.
+                    Invoke(new Action(DriveDataRefresh));
                 }
             }
         }

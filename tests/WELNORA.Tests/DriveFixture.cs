@@ -46,6 +46,15 @@ namespace WELNORA.Tests
             }
         }
 
+        /// <summary>
+        /// The drive stops answering; the line (socat) stays.
+        /// </summary>
+        public void StopDrive()
+        {
+            drive.Kill();
+            drive.WaitForExit();
+        }
+
         public void Dispose()
         {
             foreach (Process process in new[] { drive, socat }.Where(p => !p.HasExited))

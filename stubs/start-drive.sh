@@ -2,7 +2,8 @@
 # Starts the drive stand-in (stubs/Drive) on one end of a socat pty pair and prints the port name
 # to give the program (select it in the serial module, or type it).
 #   stubs/start-drive.sh [--can] [register file]   a path or a file of stubs/Drive: ESS42.txt
-#                                                  (default, ESS42Form) or MSS3.txt (MSS3Form)
+#                                                  (default, ESS42Form), MSS3.txt (MSS3Form), BUS.txt
+#                                                  (bus drives) or --can SSD2505PC.txt (CAN bus drives)
 #   stubs/start-drive.sh stop
 # The program needs the pty shim preloaded: LD_PRELOAD=<repo>/stubs/pty/libptyshim.so mono WELNORA.Main.exe
 set -e

@@ -9,7 +9,17 @@ INSERT INTO DriverParamTable VALUES
     ('1', 'true', 'ESS42', 'ESS42', 'ESS42闭环步进驱动器', 'WELNORA.Forms.ESS42Form', ' V1.0', '8',
      '80', '-1', '81', '82', '83', '84', '85', '87', '89', 'ESS42.db', 'False', '-1'),
     ('2', 'true', 'MSS3', 'MS-S3', 'MS-S3步进驱动器', 'WELNORA.Forms.MSS3Form', ' V1.0', '1',
-     '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', 'MSS3.csv', 'False', '-1');
+     '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', 'MSS3.csv', 'False', '-1'),
+    ('3', 'true', 'BUS1', 'BUS-PR', '总线步进驱动器(PR)', 'WELNORA.Forms.BUS1Form', ' V1.0', '2',
+     '-1', '-1', '81', '82', '-1', '-1', '-1', '-1', '-1', 'BUS.csv', 'False', '-1'),
+    ('4', 'true', 'BUS2', 'BUS-PR2', '总线闭环步进驱动器(PR)', 'WELNORA.Forms.BUS1Form2', ' V1.0', '2',
+     '-1', '-1', '81', '82', '-1', '-1', '-1', '-1', '-1', 'BUS2.csv', 'False', '-1'),
+    ('5', 'true', 'YKD2405PE', 'YKD2405PE', '总线步进驱动器(PE)', 'WELNORA.Forms.YKD2405PE', ' V1.0', '2',
+     '-1', '-1', '81', '82', '-1', '-1', '-1', '-1', '-1', 'YKD2405PE.csv', 'False', '-1'),
+    ('6', 'true', 'SSD2505PC', 'SSD2505PC', 'CAN总线闭环步进驱动器(PC)', 'WELNORA.Forms.SSD2505PC', ' V1.0', '2',
+     '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', 'SSD2505PC.csv', 'False', '-1'),
+    ('7', 'true', 'YKD2405PC', 'YKD2405PC', 'CAN总线步进驱动器(PC)', 'WELNORA.Forms.YKD2405PC', ' V1.0', '2',
+     '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', 'YKD2405PC.csv', 'False', '-1');
 
 -- LanguageTable: name = form name or form.control path (LanguageHelper), or a fixed lookup key.
 CREATE TABLE LanguageTable (name TEXT, textcn TEXT, texten TEXT, form TEXT, type TEXT);
@@ -18,8 +28,8 @@ INSERT INTO LanguageTable VALUES
     ('DriverForm.label1', '驱动器类型：', 'Drive type:', 'DriverForm', 'System.Windows.Forms.Label'),
     ('DriverForm.button1', '确定', 'OK', 'DriverForm', 'System.Windows.Forms.Button'),
     ('DriverForm.button2', '取消', 'Cancel', 'DriverForm', 'System.Windows.Forms.Button'),
-    ('DriverForm.comboBox1', 'ESS42闭环步进驱动器|MS-S3步进驱动器',
-     'ESS42 closed-loop stepper drive|MS-S3 stepper drive', 'DriverForm', 'System.Windows.Forms.ComboBox'),
+    ('DriverForm.comboBox1', 'ESS42闭环步进驱动器|MS-S3步进驱动器|总线步进驱动器(PR)|总线闭环步进驱动器(PR)|总线步进驱动器(PE)|CAN总线闭环步进驱动器(PC)|CAN总线步进驱动器(PC)',
+     'ESS42 closed-loop stepper drive|MS-S3 stepper drive|Bus stepper drive (PR)|Bus closed-loop stepper drive (PR)|Bus stepper drive (PE)|CAN bus closed-loop stepper drive (PC)|CAN bus stepper drive (PC)', 'DriverForm', 'System.Windows.Forms.ComboBox'),
     ('ESS42Form', 'ESS42闭环步进驱动器', 'ESS42 Closed-loop Stepper Drive', 'ESS42Form', 'WELNORA.Forms.ESS42Form'),
     ('SSD1Form.statusStrip1.txtVersionNo', '驱动器版本号：', 'Version: ', 'SSD1Form', 'System.Windows.Forms.ToolStripStatusLabel'),
     ('SSD1Form.statusStrip1.txtDriverType', '驱动器类型：', 'Drive type: ', 'SSD1Form', 'System.Windows.Forms.ToolStripStatusLabel'),
@@ -43,5 +53,6 @@ INSERT INTO LanguageTable VALUES
     ('RegisterModule.Write', '写入', 'Write', 'RegisterModule', 'System.String'),
     ('RegisterModule.StateSuccess', ' 成功', ' succeeded', 'RegisterModule', 'System.String'),
     ('RegisterModule.StateFailure', ' 失败', ' failed', 'RegisterModule', 'System.String'),
+    ('RunState', '停止|运行|报警', 'Stopped|Running|Alarm', 'MonitorModule', 'System.String'),
     ('ScopeModule.SelectChannelTip', '请选择通道！', 'Please select the channels!', 'ScopeModule', 'System.String'),
     ('ScopeModule.SelectNumberTip', '请选择采样数量！', 'Please select the sample count!', 'ScopeModule', 'System.String');

@@ -68,17 +68,18 @@ namespace WELNORA.Module
                                 }
                                 else
                                 {
-                                    // The single 16-bit register is read as signed, so 0xFFFF
+                                    // A 16-bit object arrives in the low word (CANBus splits the
+                                    // reply high word first) and is read as signed, so 0xFFFF
                                     // shows as -1.
-                                    tempstr = ((short)chload[0]).ToString();
+                                    tempstr = ((short)chload[1]).ToString();
                                 }
                                 dataGridViewEx1.Rows[i].Cells["status"].Value = tempstr;
                             }
                             else
                             {
-                                // The register value indexes the '|'-separated text list; a value
-                                // past its end throws, which stops the rest of this pass.
-                                string tempstr = langArray[chload[0]];
+                                // The value (low word) indexes the '|'-separated text list; a
+                                // value past its end throws, which stops the rest of this pass.
+                                string tempstr = langArray[chload[1]];
                                 dataGridViewEx1.Rows[i].Cells["status"].Value = tempstr;
                             }
                         }

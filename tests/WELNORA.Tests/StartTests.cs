@@ -33,7 +33,7 @@ namespace WELNORA.Tests
                 ((Button)driverForm.Controls["button1"]).PerformClick();
             });
 
-            Assert.Equal(new[] { "ESS42 closed-loop stepper drive", "MS-S3 stepper drive" }, items);
+            Assert.Equal(new[] { "ESS42 closed-loop stepper drive", "MS-S3 stepper drive" }, items.Take(2));
             Assert.Equal(1, restored);
             Assert.Equal("0", GlobalHelper.ReadSettings("TypeIndex"));
             Assert.Equal("WELNORA.Forms.ESS42Form", GlobalHelper.ReadSettings("FullName"));
@@ -50,10 +50,10 @@ namespace WELNORA.Tests
         }
 
         /// <summary>
-        /// Runs Program.Main on an STA thread. A timer gives DriverForm to answer once, and closes
-        /// any other window that opens (the drive window, returned), so Main ends.
+        /// Runs Program.Main on an STA thread. A timer gives DriverForm (or BUS1Select) to answer
+        /// once, and closes any other window that opens (the drive window, returned), so Main ends.
         /// </summary>
-        private static Form RunProgram(Action<Form> answer)
+        internal static Form RunProgram(Action<Form> answer)
         {
             Form window = null;
             Exception error = null;
@@ -65,7 +65,7 @@ namespace WELNORA.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                     {
-                        if (form is DriverForm)
+                        if (form is DriverForm || form is BUS1Select)
                         {
                             if (!answered)
                             {

@@ -9,7 +9,9 @@ INSERT INTO DriverParamTable VALUES
     ('1', 'true', 'ESS42', 'ESS42', 'ESS42闭环步进驱动器', 'WELNORA.Forms.ESS42Form', ' V1.0', '8',
      '80', '-1', '81', '82', '83', '84', '85', '87', '89', 'ESS42.db', 'False', '-1'),
     ('2', 'true', 'MSS3', 'MS-S3', 'MS-S3步进驱动器', 'WELNORA.Forms.MSS3Form', ' V1.0', '1',
-     '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', 'MSS3.csv', 'False', '-1');
+     '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', 'MSS3.csv', 'False', '-1'),
+    ('3', 'true', 'TESTForm1', 'TEST', '测试软件', 'WELNORA.Forms.TESTForm1', ' V1.0', '5',
+     '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '', 'False', '-1');
 
 -- LanguageTable: name = form name or form.control path (LanguageHelper), or a fixed lookup key.
 CREATE TABLE LanguageTable (name TEXT, textcn TEXT, texten TEXT, form TEXT, type TEXT);
@@ -18,9 +20,10 @@ INSERT INTO LanguageTable VALUES
     ('DriverForm.label1', '驱动器类型：', 'Drive type:', 'DriverForm', 'System.Windows.Forms.Label'),
     ('DriverForm.button1', '确定', 'OK', 'DriverForm', 'System.Windows.Forms.Button'),
     ('DriverForm.button2', '取消', 'Cancel', 'DriverForm', 'System.Windows.Forms.Button'),
-    ('DriverForm.comboBox1', 'ESS42闭环步进驱动器|MS-S3步进驱动器',
-     'ESS42 closed-loop stepper drive|MS-S3 stepper drive', 'DriverForm', 'System.Windows.Forms.ComboBox'),
+    ('DriverForm.comboBox1', 'ESS42闭环步进驱动器|MS-S3步进驱动器|测试软件',
+     'ESS42 closed-loop stepper drive|MS-S3 stepper drive|Test rig', 'DriverForm', 'System.Windows.Forms.ComboBox'),
     ('ESS42Form', 'ESS42闭环步进驱动器', 'ESS42 Closed-loop Stepper Drive', 'ESS42Form', 'WELNORA.Forms.ESS42Form'),
+    ('TESTForm1', '测试软件', 'Test Rig', 'TESTForm1', 'WELNORA.Forms.TESTForm1'),
     ('SSD1Form.statusStrip1.txtVersionNo', '驱动器版本号：', 'Version: ', 'SSD1Form', 'System.Windows.Forms.ToolStripStatusLabel'),
     ('SSD1Form.statusStrip1.txtDriverType', '驱动器类型：', 'Drive type: ', 'SSD1Form', 'System.Windows.Forms.ToolStripStatusLabel'),
     ('SSD1Form.statusStrip1.txtDriverModel', '驱动器型号：', 'Drive model: ', 'SSD1Form', 'System.Windows.Forms.ToolStripStatusLabel'),

@@ -298,8 +298,8 @@ namespace WELNORA.Module
                                             chartControl1.SeriesAddPoint(1, vValue);
                                             chartControl1.SeriesAddPoint(2, pValue2);
                                             chartControl1.SeriesAddPoint(3, vValue2);
-                                            chartControl1.SeriesAddPoint(4, pValue - pValue2);
-                                            chartControl1.SeriesAddPoint(5, vValue - vValue2);
+                                            chartControl1.SeriesAddPoint(4, pValue - vValue);
+                                            chartControl1.SeriesAddPoint(5, pValue2 - vValue2);
 
                                         }));
                                         // index counts accepted frames from 1, so the loop stops

@@ -82,9 +82,10 @@ namespace WELNORA.Forms
             {
                 Button btn = sender as Button;
 
-                // A trailing backslash is kept so file names can be appended directly; the same
-                // form is stored in Setup.ini.
-                string SaveName = folderBrowserDialog1.SelectedPath + @"\";
+                // One trailing separator is kept so file names can be appended directly (the dialog
+                // may hand back the stored path with its separator); the same form is stored in
+                // Setup.ini.
+                string SaveName = folderBrowserDialog1.SelectedPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
 
                 ini.WriteString("TASK", "ExportPath", SaveName);
 
@@ -111,7 +112,7 @@ namespace WELNORA.Forms
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
                 TRTestForm_Servo frm = new TRTestForm_Servo("转矩输出测试", true);
-                frm.ExportPath = folderBrowserDialog1.SelectedPath + @"\";
+                frm.ExportPath = folderBrowserDialog1.SelectedPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
                 ini.WriteString("TASK", "ExportPath", frm.ExportPath);
 
                 frm.Callback += scopeModule_NEW11.Controller;
@@ -132,7 +133,7 @@ namespace WELNORA.Forms
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
                 PRTestForm frm = new PRTestForm("定位精度测试", true);
-                frm.ExportPath = folderBrowserDialog1.SelectedPath + @"\";
+                frm.ExportPath = folderBrowserDialog1.SelectedPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
                 ini.WriteString("TASK", "ExportPath", frm.ExportPath);
 
                 frm.Callback += scopeModule_NEW11.Controller;

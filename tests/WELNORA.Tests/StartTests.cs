@@ -33,7 +33,7 @@ namespace WELNORA.Tests
                 ((Button)driverForm.Controls["button1"]).PerformClick();
             });
 
-            Assert.Equal(new[] { "ESS42 closed-loop stepper drive", "MS-S3 stepper drive" }, items);
+            Assert.Equal(new[] { "ESS42 closed-loop stepper drive", "MS-S3 stepper drive", "Test rig" }, items);
             Assert.Equal(1, restored);
             Assert.Equal("0", GlobalHelper.ReadSettings("TypeIndex"));
             Assert.Equal("WELNORA.Forms.ESS42Form", GlobalHelper.ReadSettings("FullName"));

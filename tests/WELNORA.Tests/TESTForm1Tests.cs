@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using WELNORA.BLL;
+using WELNORA.Common;
+using WELNORA.Forms;
+using Xunit;
+
+namespace WELNORA.Tests
+{
+    /// <summary>
+    /// The test rig as a user works it: the motion module on the card stand-in, and a test
+    /// procedure run against the drive stand-in (TESTForm1.txt) through the servo scope. A timer
+    /// answers the folder dialog with OK (the folder Setup.ini holds).
+    /// </summary>
+    public sealed class TESTForm1Tests : IDisposable
+    {
+        private readonly DriveFixture drive = new DriveFixture("TESTForm1.txt", false);
+        private readonly string export = Path.Combine(Path.GetTempPath(), "welnora-export-" + Guid.NewGuid().ToString("N"));
+        private readonly string setup = AppDomain.CurrentDomain.BaseDirectory + "Setup.ini";
+        private readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+        private readonly TESTForm1 form;
+
+        public TESTForm1Tests()
+        {
+            GlobalHelper.WriteSettings("FullName", "WELNORA.Forms.TESTForm1");
+            GlobalHelper.WriteSettings("Language", "textcn");
+            GlobalHelper.WriteSettings("RequestNumber", "5000");
+            PublicInfo.InitPublicInfo();
+            typeof(AbstractMediator).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Directory.CreateDirectory(export);
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Namespace != "WELNORA.Forms").ToArray())
+                    Buttons(f).FirstOrDefault(b => b.Text == "OK")?.PerformClick();
+            };
+            answer.Start();
+            form = new TESTForm1();
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.OfType<DRTestForm>().ToArray())
+                f.Close();
+            form.Close();
+            form.mediator.Close();
+            answer.Dispose();
+            form.Dispose();
+            drive.Dispose();
+            Directory.Delete(export, true);
+            File.Delete(setup);
+        }
+
+        [Fact]
+        public void TheMotionModuleMovesTheAxisAndReadsItBack()
+        {
+            Find<CheckBox>("chkSample").Checked = false;
+            Find<NumericUpDown>("numPulse").Value = 2500;
+            Find<NumericUpDown>("numSpeed").Value = 100000;
+            Find<Button>("btnClearPos").PerformClick();
+            Find<Button>("btnMove").PerformClick();
+            Thread.Sleep(200);
+            Find<Button>("btnReadPos").PerformClick();
+            Wait(() => Log().Contains("轴0编码器位置：2500"));
+            Assert.Contains("轴0当前位置：2500", Log());
+        }
+
+        [Fact]
+        public void TheAccelerationTestCapturesIntoTheExportFolderKeptInSetupIni()
+        {
+            new IniFileHelper(setup).WriteString("TASK", "ExportPath", export + "/");
+            Find<ComboBox>("cmbPort").Text = drive.PortName;
+            Find<ComboBox>("cmbBaud").Text = "115200";
+            Find<Button>("btnConnect").PerformClick();
+            Wait(() => PublicInfo.SerialState);
+
+            Find<Button>("btnDRTest1").PerformClick();
+            Form test = Application.OpenForms.OfType<DRTestForm>().Single();
+            Assert.Equal("加速响应时间", test.Text);
+            ((Button)test.Controls["btnStart"]).PerformClick();
+            Wait(() => test.Controls["richTextBox1"].Text.Contains("已导出"));
+
+            Assert.Equal(export + "/", new IniFileHelper(setup).ReadString("TASK", "ExportPath", ""));
+            string csv = Directory.GetFiles(export, "加速响应时间*.csv").Single();
+            Assert.Contains(Path.GetFileName(csv), test.Controls["richTextBox1"].Text);
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal("脉冲给定,脉冲反馈,速度给定,速度反馈,脉冲误差,速度误差", lines[0]);
+            Assert.True(lines.Length > 100);
+            // Each error is its given less its feedback.
+            double[] row = lines[lines.Length / 2].Split(',').Select(double.Parse).ToArray();
+            Assert.Equal(row[0] - row[1], row[4]);
+            Assert.Equal(row[2] - row[3], row[5]);
+            Assert.InRange(row[2], 500, 700);
+        }
+
+        private T Find<T>(string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+
+        private string Log() => Find<Control>("messageModule1").Controls[0].Text;
+
+        private static Button[] Buttons(Control root) => root.Controls.Cast<Control>().SelectMany(c => Buttons(c).Prepend(c as Button)).Where(b => b != null).ToArray();
+
+        private static void Wait(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.True(done());
+        }
+    }
+}

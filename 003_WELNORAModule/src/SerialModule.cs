@@ -160,8 +160,8 @@ namespace WELNORA.Module
         {
             Control[] controls = { lblPort, cmbPort, lblBaud, cmbBaud, lblDataBit, cmbDataBit, lblStopBit, cmbStopBit, lblCheckBit, cmbCheckBit, btnConnect };
             int[] bounds = type == LayoutType.Vertical
-                ? new int[] { 3, 3, 56, 20, 62, 1, 176, 20, 3, 24, 56, 20, 62, 22, 176, 20, 3, 45, 56, 20, 62, 43, 176, 20,
-                    3, 66, 56, 20, 62, 64, 176, 20, 3, 87, 56, 20, 62, 85, 176, 20, 3, 106, 235, 20 }
+                ? new int[] { 3, 3, 56, 20, 62, 1, 176, 20, 3, 23, 56, 20, 62, 21, 176, 20, 3, 43, 56, 20, 62, 41, 176, 20,
+                    3, 63, 56, 20, 62, 61, 176, 20, 3, 83, 56, 20, 62, 81, 176, 20, 3, 102, 235, 23 }
                 : new int[] { 2, 6, 30, 20, 32, 6, 100, 20, 136, 6, 42, 20, 178, 6, 72, 20, 2, 36, 40, 20, 42, 36, 36, 20,
                     82, 36, 40, 20, 122, 36, 36, 20, 162, 36, 40, 20, 202, 36, 48, 20, 256, 4, 66, 56 };
             SuspendLayout();

@@ -19,22 +19,23 @@ namespace WELNORA.Models
         {
             for (int i = 0; i < context.Tokens.Count; i++)
             {
-                // The first "s" token sets TabIndex, is removed, and ends processing, so tokens
-                // after it get no Command.
+                // An "s" token sets TabIndex and is removed; the tokens after it still get their
+                // Command.
                 if(context.Tokens[i].Code.ToLower() == "s")
                 {
                     context.TabIndex = context.Tokens[i].strCmd;
-                    context.Tokens.RemoveAt(i);
-                    return;
+                    context.Tokens.RemoveAt(i--);
+                    continue;
                 }
 
                 try
                 {
                     QCommand cmd = new QCommand();
                     // An empty code keeps a blank QCommand; an unknown code throws
-                    // KeyNotFoundException.
+                    // KeyNotFoundException. Each token gets its own copy, so two tokens of one
+                    // code keep their own values.
                     if (context.Tokens[i].Code != "")
-                        cmd = Commands[context.Tokens[i].Code];
+                        cmd = Commands[context.Tokens[i].Code].Copy();
                     context.Tokens[i].Command = cmd;
                 }
                 catch(Exception ex)

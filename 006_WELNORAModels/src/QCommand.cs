@@ -8,6 +8,17 @@ namespace WELNORA.Models
         public QOperType OperType { get; set; }
         public QParam Param1 { get; set; } = new QParam();
         public QParam Param2 { get; set; } = new QParam();
+
+        /// <summary>
+        /// 复制一份（参数也复制），字典中的定义不被改写
+        /// </summary>
+        public QCommand Copy()
+        {
+            QCommand cmd = (QCommand)MemberwiseClone();
+            cmd.Param1 = new QParam { Value = Param1.Value };
+            cmd.Param2 = new QParam { Value = Param2.Value };
+            return cmd;
+        }
     }
 
     public class QParam

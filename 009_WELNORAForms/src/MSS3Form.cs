@@ -31,7 +31,9 @@ namespace WELNORA.Forms
                 new string[]{"0：到位时，PEND导通","1：到位时，PEND断开"},
             };
 
-            this.InitFormView();
+            // On Load, not here: under Mono a grid bound before its handle exists makes its columns
+            // again when the handle is made, which drops the column settings of ReadCSVTable.
+            this.Load += (s, e) => this.InitFormView();
             serialModule1.Callback += new EventHandler(this.btnConnect_Click);
         }
 

@@ -44,17 +44,23 @@ namespace WELNORA.Common
         }
 
         /// <summary>
-        /// 把 dt 的每一行按列名写入程序库的表（INSERT OR REPLACE，键相同的行被替换）。
+        /// 把 dt 的每一行按列名写入 dbPath 库（缺省为程序库）的表（INSERT OR REPLACE，键相同的行被替换）；
+        /// clear 时先清空该表，即以 dt 的内容替换整张表。已删除的行不写入。
         /// </summary>
-        public static void ReplaceTableData(string tableName, DataTable dt)
+        public static void ReplaceTableData(string tableName, DataTable dt, string dbPath = DbFile, bool clear = false)
         {
             string[] columns = dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray();
             string sql = string.Format("INSERT OR REPLACE INTO [{0}] ([{1}]) VALUES ({2})", tableName,
                 string.Join("],[", columns), string.Join(",", columns.Select((c, i) => "@p" + i)));
-            using (SqliteConnection conn = Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DbFile)))
+            using (SqliteConnection conn = Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dbPath)))
             using (SqliteTransaction tran = conn.BeginTransaction())
             {
-                foreach (DataRow row in dt.Rows)
+                if (clear)
+                {
+                    using (SqliteCommand cmd = new SqliteCommand(string.Format("DELETE FROM [{0}]", tableName), conn, tran))
+                        cmd.ExecuteNonQuery();
+                }
+                foreach (DataRow row in dt.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted))
                 {
                     using (SqliteCommand cmd = new SqliteCommand(sql, conn, tran))
                     {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WELNORA.BLL;
 using WELNORA.Common;
@@ -26,9 +27,10 @@ namespace WELNORA.Tests
             using (var drive = new DriveFixture())
             {
                 PublicInfo.PortName = drive.PortName;
+                // A fresh Modbus singleton: earlier tests leave theirs (a CAN one, or one their
+                // closed windows are still subscribed to).
+                typeof(AbstractMediator).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 AbstractMediator mediator = Mediator.CreateInstance();
-                // Drive windows of earlier tests, closed now, are still subscribed to the singleton.
-                mediator.ObserverStateHandler = mediator.ObserverWorkTypeHandler = null;
                 Assert.True(mediator.Open());
                 var form = new ScriptForm1();
                 form.Show();

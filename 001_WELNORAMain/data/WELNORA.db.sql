@@ -21,7 +21,11 @@ INSERT INTO DriverParamTable VALUES
     ('7', 'true', 'YKD2405PC', 'YKD2405PC', 'CAN总线步进驱动器(PC)', 'WELNORA.Forms.YKD2405PC', ' V1.0', '2',
      '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', '-1', 'YKD2405PC.csv', 'False', '-1'),
     ('8', 'true', 'BLD1', 'BLD1', 'BLD-直流无刷驱动器', 'WELNORA.Forms.BLD1Form', ' V1.0', '0',
-     '-1', '-1', '96', '97', '98', '99', '-1', '-1', '100', 'BLD1.db', 'False', '-1');
+     '-1', '-1', '96', '97', '98', '99', '-1', '-1', '100', 'BLD1.db', 'False', '-1'),
+    ('9', 'true', 'MS2', 'MS2', '混合伺服驱动器(MS2)', 'WELNORA.Forms.MS2xxForm', ' V1.0', '1',
+     '-1', '-1', '96', '97', '98', '99', '100', '102', '104', 'MS2.db', 'False', '-1'),
+    ('10', 'true', 'SSD1', 'SSD1', '闭环步进驱动器', 'WELNORA.Forms.SSD1Form', ' V1.0', '0',
+     '-1', '-1', '96', '97', '98', '99', '100', '102', '104', 'SSD1.db', 'False', '-1');
 
 -- LanguageTable: name = form name or form.control path (LanguageHelper), or a fixed lookup key.
 CREATE TABLE LanguageTable (name TEXT, textcn TEXT, texten TEXT, form TEXT, type TEXT);
@@ -30,10 +34,12 @@ INSERT INTO LanguageTable VALUES
     ('DriverForm.label1', '驱动器类型：', 'Drive type:', 'DriverForm', 'System.Windows.Forms.Label'),
     ('DriverForm.button1', '确定', 'OK', 'DriverForm', 'System.Windows.Forms.Button'),
     ('DriverForm.button2', '取消', 'Cancel', 'DriverForm', 'System.Windows.Forms.Button'),
-    ('DriverForm.comboBox1', 'ESS42闭环步进驱动器|MS-S3步进驱动器|总线步进驱动器(PR)|总线闭环步进驱动器(PR)|总线步进驱动器(PE)|CAN总线闭环步进驱动器(PC)|CAN总线步进驱动器(PC)|BLD-直流无刷驱动器',
-     'ESS42 closed-loop stepper drive|MS-S3 stepper drive|Bus stepper drive (PR)|Bus closed-loop stepper drive (PR)|Bus stepper drive (PE)|CAN bus closed-loop stepper drive (PC)|CAN bus stepper drive (PC)|BLD brushless DC drive', 'DriverForm', 'System.Windows.Forms.ComboBox'),
+    ('DriverForm.comboBox1', 'ESS42闭环步进驱动器|MS-S3步进驱动器|总线步进驱动器(PR)|总线闭环步进驱动器(PR)|总线步进驱动器(PE)|CAN总线闭环步进驱动器(PC)|CAN总线步进驱动器(PC)|BLD-直流无刷驱动器|混合伺服驱动器(MS2)|闭环步进驱动器',
+     'ESS42 closed-loop stepper drive|MS-S3 stepper drive|Bus stepper drive (PR)|Bus closed-loop stepper drive (PR)|Bus stepper drive (PE)|CAN bus closed-loop stepper drive (PC)|CAN bus stepper drive (PC)|BLD brushless DC drive|Hybrid servo drive (MS2)|Closed-loop stepper drive', 'DriverForm', 'System.Windows.Forms.ComboBox'),
     ('ESS42Form', 'ESS42闭环步进驱动器', 'ESS42 Closed-loop Stepper Drive', 'ESS42Form', 'WELNORA.Forms.ESS42Form'),
     ('BLD1Form', 'BLD-直流无刷驱动器', 'BLD Brushless DC Drive', 'BLD1Form', 'WELNORA.Forms.BLD1Form'),
+    ('MS2xxForm', '混合伺服驱动器(MS2)', 'Hybrid Servo Drive (MS2)', 'MS2xxForm', 'WELNORA.Forms.MS2xxForm'),
+    ('SSD1Form', '闭环步进驱动器', 'Closed-loop Stepper Drive', 'SSD1Form', 'WELNORA.Forms.SSD1Form'),
     ('SSD1Form.statusStrip1.txtVersionNo', '驱动器版本号：', 'Version: ', 'SSD1Form', 'System.Windows.Forms.ToolStripStatusLabel'),
     ('SSD1Form.statusStrip1.txtDriverType', '驱动器类型：', 'Drive type: ', 'SSD1Form', 'System.Windows.Forms.ToolStripStatusLabel'),
     ('SSD1Form.statusStrip1.txtDriverModel', '驱动器型号：', 'Drive model: ', 'SSD1Form', 'System.Windows.Forms.ToolStripStatusLabel'),

@@ -1,4 +1,5 @@
 using System;
+using WELNORA.BLL;
 using WELNORA.Common;
 using WELNORA.Models;
 
@@ -19,6 +20,15 @@ namespace WELNORA.Module
             ParamType = paramType;
             StartModule();
             OperateHandler += Operate;
+        }
+
+        /// <summary>
+        /// The window hands the link on before it is shown; the page is read by its own buttons,
+        /// not by RegisterModule's delayed refresh, which needs a window handle.
+        /// </summary>
+        public override void SetMediator(AbstractMediator mediator)
+        {
+            Mediator = mediator;
         }
 
         private void Operate(object sender, EventArgs e)
@@ -47,5 +57,15 @@ namespace WELNORA.Module
     /// </summary>
     public class DemoModule_SSD : DemoModule_MS2
     {
+    }
+
+    /// <summary>
+    /// BLD 运动模式模块：参数表中 ParamType 为"运动参数"的行
+    /// </summary>
+    public class DemoModule_BLD : DemoModule_MS2
+    {
+        public DemoModule_BLD() : base("运动参数")
+        {
+        }
     }
 }

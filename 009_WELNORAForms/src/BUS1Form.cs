@@ -17,6 +17,8 @@ namespace WELNORA.Forms
         public BUS1Form()
         {
             this.InitializeComponent();
+            // BUS1Form2 shares this window; its name keys its own language rows (other registers).
+            Name = GetType().Name;
             registerModule1.OperateHandler += new EventHandler(RegisterCallback);   //参数设置回调函数
             registerModule1.StartModule();
             toolbar = toolBarModule1;
@@ -48,6 +50,11 @@ namespace WELNORA.Forms
                 default:
                     break;
             }
+        }
+
+        public override void LanguageChanged()
+        {
+            LanguageHelper.ForeachAllControls(this);
         }
 
         protected override void 参数编辑ToolStripMenuItem_Click(object sender, EventArgs e)

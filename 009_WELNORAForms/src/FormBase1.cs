@@ -813,12 +813,6 @@ namespace WELNORA.Forms
 
             if (PublicInfo.Alpha)
                 Text += "[内部测试]";
-            // InitDriveInfo and InitVersionNo run before the Tags below are reset, so the prefixes
-            // they write come from the Tags set before this switch. The next read uses the new
-            // language.
-            InitDriveTypes();
-            InitDriveInfo();
-            InitVersionNo();
             txtBusVoltage.Tag = GetLanguageText(txtBusVoltage.Name);
             txtDriverModel.Tag = GetLanguageText(txtDriverModel.Name);
             txtDriverType.Tag = GetLanguageText(txtDriverType.Name);
@@ -828,6 +822,9 @@ namespace WELNORA.Forms
             txtPosition.Tag = GetLanguageText(txtPosition.Name);
             txtReportSpeed.Tag = GetLanguageText(txtReportSpeed.Name);
             txtVersionNo.Tag = GetLanguageText(txtVersionNo.Name);
+            InitDriveTypes();
+            InitDriveInfo();
+            InitVersionNo();
         }
 
         /// <summary>

@@ -689,12 +689,6 @@ namespace WELNORA.Forms
             }
 
             this.LanguageChanged();
-            InitDriveTypes();
-            InitDriveInfo();
-            InitVersionNo();
-            // The label prefixes are refreshed after InitDriveInfo has run, so that call still
-            // sees the previous Tag values. InitVersionNo reads its prefix directly from the
-            // language table.
             txtBusVoltage.Tag = GetLanguageText(txtBusVoltage.Name);
             txtDriverModel.Tag = GetLanguageText(txtDriverModel.Name);
             txtDriverType.Tag = GetLanguageText(txtDriverType.Name);
@@ -704,6 +698,9 @@ namespace WELNORA.Forms
             txtPosition.Tag = GetLanguageText(txtPosition.Name);
             txtReportSpeed.Tag = GetLanguageText(txtReportSpeed.Name);
             txtVersionNo.Tag = GetLanguageText(txtVersionNo.Name);
+            InitDriveTypes();
+            InitDriveInfo();
+            InitVersionNo();
             // The Contains checks stop the bus type and test suffix from being appended again on
             // every language switch.
             if (!Text.Contains(PublicInfo.BUS1Type) && !PublicInfo.Custom)

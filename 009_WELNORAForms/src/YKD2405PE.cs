@@ -49,6 +49,11 @@ namespace WELNORA.Forms
             }
         }
 
+        public override void LanguageChanged()
+        {
+            LanguageHelper.ForeachAllControls(this);
+        }
+
         protected override void 参数编辑ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             List<ParamData> list = registerModule1.ExportParameters();

@@ -174,6 +174,7 @@ namespace WELNORA.Tests
         {
             GlobalHelper.WriteSettings("FullName", typeof(T).FullName);
             GlobalHelper.WriteSettings("DefaultFile", file);
+            GlobalHelper.WriteSettings("Language", "textcn");
             PublicInfo.InitPublicInfo();
             PublicInfo.BUS1Type = model;
             PublicInfo.DgvRefresh = PublicInfo.StateRefresh = true;

@@ -24,14 +24,22 @@ namespace WELNORA.Tests
             string[] items = null;
             int restored = -1;
 
-            Form window = RunProgram(driverForm =>
+            Form window;
+            try
             {
-                ComboBox combo = (ComboBox)driverForm.Controls["comboBox1"];
-                items = combo.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-                restored = combo.SelectedIndex;
-                combo.SelectedIndex = 0;
-                ((Button)driverForm.Controls["button1"]).PerformClick();
-            });
+                window = RunProgram(driverForm =>
+                {
+                    ComboBox combo = (ComboBox)driverForm.Controls["comboBox1"];
+                    items = combo.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                    restored = combo.SelectedIndex;
+                    combo.SelectedIndex = 0;
+                    ((Button)driverForm.Controls["button1"]).PerformClick();
+                });
+            }
+            finally
+            {
+                GlobalHelper.WriteSettings("Language", "textcn");
+            }
 
             Assert.Equal(new[] { "ESS42 closed-loop stepper drive", "MS-S3 stepper drive" }, items.Take(2));
             Assert.Equal(1, restored);

@@ -555,8 +555,9 @@ namespace WELNORA.Forms
                 }
                 if (PublicInfo.DataRefresh)
                 {
-                    // The labels belong to the UI thread.
-                    Invoke(new Action(DriveDataRefresh));
+                    // The labels belong to the UI thread; the link may have closed by the time it
+                    // runs the refresh.
+                    Invoke(new Action(() => { if (State) DriveDataRefresh(); }));
                 }
             }
         }

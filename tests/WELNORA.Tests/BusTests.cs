@@ -166,6 +166,31 @@ namespace WELNORA.Tests
             }
         }
 
+        [Fact]
+        public void OperationHelpSaysWhenNoViewerCanOpenTheManual()
+        {
+            // 帮助 → 操作说明 with no viewer on the PATH takes the failure path: one message box.
+            string path = Environment.GetEnvironmentVariable("PATH");
+            GlobalHelper.WriteSettings("Language", "textcn");
+            PublicInfo.InitPublicInfo();
+            var form = new BUS1Form();
+            form.Show();
+            try
+            {
+                Environment.SetEnvironmentVariable("PATH", "");
+                using (var answer = new DialogAnswer())
+                {
+                    ((ToolStripMenuItem)typeof(FormBase2).GetField("tsmiExplain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                    Assert.Equal(1, answer.Closed);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                form.Close();
+            }
+        }
+
         /// <summary>
         /// Opens the window as Program leaves the settings for the model, types the stand-in's
         /// port into its serial panel, connects and waits for the parameter tab to be read.

@@ -15,10 +15,9 @@ namespace WELNORA.Module
     /// </summary>
     public class ToolBarModule : ModuleBase, IModule
     {
-        private ToolStrip toolStrip1;
-        private ToolStripButton tsbRefresh;
-        private ToolStripButton tsbExport;
-        private ToolStripButton tsbImport;
+        private Button btnRefresh;
+        private Button btnExport;
+        private Button btnImport;
         private SaveFileDialog saveFileDialog1;
         private OpenFileDialog openFileDialog1;
 
@@ -70,12 +69,12 @@ namespace WELNORA.Module
             return list;
         }
 
-        private void tsbRefresh_Click(object sender, EventArgs e)
+        private void btnRefresh_Click(object sender, EventArgs e)
         {
             RefreshUI();
         }
 
-        private void tsbExport_Click(object sender, EventArgs e)
+        private void btnExport_Click(object sender, EventArgs e)
         {
             saveFileDialog1.FileName = PublicInfo.BUS1Type + " " + DateTime.Now.ToString("yyyyMMddHHmmss");
             if (saveFileDialog1.ShowDialog() != DialogResult.OK)
@@ -89,7 +88,7 @@ namespace WELNORA.Module
             CallbackMessage("导出参数成功！");
         }
 
-        private void tsbImport_Click(object sender, EventArgs e)
+        private void btnImport_Click(object sender, EventArgs e)
         {
             if (openFileDialog1.ShowDialog() != DialogResult.OK)
                 return;
@@ -112,46 +111,42 @@ namespace WELNORA.Module
 
         private void InitializeComponent()
         {
-            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.tsbRefresh = new System.Windows.Forms.ToolStripButton();
-            this.tsbExport = new System.Windows.Forms.ToolStripButton();
-            this.tsbImport = new System.Windows.Forms.ToolStripButton();
+            this.btnRefresh = new System.Windows.Forms.Button();
+            this.btnExport = new System.Windows.Forms.Button();
+            this.btnImport = new System.Windows.Forms.Button();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-            this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // toolStrip1
+            // btnRefresh
             // 
-            this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsbRefresh,
-            this.tsbExport,
-            this.tsbImport});
-            this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.TabIndex = 0;
+            this.btnRefresh.Location = new System.Drawing.Point(3, 3);
+            this.btnRefresh.Name = "btnRefresh";
+            this.btnRefresh.Size = new System.Drawing.Size(90, 33);
+            this.btnRefresh.TabIndex = 0;
+            this.btnRefresh.Text = "刷新参数";
+            this.btnRefresh.UseVisualStyleBackColor = true;
+            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
-            // tsbRefresh
+            // btnExport
             // 
-            this.tsbRefresh.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.tsbRefresh.Name = "tsbRefresh";
-            this.tsbRefresh.Text = "刷新参数";
-            this.tsbRefresh.Click += new System.EventHandler(this.tsbRefresh_Click);
+            this.btnExport.Location = new System.Drawing.Point(99, 3);
+            this.btnExport.Name = "btnExport";
+            this.btnExport.Size = new System.Drawing.Size(90, 33);
+            this.btnExport.TabIndex = 1;
+            this.btnExport.Text = "导出参数";
+            this.btnExport.UseVisualStyleBackColor = true;
+            this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
             // 
-            // tsbExport
+            // btnImport
             // 
-            this.tsbExport.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.tsbExport.Name = "tsbExport";
-            this.tsbExport.Text = "导出参数";
-            this.tsbExport.Click += new System.EventHandler(this.tsbExport_Click);
-            // 
-            // tsbImport
-            // 
-            this.tsbImport.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.tsbImport.Name = "tsbImport";
-            this.tsbImport.Text = "导入参数";
-            this.tsbImport.Click += new System.EventHandler(this.tsbImport_Click);
+            this.btnImport.Location = new System.Drawing.Point(195, 3);
+            this.btnImport.Name = "btnImport";
+            this.btnImport.Size = new System.Drawing.Size(90, 33);
+            this.btnImport.TabIndex = 2;
+            this.btnImport.Text = "导入参数";
+            this.btnImport.UseVisualStyleBackColor = true;
+            this.btnImport.Click += new System.EventHandler(this.btnImport_Click);
             // 
             // saveFileDialog1
             // 
@@ -165,13 +160,12 @@ namespace WELNORA.Module
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.btnRefresh);
+            this.Controls.Add(this.btnExport);
+            this.Controls.Add(this.btnImport);
             this.Name = "ToolBarModule";
             this.Size = new System.Drawing.Size(600, 64);
-            this.toolStrip1.ResumeLayout(false);
-            this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);
-            this.PerformLayout();
         }
     }
 }

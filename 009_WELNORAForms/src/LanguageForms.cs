@@ -250,9 +250,11 @@ namespace WELNORA.Forms
             string text = dataRow[PublicInfo.LanguageText].ToString();
             if (text == "") return;
             string[] array = text.Split('|');
-            // Replacing DataSource resets the selection, so the selected index may change after
-            // translation.
+            // Replacing DataSource resets the selection; the translated list keeps the item order
+            // and count, so the selected index is set back after translation.
+            int index = control.SelectedIndex;
             control.DataSource = array;
+            control.SelectedIndex = index;
         }
 
         /// <summary>

@@ -20,5 +20,15 @@ namespace WELNORA.Forms
                 ioConfigModule_PC1.Name = "ioConfigModule_PC2";
             }
         }
+
+        /// <summary>
+        /// The Name stays SSD2505PC (the CAN link and the shared rows go by it), so the title is
+        /// taken again from this window's own row.
+        /// </summary>
+        public override void LanguageChanged()
+        {
+            base.LanguageChanged();
+            Text = PublicInfo.GetLanguageText(GetType().Name) + DriverManage.Driver.Infos[Tag.ToString()].SoftwareNo;
+        }
     }
 }

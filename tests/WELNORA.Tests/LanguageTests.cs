@@ -29,9 +29,15 @@ namespace WELNORA.Tests
                 form.Show();
                 ComboBox combo = Find<ComboBox>(form, "comboBox1");
                 Assert.Equal(names, combo.Items.Cast<object>().Select(o => o.ToString()));
+                int bus = Array.IndexOf(names, "总线闭环步进驱动器(PR)");
+                combo.SelectedIndex = bus;
+                Find<RadioButton>(form, "rbSSD2505PR").Checked = true;
 
                 Find<RadioButton>(form, "rbEnglish").Checked = true;
                 Assert.Equal("texten", GlobalHelper.ReadSettings("Language"));
+                // The chosen bus entry stays selected, with its model panel.
+                Assert.Equal(bus, combo.SelectedIndex);
+                Assert.True(Find<Panel>(form, "panel1").Visible);
                 Assert.Equal("Drive Type", form.Text);
                 Assert.Equal("OK", Find<Button>(form, "button1").Text);
                 Assert.Equal("YSS-R series", Find<RadioButton>(form, "rbYSS57_R").Text);
@@ -41,11 +47,17 @@ namespace WELNORA.Tests
                     combo.SelectedIndex = i;
                     Assert.Equal(names[i].Contains("总线"), Find<Panel>(form, "panel1").Visible);
                 }
+                combo.SelectedIndex = bus;
 
                 Find<RadioButton>(form, "rbChinese").Checked = true;
                 Assert.Equal("textcn", GlobalHelper.ReadSettings("Language"));
                 Assert.Equal("确定", Find<Button>(form, "button1").Text);
                 Assert.Equal(names, combo.Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Equal(bus, combo.SelectedIndex);
+                // OK chooses the same window as before the switches.
+                Find<Button>(form, "button1").PerformClick();
+                Assert.Equal("WELNORA.Forms.BUS1Form2", GlobalHelper.ReadSettings("FullName"));
+                Assert.Equal("SSD2505PR", GlobalHelper.ReadSettings("BUS1Type"));
             }
         }
 

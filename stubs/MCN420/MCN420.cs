@@ -1,10 +1,18 @@
 // Stand-in for the MCN420 motion control card API (the YK_* calls of the card's driver DLL), which
-// needs the card itself. It keeps per-axis positions: a move advances the command position at its
-// speed (InterpoVel, pulses per ms) until it reaches its target, reads return it, stop stops it.
-// The encoder follows the command position 2 ms late. Digital outputs are remembered; inputs read 0.
+// needs the card itself. It keeps per-axis positions: a move ramps the command position up at its
+// acceleration to its speed (InterpoAcc, InterpoDec, InterpoVel: pulses per ms and per ms²) and down
+// to stop at its target, reads return it, stop stops it at once. The encoder follows the command
+// position 2 ms late. Digital outputs are remembered; inputs read 0.
+// The rig's axis (card 0, axis 0) sends its pulses to the servo drive: each move and stop of it is
+// written to welnora-rig-move.txt in the temp folder (Path.GetTempPath(), so TMPDIR), which the drive
+// stand-in (stubs/Drive) reads for its rig frames: "start from to speed acc dec", start in UTC ticks,
+// from and to in pulses counted from where the last pmove or vmove began. YK_board_init removes it.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace WELNORA.Motion
 {
@@ -122,15 +130,40 @@ namespace WELNORA.Motion
         }
 
         private const double EncoderLagMs = 2;
+        private static readonly string RigMove = Path.Combine(Path.GetTempPath(), "welnora-rig-move.txt");
+
+        /// <summary>
+        /// Pulses travelled ms milliseconds into a move of distance pulses: up at acc to speed, down
+        /// at dec to stop at the distance (per ms, per ms²); a ramp without a rate is a step. The
+        /// drive stand-in computes its rig frames the same way.
+        /// </summary>
+        private static double Travel(double ms, double distance, double speed, double acc, double dec)
+        {
+            double ka = acc > 0 ? 1 / acc : 0, kd = dec > 0 ? 1 / dec : 0;
+            double v = ka + kd > 0 ? Math.Min(speed, Math.Sqrt(2 * distance / (ka + kd))) : speed;
+            double ta = v * ka, td = v * kd, end = ta + td + (distance - v * (ta + td) / 2) / v;
+            if (ms <= 0)
+                return 0;
+            if (ms < ta)
+                return ms * ms / (2 * ka);
+            if (ms < end - td)
+                return v * (ms - ta / 2);
+            return ms < end ? distance - (end - ms) * (end - ms) / (2 * kd) : distance;
+        }
 
         private class Axis
         {
             public double Start;
             public double Target;
             public double Speed;
+            public double Acc;
+            public double Dec;
             public int Dir;
             public bool Moving;
             public double EncoderOffset;
+            /// <summary>The rig's axis, and where its last pmove or vmove began.</summary>
+            public bool Rig;
+            public double Origin;
             public readonly Stopwatch Clock = new Stopwatch();
 
             /// <summary>Command position ms milliseconds after the move started.</summary>
@@ -138,7 +171,7 @@ namespace WELNORA.Motion
             {
                 if (!Moving)
                     return Start;
-                double travelled = Math.Max(0, ms) * Speed;
+                double travelled = Travel(ms, Math.Abs(Target - Start), Speed, Acc, Dec);
                 return Math.Abs(Target - Start) <= travelled ? Target : Start + Dir * travelled;
             }
 
@@ -161,22 +194,41 @@ namespace WELNORA.Motion
                 get { return At(Clock.Elapsed.TotalMilliseconds - EncoderLagMs) + EncoderOffset; }
             }
 
-            public void Move(double target, double speed)
+            public void Move(double target, double speed, double acc, double dec)
             {
                 Start = Command;
                 Target = target;
                 Dir = Math.Sign(target - Start);
                 Speed = Math.Abs(speed);
+                Acc = acc;
+                Dec = dec;
                 Moving = Speed > 0 && target != Start;
                 if (!Moving)
                     Start = target;
                 Clock.Restart();
+                Publish();
             }
 
             public void Stop()
             {
+                bool moving = Moving;
                 Start = Command;
                 Moving = false;
+                if (moving)
+                    Publish();
+            }
+
+            /// <summary>Tells the drive stand-in the rig's move (replacing the file whole).</summary>
+            private void Publish()
+            {
+                if (!Rig)
+                    return;
+                double[] move = { DateTime.UtcNow.Ticks, Start - Origin, (Moving ? Target : Start) - Origin, Speed, Acc, Dec };
+                File.WriteAllText(RigMove + ".new", string.Join(" ", move.Select(x => x.ToString("R", CultureInfo.InvariantCulture))));
+                if (File.Exists(RigMove))
+                    File.Replace(RigMove + ".new", RigMove, null);
+                else
+                    File.Move(RigMove + ".new", RigMove);
             }
         }
 
@@ -188,13 +240,14 @@ namespace WELNORA.Motion
         {
             long key = (long)cardNo << 32 | (uint)axis;
             if (!Axes.TryGetValue(key, out Axis a))
-                Axes[key] = a = new Axis();
+                Axes[key] = a = new Axis { Rig = key == 0 };
             return a;
         }
 
-        /// <summary>Number of cards found: one.</summary>
+        /// <summary>Number of cards found: one. The rig's axis has not moved yet.</summary>
         public static uint YK_board_init()
         {
+            File.Delete(RigMove);
             return 1;
         }
 
@@ -226,7 +279,8 @@ namespace WELNORA.Motion
                 Axis a = Get(cardNo, param.nAxis);
                 if (a.Moving && a.Command != a.Target)
                     return -1;
-                a.Move(param.ParaType == 0 ? param.AxisPos : a.Command + param.AxisPos, param.InterpoVel);
+                a.Origin = a.Command;
+                a.Move(param.ParaType == 0 ? param.AxisPos : a.Command + param.AxisPos, param.InterpoVel, param.InterpoAcc, param.InterpoDec);
                 return 0;
             }
         }
@@ -238,7 +292,8 @@ namespace WELNORA.Motion
                 Axis a = Get(cardNo, param.nAxis);
                 if (a.Moving && a.Command != a.Target)
                     return -1;
-                a.Move(param.Dir < 0 ? double.NegativeInfinity : double.PositiveInfinity, param.InterpoVel);
+                a.Origin = a.Command;
+                a.Move(param.Dir < 0 ? double.NegativeInfinity : double.PositiveInfinity, param.InterpoVel, param.InterpoAcc, param.InterpoDec);
                 return 0;
             }
         }
@@ -250,7 +305,7 @@ namespace WELNORA.Motion
             {
                 Axis a = Get(cardNo, axis);
                 if (a.Moving)
-                    a.Move(pos, a.Speed);
+                    a.Move(pos, a.Speed, a.Acc, a.Dec);
                 return 0;
             }
         }

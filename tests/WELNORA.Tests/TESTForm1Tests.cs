@@ -81,6 +81,7 @@ namespace WELNORA.Tests
             Find<Button>("btnDRTest1").PerformClick();
             Form test = Application.OpenForms.OfType<DRTestForm>().Single();
             Assert.Equal("加速响应时间", test.Text);
+            ((NumericUpDown)test.Controls["numPulse"]).Value = 20000;
             ((Button)test.Controls["btnStart"]).PerformClick();
             Wait(() => test.Controls["richTextBox1"].Text.Contains("已导出"));
 
@@ -95,6 +96,8 @@ namespace WELNORA.Tests
             Assert.Equal(row[0] - row[1], row[4]);
             Assert.Equal(row[2] - row[3], row[5]);
             Assert.InRange(row[2], 500, 700);
+            // The drive was given the card's move: its given pulses end at the count typed.
+            Assert.Equal("20000", lines.Last().Split(',')[0]);
         }
 
         private T Find<T>(string name) where T : Control => (T)form.Controls.Find(name, true)[0];

@@ -135,9 +135,9 @@ namespace WELNORA.Motion
         /// <summary>
         /// Pulses travelled ms milliseconds into a move of distance pulses: up at acc to speed, down
         /// at dec to stop at the distance (per ms, per ms²); a ramp without a rate is a step. The
-        /// drive stand-in computes its rig frames the same way.
+        /// drive stand-in (stubs/Drive) computes its rig frames with it.
         /// </summary>
-        private static double Travel(double ms, double distance, double speed, double acc, double dec)
+        public static double Travel(double ms, double distance, double speed, double acc, double dec)
         {
             double ka = acc > 0 ? 1 / acc : 0, kd = dec > 0 ? 1 / dec : 0;
             double v = ka + kd > 0 ? Math.Min(speed, Math.Sqrt(2 * distance / (ka + kd))) : speed;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using WELNORA.BLL;
@@ -38,6 +39,24 @@ namespace WELNORA.Forms {
 				p.Action.Invoke();
 				MessageBox.Show(p.Message);
 			}
+
+		/// <summary>
+		/// 帮助 → 操作说明 of both window families: opens the HelpFileName file of the program folder
+		/// with the system's viewer (nothing in a custom build); throws where it cannot.
+		/// </summary>
+		protected void OpenOperationExplain() {
+			if (PublicInfo.Custom)
+			{
+				return;
+			}
+			Process process = new Process();
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			string fileName = dir + GlobalHelper.ReadSettings("HelpFileName");
+			process.StartInfo.FileName = fileName;
+			process.StartInfo.Verb = "Open";
+			process.StartInfo.CreateNoWindow = true;
+			process.Start();
+		}
 
 		/// <summary>
 		/// Search work type holds only while the modal dialog is open; ShowDialog blocks until it

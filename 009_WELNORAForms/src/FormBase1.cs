@@ -313,17 +313,7 @@ namespace WELNORA.Forms
         {
             try
             {
-                if (PublicInfo.Custom)
-                {
-                    return;
-                }
-                Process process = new Process();
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                string fileName = dir+GlobalHelper.ReadSettings("HelpFileName");
-                process.StartInfo.FileName = fileName;
-                process.StartInfo.Verb = "Open";
-                process.StartInfo.CreateNoWindow = true;
-                process.Start();
+                OpenOperationExplain();
             }
             catch (Exception ex)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -238,17 +237,7 @@ namespace WELNORA.Forms
 		{
 			try
 			{
-				if (PublicInfo.Custom)
-				{
-					return;
-				}
-				Process process = new Process();
-				string dir = AppDomain.CurrentDomain.BaseDirectory;
-				string fileName = dir + GlobalHelper.ReadSettings("HelpFileName");
-				process.StartInfo.FileName = fileName;
-				process.StartInfo.Verb = "Open";
-				process.StartInfo.CreateNoWindow = true;
-				process.Start();
+				OpenOperationExplain();
 			}
 			catch (Exception ex)
 			{

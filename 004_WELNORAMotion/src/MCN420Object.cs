@@ -54,6 +54,11 @@ namespace WELNORA.Motion
         private uint CmpMode = 5;
 
         /// <summary>
+        /// 最近一次位置运动的起点
+        /// </summary>
+        private double moveStart = 0;
+
+        /// <summary>
         /// The constructor is private so that Instance() is the only way to get an object, and
         /// every caller shares one card handle.
         /// </summary>
@@ -336,6 +341,7 @@ namespace WELNORA.Motion
                     myParam.InterpoDec = maxspeed / (acctime * 1000);
                 }
 
+                moveStart = MCN420.YK_get_command_position(cardNo, axisNo);
                 ret = MCN420.YK_pmove(cardNo, ref myParam);
                 if (ret != 0)
                 {
@@ -397,6 +403,7 @@ namespace WELNORA.Motion
                 myParam.InterpoAcc = maxspeed / (acctime * 1000);
                 myParam.InterpoDec = maxspeed / (dectime * 1000);
 
+                moveStart = MCN420.YK_get_command_position(cardNo, axisNo);
                 ret = MCN420.YK_pmove(cardNo, ref myParam);
                 if (ret != 0)
                 {
@@ -437,11 +444,12 @@ namespace WELNORA.Motion
         /// <returns></returns>
         public bool WaitMotionStop(double pulse)
         {
-            // The value read here is the command position, not a speed. The loop exits once it
-            // comes within 100 pulses of pulse. For example, a target of 10000 exits at 9900 or
-            // more. It only works for moves in the positive direction and has no timeout.
+            // The value read here is the command position, not a speed. pulse is the distance of
+            // the last relative move, so the loop exits once the axis has come within 100 pulses
+            // of it from where that move began, e.g. 9900 of 10000 in either direction, or once
+            // the card reports the axis stopped (a stop or limit ends the move short).
             double vel = MCN420.YK_get_command_position(cardNo, axisNo);
-            while (vel < pulse - 100)
+            while (Math.Abs(vel - moveStart) < Math.Abs(pulse) - 100 && MCN420.YK_check_done(cardNo, axisNo) == 0)
             {
                 Thread.Sleep(100);
                 vel = MCN420.YK_get_command_position(cardNo, axisNo);
@@ -550,6 +558,7 @@ namespace WELNORA.Motion
             {
                 string index = Convert.ToString(axisNo);
                 string str = "系统检测到第" + index + "轴正在运动中，请停止后下发!";
+                CallBackMessages(string.Format("{0}:{1}", "错误警告", str));
                 return;
             }
             else
@@ -584,6 +593,7 @@ namespace WELNORA.Motion
                 {
                     string str1 = Convert.ToString(axisNo);
                     str1 += "号轴执行有问题，请检查!";
+                    CallBackMessages(str1);
                 }
             }
         }
@@ -960,8 +970,8 @@ namespace WELNORA.Motion
                 MCN420.Single_Req_Param myParam = new MCN420.Single_Req_Param();
                 myParam.CmdNum = 0;        //命令码存放寄存器地址：当前未启用，缺省配置为0
                 myParam.nAxis = (uint)axisNo + 1;           //该轴存放寄存器地址
-                // The channel is always 0 here, whatever axisNo is, unlike the main-axis moves.
-                myParam.Channel = 0;
+                // Axes 0 to 3 are on channel 0 and 4 to 7 on channel 1, as in the main-axis moves.
+                myParam.Channel = (uint)(axisNo + 1 < 4 ? 0 : 1);
                 myParam.STFlag = 0;           //0：支持使用S曲线  ,  1 ：纯梯形速度曲线   
                 myParam.ParaType = 1;      //0：绝对方式    1：相对方式
                 // PosType 1 measures the 1e8 relative distance in metric units. The distance is so

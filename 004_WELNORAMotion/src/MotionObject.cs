@@ -52,7 +52,7 @@ namespace WELNORA.Motion
         }
         private int INDEX = 0;
         private int TIMER = 0;
-        private bool ISEXIT = false;
+        private volatile bool ISEXIT = false;
         #endregion
 
         /// <summary>
@@ -368,8 +368,8 @@ namespace WELNORA.Motion
 
         private void Worker()
         {
-            // ISEXIT is read without a lock or volatile; StopMotion is the only shown writer that
-            // ends this loop.
+            // ISEXIT is volatile so a StopMotion from another thread is seen on the next pass; it is
+            // the only shown writer that ends this loop.
             while (!ISEXIT)
             {
 
@@ -381,7 +381,7 @@ namespace WELNORA.Motion
                         singleParam.Channel = 0;
                         singleParam.nAxis = 0; //第0轴
                         singleParam.STFlag = 1; //单段 
-                        singleParam.ParaType = 1; //绝对位置
+                        singleParam.ParaType = 0; //绝对位置
                         singleParam.PosType = 1;
                         singleParam.AxisPos = double.Parse(Pulse); //距离
                         singleParam.InterpoVel = double.Parse(Speed) / 1000;
@@ -410,9 +410,9 @@ namespace WELNORA.Motion
                         TIMER++;
                         // Each pass sleeps 10 ms, so a count of 10 * Delay approximates Delay
                         // tenths of a second, e.g. Delay "1.5" waits 15 passes, about 150 ms plus
-                        // loop time; the test is exact equality, so Delay must make 10 * Delay a
-                        // whole number or the count passes it and never matches.
-                        if (TIMER == 10 * double.Parse(Delay))
+                        // loop time; a Delay of 0 or one whose tenfold is not whole ends the pause
+                        // on the first pass that reaches it.
+                        if (TIMER >= 10 * double.Parse(Delay))
                         {
                             INDEX = 2;
                             TIMER = 0;
@@ -424,7 +424,7 @@ namespace WELNORA.Motion
                         singleParam.Channel = 0;
                         singleParam.nAxis = 0; //第0轴
                         singleParam.STFlag = 1; //单段 
-                        singleParam.ParaType = 1; //绝对位置
+                        singleParam.ParaType = 0; //绝对位置
                         singleParam.PosType = 1;
                         singleParam.AxisPos = 0;  //距离
                         singleParam.InterpoVel = double.Parse(Speed) / 1000;
@@ -446,7 +446,7 @@ namespace WELNORA.Motion
                         TIMER++;
                         // Same pause rule as state 1; after it the cycle restarts at state 0 and
                         // repeats until StopMotion sets ISEXIT.
-                        if (TIMER == 10*double.Parse(Delay))
+                        if (TIMER >= 10*double.Parse(Delay))
                         {
                             INDEX = 0;
                             TIMER = 0;
@@ -527,11 +527,12 @@ namespace WELNORA.Motion
 
         public void SetOutput(ushort output)
         {
-            // The output argument is not used; every pass sets one of outputs 0 to 31 to 1 and
+            // Only the given output is set to 1; every pass reads one of outputs 0 to 31 and
             // prints an input byte read for that index.
             for (int i = 0;i<32;i++)
             {
-                MCN420.YK_write_outbit(0, (uint)i, 1);
+                if (i == output)
+                    MCN420.YK_write_outbit(0, (uint)i, 1);
                 MCN420.YK_read_outbit(0, i);
                 MCN420.YK_read_inbit(0, i);
                 Console.WriteLine(MCN420.YK_read_inbyte(0, i));

@@ -25,8 +25,7 @@ namespace WELNORA.Models
 
             ChannelInfo key7 = new ChannelInfo() { Name = "电流B反馈", Unit = "mA" };
 
-            // This channel has an empty unit, so its values are formatted as a bare number.
-            ChannelInfo key8 = new ChannelInfo() { Name = "Id参考", Unit = "" };
+            ChannelInfo key8 = new ChannelInfo() { Name = "Id参考", Unit = "mA" };
             ChannelInfo key9 = new ChannelInfo() { Name = "Id反馈", Unit = "mA" };
 
             ChannelInfo key10 = new ChannelInfo() { Name = "Iq参考", Unit = "mA" };

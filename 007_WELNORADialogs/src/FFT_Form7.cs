@@ -41,9 +41,9 @@ namespace WELNORA.Dialogs
                 ComplexList complistVv = FFTHelper.fft_core(new ComplexList(VvInput), ref n);
                 List<double[]> listValue = new List<double[]>();
                 List<double> listXValue = new List<double>();
-                // Uses the line count N as the divisor, but loops to n as returned by fft_core. If
-                // fft_core changes n, the axis scaling and the loop length differ.
-                double f = fs / N; //频率间隔
+                // fft_core pads to a power of two and returns it in n, so the spacing is fs / n,
+                // e.g. 1000 lines padded to 1024 give 7500 / 1024 Hz.
+                double f = fs / n; //频率间隔
                 for (int i = 0; i < n; i++)//计算转换关系
                 {
 
@@ -235,18 +235,18 @@ namespace WELNORA.Dialogs
         }
 
         /// <summary>
-        /// Both ends are forced to 0 and only the interior is weighted, which needs at least two
-        /// samples. A one-sample array has both ends on the same index.
+        /// Both ends take the Hamming end weight 0.08 and the interior is weighted by the loop,
+        /// which needs at least two samples. A one-sample array has both ends on the same index.
         /// </summary>
         private void WindowFuction_Hamming(ref double[] dataReal)
         {
             int dataRealCount = dataReal.Length;
-            dataReal[0] = 0;
+            dataReal[0] *= 0.08;
             for (int i = 1; i < dataRealCount - 1; i++)
             {
                 dataReal[i] = dataReal[i] * (0.54 - 0.46 * Math.Cos(2 * Math.PI * i / (dataRealCount - 1))); //计算窗
             }
-            dataReal[dataRealCount - 1] = 0;
+            dataReal[dataRealCount - 1] *= 0.08;
         }
 
         private void WindowFuction_Hanning(ref double[] dataReal)
@@ -302,7 +302,7 @@ namespace WELNORA.Dialogs
         /// <summary>
         /// Radix-2 butterfly on data already in bit-reversed order, so the length is taken as a
         /// power of two. The imaginary parts start at zero, and the result is overwritten in place
-        /// with the log of each magnitude over the largest magnitude.
+        /// with each magnitude over the largest magnitude in decibels.
         /// </summary>
         private void FFT_butterfly(ref double[] dataReal)
         {
@@ -362,10 +362,10 @@ namespace WELNORA.Dialogs
             //求对数，dataDecibel_max默认为0
             for (int i = 0; i < dataRealCount; i++)
             {
-                // This is a natural log of magnitude over max, not 20*log10, so the peak becomes 0
-                // and the other bins are negative. A zero bin gives negative infinity, and an
-                // all-zero input gives 0/0, which is NaN.
-                dataReal[i] = Math.Log(dataReal[i] / dataDecibel_max); //分贝
+                // 20*log10 of magnitude over max, so the peak becomes 0 dB and the other bins are
+                // negative. A zero bin gives negative infinity, and an all-zero input gives 0/0,
+                // which is NaN.
+                dataReal[i] = 20 * Math.Log10(dataReal[i] / dataDecibel_max); //分贝
             }
         }
 
@@ -379,9 +379,9 @@ namespace WELNORA.Dialogs
             fftResultArray[1] = dataReal;
             for (int i = 0; i < dataRealCount; i++)
             {
-                // Bin i is labelled as frequency (i+1)·fs/N. With fs 1000 and N 1024, bin 0 reads
-                // 0.98 Hz rather than 0.
-                fftResultArray[0][i] = sampleFreq * (i + 1.0) / dataRealCount; //坐标换算
+                // Bin i is labelled as frequency i·fs/N. With fs 1000 and N 1024, bin 0 reads 0 Hz
+                // and bin 1 reads 0.98 Hz.
+                fftResultArray[0][i] = sampleFreq * (double)i / dataRealCount; //坐标换算
             }
         }
 

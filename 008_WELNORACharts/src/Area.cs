@@ -83,6 +83,7 @@ namespace WELNORA.Charts
             }
 
             g.FillRectangle(brush, rect);
+            brush.Dispose();
 
          
         }

@@ -37,7 +37,7 @@ namespace WELNORA.Charts
             this.index = index;
             Names = new List<string>();
             Colors = new List<Color>();
-            Format = chart.Waves[chart.Types.Values.Take(index).Sum()].Format;
+            Format = chart.Waves.First(m => m.Type == chart.Types.Keys.ElementAt(index)).Format;
         }
 
         private float Left

@@ -224,8 +224,11 @@ namespace WELNORA.Charts
         public void RealTimeInit(List<WaveInfo> waves, string title)
         {
             Title = title;
-            mDatas.Clear();
-            Curves.Clear();
+            lock (mDatas)
+            {
+                mDatas.Clear();
+                Curves.Clear();
+            }
             Waves = waves;
             CalculateTypes(Waves);
             // Count is reset to the number of distinct types, overriding any count passed to the
@@ -237,11 +240,10 @@ namespace WELNORA.Charts
             Items.Clear();
             CreateItems();
 
-            int waveIndex = 0;
             for (int i = 0; i < Count; i++)
             {
-                var num = ((Curve)Items["curve" + i.ToString()]).LineNumber;
-                for (int j = waveIndex; j < waveIndex + num; j++)
+                // The waves of group i are those of its type, wherever they stand in the list.
+                foreach (int j in Columns(i))
                 {
                     ((AxisY)Items["axisY" + i]).Names.Add(Waves[j].Name);
                     ((AxisY)Items["axisY" + i]).Colors.Add(Waves[j].Color);
@@ -249,7 +251,6 @@ namespace WELNORA.Charts
                 }
 
                 ((Curve)Items["curve" + i]).CallBack += ((AxisY)Items["axisY" + i]).OnScaleChanged;
-                waveIndex += num;
             }
 
             ((Curve)Items["curve0"]).CallBack += ((AxisX)Items["axisX"]).OnScaleChanged;
@@ -293,12 +294,12 @@ namespace WELNORA.Charts
                 // fire.
                 if (mDatas.Count == 0)
                     return;
-                int wavIndex = 0;   // wave index
-                // Each row is split into per-group arrays by column offset: with groups of 2 and 3
-                // lines, group 0 takes columns 0-1 and group 1 takes columns 2-4.
+                // Each row is split into per-group arrays by the columns of each group's waves: with
+                // types A, B, A, group 0 takes columns 0 and 2 and group 1 takes column 1.
                 for (int i = 0; i < Count; i++)
                 {
                     var num = ((Curve)Items["curve" + i.ToString()]).LineNumber;
+                    var columns = Columns(i);
                     var curves = new List<double[]>();
                     for (int n = 0; n < mDatas.Count; n++)
                     {
@@ -307,13 +308,12 @@ namespace WELNORA.Charts
                         {
                             // Every row must have at least as many values as there are waves, or
                             // this throws IndexOutOfRangeException.
-                            arr[j] = mDatas[n][wavIndex + j];
+                            arr[j] = mDatas[n][columns[j]];
                         }
                         curves.Add(arr);
                     }
 
                     ((Curve)Items["curve" + i]).OnCurveChanged(curves);
-                    wavIndex += num;
                 }
 
                 // Cleared inside the lock so rows added meanwhile are not lost or handed over
@@ -486,9 +486,19 @@ namespace WELNORA.Charts
             }
         }
 
+        /// <summary>
+        /// The data columns of the waves of group i (the i-th type), in wave order.
+        /// </summary>
+        private int[] Columns(int i)
+        {
+            return Enumerable.Range(0, Waves.Count).Where(j => Waves[j].Type == Types.Keys.ElementAt(i)).ToArray();
+        }
+
         public List<double[]> GetCurveDatas()
         {
-            return Curves;
+            // A copy taken under the feeding lock, so an export does not see rows change.
+            lock (mDatas)
+                return new List<double[]>(Curves);
         }
 
         public double[] GetCurveData(int index)
@@ -497,22 +507,24 @@ namespace WELNORA.Charts
             if (!(Waves.Count > index))
                 return new double[0];
             // Returns the index column from every stored row, oldest first.
-            return Curves.Select(m => m[index]).ToArray();
+            lock (mDatas)
+                return Curves.Select(m => m[index]).ToArray();
         }
 
         public List<string> GetCurveNames()
         {
-            List<string> names = new List<string>();
+            string[] names = new string[Waves.Count];
             for (int i = 0; i < Count; i++)
             {
                 var num = ((Curve)Items["curve" + i.ToString()]).LineNumber;
                 for (int j = 0; j < num; j++)
                 {
-                    // Names come out in group order, matching the column order of the stored rows.
-                    names.Add(((AxisY)Items["axisY" + i.ToString()]).Names[j]);
+                    // Each name goes to its wave's column, matching the column order of the stored
+                    // rows.
+                    names[Columns(i)[j]] = ((AxisY)Items["axisY" + i.ToString()]).Names[j];
                 }
             }
-            return names;
+            return names.ToList();
         }
         #endregion
     }

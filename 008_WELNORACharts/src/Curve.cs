@@ -247,7 +247,8 @@ namespace WELNORA.Charts
                     Color color = (Color)Colors[i];
                     PointF[] pf = Points[i].ToArray();
                     // DrawLines needs at least two points, which the check above enforces.
-                    g.DrawLines(new Pen(color), pf);
+                    using (var pen = new Pen(color))
+                        g.DrawLines(pen, pf);
                 }
             }
         }

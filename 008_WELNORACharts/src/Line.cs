@@ -20,7 +20,8 @@ namespace WELNORA.Charts
         public void Draw(Graphics g)
         {
             // Width is the pen thickness in pixels.
-            g.DrawLine(new Pen(Color, Width), Pt1, Pt2);
+            using (var pen = new Pen(Color, Width))
+                g.DrawLine(pen, Pt1, Pt2);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace WELNORA.Charts
 
             // A black box behind the label hides grid lines under the value; the label sits 5
             // pixels left of its anchor.
-            g.FillRectangle(new SolidBrush(Color.Black), re.X,re.Y, sizef.Width, sizef.Height);
+            g.FillRectangle(Brushes.Black, re.X,re.Y, sizef.Width, sizef.Height);
 
             g.DrawString(Text, Font, Brush, re);
         }

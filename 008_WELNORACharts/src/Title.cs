@@ -40,7 +40,8 @@ namespace WELNORA.Charts
         {
             // Centring estimates width as font size times character count rather than measuring,
             // so wide or narrow glyphs shift the title; a null title throws.
-            g.DrawString(MyTitle, MyFont, new SolidBrush(MyColor), new PointF(Chart.Width / 2 -(MyFont.Size * MyTitle.Length / 2), MyFont.Size / 2));
+            using (var brush = new SolidBrush(MyColor))
+                g.DrawString(MyTitle, MyFont, brush, new PointF(Chart.Width / 2 -(MyFont.Size * MyTitle.Length / 2), MyFont.Size / 2));
         }
 
         #endregion

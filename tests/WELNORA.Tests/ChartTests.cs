@@ -22,6 +22,11 @@ namespace WELNORA.Tests
             {
                 get { return (Curve)Items["curve0"]; }
             }
+
+            public Charts.AxisY AxisY1
+            {
+                get { return (Charts.AxisY)Items["axisY1"]; }
+            }
         }
 
         [Fact]
@@ -43,6 +48,38 @@ namespace WELNORA.Tests
             chart.OnAreaChanged(null, new MouseEventArgs(MouseButtons.Left, 0, 750, 300, 0));
             chart.Area = null;
             Assert.Equal("SCALE_X 1500|500", messages[messages.Count - 2]);
+        }
+
+        [Fact]
+        public void WavesOfOneTypeNeedNotBeAdjacent()
+        {
+            var chart = new TestChart();
+            chart.RealTimeInit(new List<WaveInfo> { new WaveInfo("a", Color.Red) { Type = "T" }, new WaveInfo("b", Color.Blue) { Type = "S", Format = "{0}rpm" }, new WaveInfo("c", Color.Lime) { Type = "T" } }, "");
+            chart.RealTimeWave(new List<double[]> { new double[] { 1, 100, 2 } });
+            chart.CalculateCurves();
+            Assert.Equal(new double[] { 1, 2 }, chart.Curve0.Curves[0]);
+            Assert.Equal(new[] { Color.Red, Color.Lime }, chart.Curve0.Colors);
+            Assert.Equal("{0}rpm", chart.AxisY1.Format);
+            Assert.Equal(new[] { "a", "b", "c" }, chart.GetCurveNames());
+            Assert.Equal(new double[] { 2 }, chart.GetCurveData(2));
+        }
+
+        [Fact]
+        public void ExportWhileFeedingReadsWholeRows()
+        {
+            // Each row holds its own number, so a consistent export is a run of consecutive numbers.
+            var chart = new TestChart { MAX_COUNT = 500 };
+            var feeder = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 20000; i++)
+                    chart.RealTimeWave(Enumerable.Range(i * 50, 50).Select(v => new double[] { v }).ToList());
+            });
+            feeder.Start();
+            while (feeder.IsAlive)
+            {
+                double[] column = chart.GetCurveData(0);
+                Assert.True(column.Zip(column.Skip(1), (a, b) => b - a).All(d => d == 1));
+            }
         }
 
         [Fact]

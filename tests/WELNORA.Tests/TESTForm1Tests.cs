@@ -3,10 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using WELNORA.BLL;
 using WELNORA.Common;
 using WELNORA.Forms;
+using WELNORA.Motion;
 using Xunit;
 
 namespace WELNORA.Tests
@@ -98,6 +100,60 @@ namespace WELNORA.Tests
             Assert.InRange(row[2], 500, 700);
             // The drive was given the card's move: its given pulses end at the count typed.
             Assert.Equal("20000", lines.Last().Split(',')[0]);
+        }
+
+        [Fact]
+        public void WaitingForARelativeMoveEndsWithTheMoveFromWhereverItStarted()
+        {
+            MCN420Object card = MCN420Object.Instance();
+            card.SetAxisNo(2);
+            try
+            {
+                card.ClearPos();
+                card.PosMoveStart(0.01, 0.01, 10000, 1000);
+                card.WaitMotionStop();
+                // From 1000, a move of 1000 ends at 2000; the wait returns only then.
+                card.PosMoveStart(0.01, 0.01, 10000, 1000);
+                card.WaitMotionStop(1000);
+                Assert.Equal(1, MCN420.YK_check_done(0, 2));
+                Assert.Equal(2000, card.GetCurrentPos());
+                // A move stopped short ends the wait too.
+                card.PosMoveStart(0.01, 0.01, 10000, 100000);
+                Task wait = Task.Run(() => card.WaitMotionStop(100000));
+                Thread.Sleep(200);
+                card.DecelStop();
+                Assert.True(wait.Wait(5000));
+            }
+            finally
+            {
+                card.EmgStop();
+                card.SetAxisNo(0);
+            }
+        }
+
+        [Fact]
+        public void RepeatMotionWithoutDelayGoesOutAndBackAndSetOutputSetsOnlyItsOutput()
+        {
+            MotionObject motion = MotionObject.CInstance();
+            motion.ClearMotion();
+            motion.Pulse = "100";
+            motion.Delay = "0";
+            motion.RepeatMotion();
+            try
+            {
+                Wait(() => MCN420.YK_get_current_position(0, 0) == 100);
+                Wait(() => MCN420.YK_get_current_position(0, 0) == 0);
+            }
+            finally
+            {
+                motion.StopMotion();
+                motion.Pulse = "160000";
+            }
+
+            motion.SetOutput(4);
+            Assert.Equal(1, MCN420.YK_read_outbit(0, 4));
+            Assert.Equal(0, MCN420.YK_read_outbit(0, 31));
+            MCN420.YK_write_outbit(0, 4, 0);
         }
 
         private T Find<T>(string name) where T : Control => (T)form.Controls.Find(name, true)[0];

@@ -108,20 +108,24 @@ namespace WELNORA.BLL
                 Counter++;
                 if (Counter > 50 && Work == WorkType.IDLE)
                 {
-                    Counter = 0;
-                    // Address, Value and Type are shared with the public read and write calls, and
-                    // this thread overwrites them with no lock.
-                    this.Address = 0;
-                    this.Value = 0;
-                    this.Type = OP_TYPE.READ_SINGLE;
-                    this.SerialState.Check(this);
-                    Console.WriteLine(this.SerialState.GetState());
+                    // Address, Value and Type are shared with the public read and write calls, so
+                    // each sets them and runs its check under _lock.
+                    lock (_lock)
+                    {
+                        Counter = 0;
+                        this.Address = 0;
+                        this.Value = 0;
+                        this.Type = OP_TYPE.READ_SINGLE;
+                        this.SerialState.Check(this);
+                        Console.WriteLine(this.SerialState.GetState());
+                    }
                 }
             }
 
         }
 
         bool HeartExit = false;
+        Thread heart;
 
         public ushort Address { get; set; }
 
@@ -134,22 +138,24 @@ namespace WELNORA.BLL
         /// </summary>
         public override int Read(ushort address, ref ushort value)
         {
-            if (SerialState is RunState && Work == WorkType.IDLE)
+            lock (_lock)
             {
-                // Resetting Counter pushes the next heartbeat back a full second after each real
-                // access.
-                Counter = 0;
-                this.Address = address;
-                this.Type = OP_TYPE.READ_SINGLE;
-                // Result is the state's return value: the protocol's result, or -1 when the state
-                // or Work did not allow the call.
-                int r = this.SerialState.Check(this);
-                value = this.Value;
-                return r;
+                if (SerialState is RunState && Work == WorkType.IDLE)
+                {
+                    // Resetting Counter pushes the next heartbeat back a full second after each real
+                    // access.
+                    Counter = 0;
+                    this.Address = address;
+                    this.Type = OP_TYPE.READ_SINGLE;
+                    // Result is the state's return value: the protocol's result, or -1 when the state
+                    // or Work did not allow the call.
+                    int r = this.SerialState.Check(this);
+                    value = this.Value;
+                    return r;
+                }
+                else
+                    return -1;
             }
-            else
-                return -1;
-
         }
 
         /// <summary>
@@ -157,19 +163,22 @@ namespace WELNORA.BLL
         /// </summary>
         public int ReadInReady(ushort address, ref ushort value)
         {
-            // Only valid in ReadyState: ReadyState.Check probes address 0, moves to RunState and
-            // then performs this read there.
-            if (SerialState is ReadyState && Work == WorkType.IDLE)
+            lock (_lock)
             {
-                Counter = 0;
-                this.Address = address;
-                this.Type = OP_TYPE.READ_SINGLE;
-                int r = this.SerialState.Check(this);
-                value = this.Value;
-                return r;
+                // Only valid in ReadyState: ReadyState.Check probes address 0, moves to RunState and
+                // then performs this read there.
+                if (SerialState is ReadyState && Work == WorkType.IDLE)
+                {
+                    Counter = 0;
+                    this.Address = address;
+                    this.Type = OP_TYPE.READ_SINGLE;
+                    int r = this.SerialState.Check(this);
+                    value = this.Value;
+                    return r;
+                }
+                else
+                    return -1;
             }
-            else
-                return -1;
         }
 
         /// <summary>
@@ -177,19 +186,21 @@ namespace WELNORA.BLL
         /// </summary>
         public override int Read(ushort address, ref ushort[] value, ushort length)
         {
-            if (SerialState is RunState && Work == WorkType.IDLE)
+            lock (_lock)
             {
-                Counter = 0;
-                this.Address = address;
-                this.Length = length;
-                this.Type = OP_TYPE.READ_MULITY;
-                int r = this.SerialState.Check(this);
-                value = this.Values;
-                return r;
+                if (SerialState is RunState && Work == WorkType.IDLE)
+                {
+                    Counter = 0;
+                    this.Address = address;
+                    this.Length = length;
+                    this.Type = OP_TYPE.READ_MULITY;
+                    int r = this.SerialState.Check(this);
+                    value = this.Values;
+                    return r;
+                }
+                else
+                    return -1;
             }
-            else
-                return -1;
-
         }
 
         /// <summary>
@@ -197,34 +208,40 @@ namespace WELNORA.BLL
         /// </summary>
         public override int WriteInBusy(ushort address, ushort value)
         {
-            if (SerialState is RunState)
+            lock (_lock)
             {
-                Counter = 0;
-                this.Address = address;
+                if (SerialState is RunState)
+                {
+                    Counter = 0;
+                    this.Address = address;
 
-                this.Type = OP_TYPE.WRITE_SINGLE;
-                this.Value = value;
-                int r = this.SerialState.Check(this);
-                return r;
+                    this.Type = OP_TYPE.WRITE_SINGLE;
+                    this.Value = value;
+                    int r = this.SerialState.Check(this);
+                    return r;
+                }
+                return -1;
             }
-            return -1;
         }
 
         public override int Write(ushort address, ushort[] value, ushort length)
         {
-            if (SerialState is RunState && Work == WorkType.IDLE)
+            lock (_lock)
             {
-                Counter = 0;
-                this.Address = address;
-                this.Length = length;
+                if (SerialState is RunState && Work == WorkType.IDLE)
+                {
+                    Counter = 0;
+                    this.Address = address;
+                    this.Length = length;
                 
-                this.Type = OP_TYPE.WRITE_MULITY;
-                this.Values = value;
-                int r = this.SerialState.Check(this);
-                return r;
+                    this.Type = OP_TYPE.WRITE_MULITY;
+                    this.Values = value;
+                    int r = this.SerialState.Check(this);
+                    return r;
+                }
+                else
+                    return -1;
             }
-            else
-                return -1;
         }
 
 
@@ -233,34 +250,40 @@ namespace WELNORA.BLL
         /// </summary>
         public override int Write(ushort address, ushort value)
         {
-            if (SerialState is RunState && Work == WorkType.IDLE)
+            lock (_lock)
             {
-                Counter = 0;
-                this.Address = address;
+                if (SerialState is RunState && Work == WorkType.IDLE)
+                {
+                    Counter = 0;
+                    this.Address = address;
                 
-                this.Type = OP_TYPE.WRITE_SINGLE;
-                this.Value = value;
-                int r = this.SerialState.Check(this);
-                return r;
+                    this.Type = OP_TYPE.WRITE_SINGLE;
+                    this.Value = value;
+                    int r = this.SerialState.Check(this);
+                    return r;
+                }
+                else
+                    return -1;
             }
-            else
-                return -1;
         }
 
         public int WriteInReady(ushort address, ushort value)
         {
-            if (SerialState is ReadyState && Work == WorkType.IDLE)
+            lock (_lock)
             {
-                Counter = 0;
-                this.Address = address;
+                if (SerialState is ReadyState && Work == WorkType.IDLE)
+                {
+                    Counter = 0;
+                    this.Address = address;
 
-                this.Type = OP_TYPE.WRITE_SINGLE;
-                this.Value = value;
-                int r = this.SerialState.Check(this);
-                return r;
+                    this.Type = OP_TYPE.WRITE_SINGLE;
+                    this.Value = value;
+                    int r = this.SerialState.Check(this);
+                    return r;
+                }
+                else
+                    return -1;
             }
-            else
-                return -1;
         }
 
         public override int SendQCmdStr(string cmd)
@@ -281,7 +304,7 @@ namespace WELNORA.BLL
         {
             this.Work = WorkType.IDLE;
             this.HeartExit = false;
-            Thread t = new Thread(new ThreadStart(Heartbeat));
+            Thread t = heart = new Thread(new ThreadStart(Heartbeat));
             t.IsBackground = true;
             t.Start();
             return true;
@@ -293,6 +316,8 @@ namespace WELNORA.BLL
             // Stops the heartbeat loop and falls back to InitState so a later Open starts the
             // state machine from the beginning.
             HeartExit = true;
+            // The old heartbeat ends before a later Open clears HeartExit for a new one.
+            heart?.Join();
             protocol.Close();
             this.SerialState = new InitState();
         }

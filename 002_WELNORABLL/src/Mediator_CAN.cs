@@ -53,6 +53,8 @@ namespace WELNORA.BLL
             }
             else
             {
+                // Once only, however often the mediator is opened again.
+                (Channel as CANBus).CallBack -= CallBackFunc;
                 (Channel as CANBus).CallBack += CallBackFunc;
                 SendQCmdStr("0000000000020100");
                 ushort value = 0;

@@ -116,22 +116,25 @@ namespace WELNORA.Protocol
                 string strindex = string.Empty;
                 string strsubIndex = string.Empty;
                 string strlength = string.Empty;
-                // If the address has no row in the table, the three strings stay empty, no branch
-                // matches, and the method still returns 0 without sending anything.
+                // If the address has no row in the table, GetAddressMapping throws and the method
+                // returns -1 without sending anything.
                 GetAddressMapping(address, ref strindex, ref strsubIndex, ref strlength);
                 // The command byte picks the write width: 0x23 for 32 bits, 0x2B for 16 bits, 0x2F
                 // for 8 bits.
                 if (strlength == "32")
                 {
-                    SendCANParam(strindex, strsubIndex, new byte[] { 0x23 }, ref writevalue);
+                    if (SendCANParam(strindex, strsubIndex, new byte[] { 0x23 }, ref writevalue) != 0)
+                        return -1;
                 }
                 else if (strlength == "16")
                 {
-                    SendCANParam(strindex, strsubIndex, new byte[] { 0x2B }, ref writevalue);
+                    if (SendCANParam(strindex, strsubIndex, new byte[] { 0x2B }, ref writevalue) != 0)
+                        return -1;
                 }
                 else if (strlength == "8")
                 {
-                    SendCANParam(strindex, strsubIndex, new byte[] { 0x2F }, ref writevalue);
+                    if (SendCANParam(strindex, strsubIndex, new byte[] { 0x2F }, ref writevalue) != 0)
+                        return -1;
                 }
 
 
@@ -158,15 +161,18 @@ namespace WELNORA.Protocol
                 GetAddressMapping(address, ref strindex, ref strsubIndex, ref strlength);
                 if (strlength == "32")
                 {
-                    SendCANParam(strindex, strsubIndex, new byte[] { 0x23 }, ref writevalue);
+                    if (SendCANParam(strindex, strsubIndex, new byte[] { 0x23 }, ref writevalue) != 0)
+                        return -1;
                 }
                 else if (strlength == "16")
                 {
-                    SendCANParam(strindex, strsubIndex, new byte[] { 0x2B }, ref writevalue);
+                    if (SendCANParam(strindex, strsubIndex, new byte[] { 0x2B }, ref writevalue) != 0)
+                        return -1;
                 }
                 else if (strlength == "8")
                 {
-                    SendCANParam(strindex, strsubIndex, new byte[] { 0x2F }, ref writevalue);
+                    if (SendCANParam(strindex, strsubIndex, new byte[] { 0x2F }, ref writevalue) != 0)
+                        return -1;
                 }
 
                 
@@ -190,7 +196,8 @@ namespace WELNORA.Protocol
                 GetAddressMapping(address, ref strindex, ref strsubIndex, ref strlength);
                 // A read always uses command 0x40 whatever the bit length; the reply value comes
                 // back through regvalue.
-                SendCANParam(strindex, strsubIndex, new byte[] { 0x40 }, ref regvalue);
+                if (SendCANParam(strindex, strsubIndex, new byte[] { 0x40 }, ref regvalue) != 0)
+                    return -1;
                 // Keeps only the low 16 bits of the reply, so a 32-bit parameter is truncated
                 // here.
                 value = (ushort)regvalue;
@@ -214,7 +221,8 @@ namespace WELNORA.Protocol
                 string strsubIndex=string.Empty;
                 string strlength=string.Empty;
                 GetAddressMapping(address, ref strindex,ref strsubIndex,ref strlength);
-                SendCANParam(strindex, strsubIndex,new byte[] { 0x40 },ref regvalue );
+                if (SendCANParam(strindex, strsubIndex,new byte[] { 0x40 },ref regvalue ) != 0)
+                    return -1;
                 // Splits the reply into high word first: 0x00010002 gives value[0]=1, value[1]=2.
                 // value must already hold at least two elements.
                 value[0] = (ushort)(regvalue >> 16);
@@ -233,6 +241,8 @@ namespace WELNORA.Protocol
             // cmd is a hex string; the reply is compared as hex text with spaces stripped, and
             // only that exact reply yields 0.
             byte[] hexvalue = ByteHelper.HexStringToBytes(cmd);
+             // Bytes of an earlier reply that came too late are dropped, not taken as this reply.
+             serialPort.DiscardInBuffer();
              serialPort.Write(hexvalue, 0, hexvalue.Length);
              int delaytimes = 0;
              // Waits up to about 200 ms for at least 19 bytes; a timeout leaves str empty, so the
@@ -316,6 +326,8 @@ namespace WELNORA.Protocol
             index += Subindex1.Length;
             writeValueArr.CopyTo(cmdarr, index);
             #endregion
+            // Bytes of an earlier reply that came too late are dropped, not taken as this reply.
+            serialPort.DiscardInBuffer();
             serialPort.Write(cmdarr, 0, cmdarr.Length);
             string strrr = ByteHelper.BytesToHexString(cmdarr);
             if (CallBack != null)
@@ -324,7 +336,7 @@ namespace WELNORA.Protocol
             Console.WriteLine(strrr.Replace(" ", ""));
             int delaytimes = 0;
             // Polls up to about 200 ms for a full 14-byte reply; on timeout databyte holds
-            // whatever partial data had arrived, but it is not read.
+            // whatever partial data had arrived, but it is not read (the next send drops it).
             while (serialPort.BytesToRead < 14)
             {
                 Thread.Sleep(1);
@@ -343,8 +355,8 @@ namespace WELNORA.Protocol
             if (CallBack != null)
                 CallBack(databyte, new EventArgs());
             #endregion
-            //判断成功
-            if (str.Substring(0, 8) == "00000005")
+            //判断成功 (command 0x80 is an abort: its value is the abort code)
+            if (str.Substring(0, 8) == "00000005" && databyte[6] != 0x80)
             {
                 // Rebuilds the value from reply bytes 10 to 13, low byte first, mirroring how it
                 // was sent.
@@ -371,6 +383,7 @@ namespace WELNORA.Protocol
             catch (System.Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                throw;
             }
 
 

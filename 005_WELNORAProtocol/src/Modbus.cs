@@ -72,8 +72,7 @@ namespace WELNORA.Protocol
                 return -1;
             try
             {
-                // Exceptions here are swallowed inside WriteMultipleRegisters, so this method
-                // returns 0 even when the device rejected the write.
+                // A rejected or unanswered write throws out of WriteMultipleRegisters and gives -1.
                 WriteMultipleRegisters(address, value);
             }
             catch (System.Exception ex)
@@ -208,7 +207,7 @@ namespace WELNORA.Protocol
             catch (Exception ex)
             {
                 string strerr = ex.ToString();
-                
+                throw;
             }
         }
         private void WriteSignleRegister(ushort registerAddress, ushort value)

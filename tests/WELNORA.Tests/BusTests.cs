@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -9,6 +10,7 @@ using WELNORA.Common;
 using WELNORA.Controls;
 using WELNORA.Forms;
 using WELNORA.Module;
+using WELNORA.Protocol;
 using Xunit;
 
 namespace WELNORA.Tests
@@ -162,6 +164,79 @@ namespace WELNORA.Tests
                 finally
                 {
                     Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void CanBusFailsOnAbortsAndALateReplyIsNotTakenForTheNext()
+        {
+            using (var drive = new DriveFixture("SSD2505PC.txt", true))
+            using (var device = new SerialPort(Path.Combine(Path.GetDirectoryName(drive.PortName), "drive"), 115200) { ReadTimeout = 5000 })
+            {
+                // The test answers in the drive's place: (command, value, delay) for each request.
+                drive.StopDrive();
+                device.Open();
+                var replies = new[] { (0x80, 0x06020000, 0), (0x80, 0x06010002, 0), (0x4B, 4000, 1000), (0x4B, 30, 0) };
+                var answering = new Thread(() =>
+                {
+                    foreach (var (command, value, delay) in replies)
+                    {
+                        byte[] f = new byte[14];
+                        for (int n = 0; n < 14; n += device.Read(f, n, 14 - n)) { }
+                        Thread.Sleep(delay);
+                        byte[] reply = new byte[] { 0, 0, 0, 5, 0x81, 8, (byte)command, f[7], f[8], f[9] }.Concat(BitConverter.GetBytes(value)).ToArray();
+                        device.Write(reply, 0, reply.Length);
+                    }
+                }) { IsBackground = true };
+                answering.Start();
+                PublicInfo.RegParamTable = SqliteHelper1.GetTableData("RegisterParamTable", "SSD2505PC.csv");
+                var bus = new CANBus();
+                bus.Init(new SerialArgs { PortName = drive.PortName, BaudRate = 115200 });
+                Assert.True(bus.Open());
+                try
+                {
+                    ushort value = 0;
+                    Assert.Equal(-1, bus.Read(0x0001, ref value));                          // abort: no such object
+                    Assert.Equal(-1, bus.Write(0x0303, 5));                                 // abort: read only (32 bits)
+                    Assert.Equal(-1, bus.Read(0x0001, ref value));                          // answered after the wait
+                    Thread.Sleep(1500);
+                    Assert.Equal(0, bus.Read(0x0002, ref value));
+                    Assert.Equal(30, value);
+                }
+                finally
+                {
+                    bus.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void CanMediatorOpenedAgainForwardsEachFrameOnce()
+        {
+            using (var drive = new DriveFixture("SSD2505PC.txt", true))
+            {
+                PublicInfo.PortName = drive.PortName;
+                PublicInfo.BaudRate = 115200;
+                PublicInfo.RegParamTable = SqliteHelper1.GetTableData("RegisterParamTable", "SSD2505PC.csv");
+                FieldInfo instance = typeof(AbstractMediator).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static);
+                instance.SetValue(null, null);
+                AbstractMediator mediator = Mediator_CAN.CreateInstance();
+                try
+                {
+                    Assert.True(mediator.Open());
+                    mediator.Close();
+                    Assert.True(mediator.Open());
+                    int frames = 0;
+                    mediator.CallBack += (s, e) => frames++;
+                    ushort value = 0;
+                    Assert.Equal(0, mediator.Read(0x0001, ref value));
+                    Assert.Equal(2, frames);                                                // request and reply
+                }
+                finally
+                {
+                    mediator.Close();
+                    instance.SetValue(null, null);
                 }
             }
         }

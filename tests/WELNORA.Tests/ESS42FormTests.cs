@@ -151,6 +151,16 @@ namespace WELNORA.Tests
         }
 
         [Fact]
+        public void ATwoRegisterWriteTheDriveDoesNotAnswerFails()
+        {
+            Connect(drive.PortName);
+            Wait(() => Status("txtBusVoltage").EndsWith("V"));
+            Assert.Equal(0, form.mediator.Write(0x0010, new ushort[] { 1, 0x86A0 }, 2));
+            drive.StopDrive();
+            Assert.Equal(-1, form.mediator.Write(0x0010, new ushort[] { 2, 0x86A0 }, 2));
+        }
+
+        [Fact]
         public void UploadReadsBothTabsAndDownloadWritesOnlyTheChangedRegisters()
         {
             form.Unlock = true;
@@ -365,6 +375,40 @@ namespace WELNORA.Tests
                 Assert.Equal(new ushort[] { 0x86A0, 1 }, words);
                 mediator.Close();
                 Assert.IsType<InitState>(mediator.SerialState);
+            }
+        }
+
+        [Fact]
+        public void AHeartbeatDueAtAWriteLeavesTheWriteAndItsReadBackWhole()
+        {
+            using (var drive = new DriveFixture())
+            {
+                PublicInfo.PortName = drive.PortName;
+                PublicInfo.BaudRate = 115200;
+                Mediator1 mediator = Mediator1.CreateInstance();
+                Assert.True(mediator.Open());
+                for (int i = 0; i < 100 && !(mediator.SerialState is RunState); i++)
+                    Thread.Sleep(100);
+                FieldInfo counter = typeof(Mediator1).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Instance);
+                try
+                {
+                    for (ushort n = 1; n <= 20; n++)
+                    {
+                        // The heartbeat is made due; the write starts as soon as its check has begun.
+                        counter.SetValue(mediator, 1000);
+                        for (int i = 0; i < 2000 && (int)counter.GetValue(mediator) >= 1000; i++)
+                            Thread.Sleep(1);
+                        Assert.True((int)counter.GetValue(mediator) < 1000, "heartbeat ran");
+                        Assert.Equal(0, mediator.Write(0x0003, n));
+                        ushort value = 0;
+                        Assert.Equal(0, mediator.Read(0x0003, ref value));
+                        Assert.Equal(n, value);
+                    }
+                }
+                finally
+                {
+                    mediator.Close();
+                }
             }
         }
     }

@@ -156,48 +156,59 @@ namespace WELNORA.Module
            
             bool getData = false;
             List<double[]> datas = new List<double[]>();
-            while (!getData)
+            // DataLogFlag is polled every 100 ms until it reads 2. About ten polls in a row that fail
+            // or do not read 1 (capture running) end the wait, as silence ends a continuous capture.
+            int idle = 0;
+            try
             {
-                Thread.Sleep(100);
-                UInt16 resp = 0;
-                int ret =Mediator.Read((ushort)ScopeManage.Scope.Infos[FromText].DataLogFlag, ref resp);
-                // Polling continues every 100 ms until DataLogFlag reads 2. There is no other exit
-                // from this loop.
-                if (ret == 0 && resp == 2) {
+                while (!getData && idle <= 10)
+                {
+                    Thread.Sleep(100);
+                    UInt16 resp = 0;
+                    int ret =Mediator.Read((ushort)ScopeManage.Scope.Infos[FromText].DataLogFlag, ref resp);
+                    idle = (ret == 0 && resp == 1) ? 0 : idle + 1;
+                    if (ret == 0 && resp == 2) {
 
-                    UInt16 requestNum = (ushort)ScopeManage.Scope.Infos[FromText].RequestNum;
-                    UInt16 start = (ushort)ScopeManage.Scope.Infos[FromText].RequestAddr;
-                    // The second channel's block follows directly after the first. For example,
-                    // start 0x1000 with requestNum 500 gives 0x11F4. The sum is truncated to
-                    // ushort.
-                    UInt16 end =(ushort)(start+ requestNum);
-                    UInt16[] y0 = new UInt16[requestNum];
-                    UInt16[] y1 = new UInt16[requestNum];
-                    ret = Mediator.Read(start, ref y0, requestNum);
-                    ret = Mediator.Read(end, ref y1, requestNum);
-                    for (int i = 0; i < requestNum; i++)
-                    {
-                        // Every 500 points the worker pauses for 20 ms, which spaces out the UI
-                        // updates queued by BeginInvoke.
-                        if ((i + 1) % 500 == 0) Thread.Sleep(20);
-                        // The cast reinterprets each 16-bit register as signed, so 0xFFFF plots as
-                        // -1.
-                        short data0 = (short)y0[i];
-                        short data1 = (short)y1[i];
-                        // data0 and data1 are declared inside the loop, so each queued lambda
-                        // captures its own pair. datas is only touched on the UI thread.
-                        this.BeginInvoke(new Action(() =>{
+                        UInt16 requestNum = (ushort)ScopeManage.Scope.Infos[FromText].RequestNum;
+                        UInt16 start = (ushort)ScopeManage.Scope.Infos[FromText].RequestAddr;
+                        // The second channel's block follows directly after the first. For example,
+                        // start 0x1000 with requestNum 500 gives 0x11F4. The sum is truncated to
+                        // ushort.
+                        UInt16 end =(ushort)(start+ requestNum);
+                        UInt16[] y0 = new UInt16[requestNum];
+                        UInt16[] y1 = new UInt16[requestNum];
+                        ret = Mediator.Read(start, ref y0, requestNum);
+                        if (ret == 0) ret = Mediator.Read(end, ref y1, requestNum);
+                        // A failed block read is tried again on the next poll instead of plotting zeros.
+                        if (ret != 0) continue;
+                        for (int i = 0; i < requestNum; i++)
+                        {
+                            // Every 500 points the worker pauses for 20 ms, which spaces out the UI
+                            // updates queued by BeginInvoke.
+                            if ((i + 1) % 500 == 0) Thread.Sleep(20);
+                            // The cast reinterprets each 16-bit register as signed, so 0xFFFF plots as
+                            // -1.
+                            short data0 = (short)y0[i];
+                            short data1 = (short)y1[i];
+                            // data0 and data1 are declared inside the loop, so each queued lambda
+                            // captures its own pair. datas is only touched on the UI thread.
+                            this.BeginInvoke(new Action(() =>{
                             
-                            double[] data = new double[] { Convert.ToDouble(data0), Convert.ToDouble(data1) };
-                            datas.Add(data);
-                            this.chartControl1.RealTimeDisplay(data);
+                                double[] data = new double[] { Convert.ToDouble(data0), Convert.ToDouble(data1) };
+                                datas.Add(data);
+                                this.chartControl1.RealTimeDisplay(data);
                            
-                        }));
+                            }));
                         
+                        }
+                        getData = true;
                     }
-                    getData = true;
-                }
           
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
             }
         }
     
@@ -216,6 +227,7 @@ namespace WELNORA.Module
             }
             catch (Exception ex)
             {
+                Mediator.SetWorkType(WorkType.PeriodicAction);
                 MessageBox.Show(ex.ToString());
                 return;
             }
@@ -388,7 +400,9 @@ namespace WELNORA.Module
 
         private void cmbRequestNumber_TextChanged(object sender, EventArgs e)
         {
-            m_acquireNumber = Convert.ToInt32(cmbRequestNumber.Text);
+            int number;
+            // Text that is not a number sets the count to 0, which counts as no count chosen.
+            m_acquireNumber = int.TryParse(cmbRequestNumber.Text, out number) ? number : 0;
         }
 
         public override void SetControlEnable(bool Enable)
@@ -427,9 +441,10 @@ namespace WELNORA.Module
                 byte start = (byte)ScopeManage.Scope.Infos[FromText].SampleStop;
               
                 byte[] data = { 0X01, 0X06, 0x00, 0X00, 0X00, 0X01, 0X59, 0XD0 };
-                // Only byte 3 is replaced, with the SampleStop value. The other bytes are sent as
-                // listed.
+                // Byte 3 is replaced with the SampleStop value and the CRC in bytes 6 and 7 is
+                // computed again for it.
                 data[3] = start;
+                CRCHelper.CalculateCrc(data.Take(6).ToArray()).CopyTo(data, 6);
                 PublicInfo.SerialPort.Write(data, 0, 8);
                 // Setting m_stop ends the continuous read loop on its next pass.
                 m_stop = true;

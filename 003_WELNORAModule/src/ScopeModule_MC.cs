@@ -63,7 +63,8 @@ namespace WELNORA.Module
         private int EncoderRef = 1000;
 
         private int m_acquireNumber = 0;
-        private bool m_stop = false;
+        private volatile bool m_stop = false;
+        private Thread thread;
 
         #endregion
         public ScopeModule_MC()
@@ -79,9 +80,14 @@ namespace WELNORA.Module
         }
         private void btnSignleAcquire_Click(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws on empty or non-numeric text. A value of zero would make the
-            // speed divide by zero.
-            DivisionRef = Convert.ToInt32(cmbDivisionRef.Text);  
+            // A click while a run is still going changes nothing, so runs never share the stop flag
+            // and the chart.
+            if (thread != null && thread.IsAlive) return;
+            // Empty or non-numeric text keeps the previous value (1000 at first). A value of zero
+            // would make the speed divide by zero.
+            int division;
+            if (int.TryParse(cmbDivisionRef.Text, out division))
+                DivisionRef = division;
 
             List<WaveInfo> waves;
             WaveInfo wave_1 = new WaveInfo("脉冲给定", Color.FromName(cmbChannel1Color.Text));
@@ -104,9 +110,8 @@ namespace WELNORA.Module
             // matches the waves list.
             chartControl1.RealTimeInit(waves,"", "{0}ms",2000);
 
-            // The thread is a foreground thread, so the process will not exit while the loop is
-            // still running.
-            Thread thread = new Thread(MultiAcquire) { IsBackground = false };
+            // The thread is a background thread, so it does not keep the process alive.
+            thread = new Thread(MultiAcquire) { IsBackground = true };
             thread.Start();
         }
 
@@ -117,9 +122,12 @@ namespace WELNORA.Module
                 double lastYOne = 0;
                 double lastYTwo = 0;
                 // m_stop is cleared here at the start of each run, so a run only stops when the
-                // 500-count rule above sets it or an exception occurs.
+                // 500-count rule or the sample count below sets it or an exception occurs.
                 m_stop = false;
                 int n = 0;
+                // The count is copied once, as in the drive's multi capture.
+                int requestNumber = m_acquireNumber;
+                int index = 1;
 
                 HiPerfTimer hip = new HiPerfTimer();
 
@@ -131,14 +139,13 @@ namespace WELNORA.Module
                 while (!m_stop)
                 {
 
-                    // The timer is recreated on each pass, so the duration covers only the
-                    // GetAxisPosition call and not the whole loop iteration.
-                    hip = new HiPerfTimer();
-                    hip.Start();
-
                     double axis_cur_pos = 0, axis_fb_pos = 0;
                     MotionObject.CInstance().GetAxisPosition(ref axis_cur_pos, ref axis_fb_pos);
                     double time = hip.Duration;
+                    // The timer is recreated right after each read, so the duration covers the
+                    // whole interval from the previous sample to this one.
+                    hip = new HiPerfTimer();
+                    hip.Start();
 
                     double y1 = 0;
                     double y2 = 0;
@@ -148,7 +155,7 @@ namespace WELNORA.Module
                     if (time != 0)
                     {
                         // The displayed speed is the change in position since the previous pass,
-                        // times 60, divided by the time of the position read and by DivisionRef.
+                        // times 60, divided by the time since the previous pass and by DivisionRef.
                         // For example, a step of 2000 counts with time 1 and DivisionRef 1000
                         // gives 120. The first pass measures against a starting value of zero.
                         y1  = (axis_cur_pos - lastYOne) * 60  / time/ DivisionRef;
@@ -181,6 +188,14 @@ namespace WELNORA.Module
                         m_stop = true;
                         break;
                     }
+                    // index counts samples from 1, one a millisecond, so the run also ends after the
+                    // chosen number of samples.
+                    if (index >= requestNumber)
+                    {
+                        m_stop = true;
+                    }
+                    index++;
+                    Thread.Sleep(1);
                 }
                 // The callback runs on the acquisition thread, not the UI thread.
                 if (this.Callback != null) Callback(this, new EventArgs());

@@ -170,8 +170,8 @@ namespace WELNORA.Module
         private void MultiAcquire(object o)
         {
             // The mediator is set to BUSY before the sample count and type are written, and those
-            // writes go through WriteInBusy. If either write throws, the method returns and the
-            // mediator stays BUSY.
+            // writes go through WriteInBusy. If either write throws, the mediator is set back to
+            // IDLE and the method returns.
             base.Mediator.SetWorkType(WorkType.BUSY);
             // The count is copied once, so changing the combo box during a stream does not change
             // its length.
@@ -183,6 +183,7 @@ namespace WELNORA.Module
             }
             catch (Exception exception)
             {
+                base.Mediator.SetWorkType(WorkType.IDLE);
                 MessageBox.Show(exception.ToString());
                 return;
             }
@@ -238,7 +239,7 @@ namespace WELNORA.Module
                                         // valid frame already stops the loop.
                                         if (num2 >= num)
                                         {
-                                            PublicInfo.SerialPort.DiscardOutBuffer();
+                                            PublicInfo.SerialPort.DiscardInBuffer();
                                             this.m_stop = true;
                                         }
                                         num2++;
@@ -302,42 +303,59 @@ namespace WELNORA.Module
             bool flag = false;
             List<double[]> list = new List<double[]>();
             // The device reports a finished capture by setting DataLogFlag to 2. The flag is
-            // polled every 100 ms with no timeout, so this worker keeps polling until that value
-            // is read.
-            while (!flag)
+            // polled every 100 ms; about ten polls in a row that fail or do not read 1 (capture
+            // running) end the wait, as silence ends a multi capture.
+            int num6 = 0;
+            try
             {
-                Thread.Sleep(100);
-                ushort num = 0;
-                int num2 = base.Mediator.Read((ushort)ScopeManage.Scope.Infos[this.FromText].DataLogFlag, ref num);
-                if ((num2 == 0) && (num == 2))
+                while (!flag && (num6 <= 10))
                 {
-                    ushort num3 = (ushort)ScopeManage.Scope.Infos[this.FromText].RequestNum;
-                    ushort address = (ushort)ScopeManage.Scope.Infos[this.FromText].RequestAddr;
-                    // The second channel's block sits directly after the first, at RequestAddr +
-                    // RequestNum. With RequestAddr 100 and RequestNum 50 it starts at 150.
-                    ushort num5 = (ushort)(address + num3);
-                    ushort[] numArray = new ushort[num3];
-                    ushort[] numArray2 = new ushort[num3];
-                    num2 = base.Mediator.Read(address, ref numArray, num3);
-                    num2 = base.Mediator.Read(num5, ref numArray2, num3);
-                    for (int i = 0; i < num3; i++)
+                    Thread.Sleep(100);
+                    ushort num = 0;
+                    int num2 = base.Mediator.Read((ushort)ScopeManage.Scope.Infos[this.FromText].DataLogFlag, ref num);
+                    num6 = ((num2 == 0) && (num == 1)) ? 0 : (num6 + 1);
+                    if ((num2 == 0) && (num == 2))
                     {
-                        // Every 500 points the worker sleeps 20 ms so queued BeginInvoke calls can
-                        // drain and the UI stays responsive.
-                        if (((i + 1) % 500) == 0)
+                        ushort num3 = (ushort)ScopeManage.Scope.Infos[this.FromText].RequestNum;
+                        ushort address = (ushort)ScopeManage.Scope.Infos[this.FromText].RequestAddr;
+                        // The second channel's block sits directly after the first, at RequestAddr +
+                        // RequestNum. With RequestAddr 100 and RequestNum 50 it starts at 150.
+                        ushort num5 = (ushort)(address + num3);
+                        ushort[] numArray = new ushort[num3];
+                        ushort[] numArray2 = new ushort[num3];
+                        num2 = base.Mediator.Read(address, ref numArray, num3);
+                        if (num2 == 0)
                         {
-                            Thread.Sleep(20);
+                            num2 = base.Mediator.Read(num5, ref numArray2, num3);
                         }
-                        // Register words are reinterpreted as signed 16-bit, so 0xFFFF is plotted
-                        // as -1.
-                        short[] waves = new short[] { (short)numArray[i], (short)numArray2[i] };
-                        this.BeginInvoke(new Action(() =>
+                        // A failed block read is tried again on the next poll instead of plotting zeros.
+                        if (num2 != 0)
                         {
-                            this.chartControl1.AddData(waves);
-                        }));
+                            continue;
+                        }
+                        for (int i = 0; i < num3; i++)
+                        {
+                            // Every 500 points the worker sleeps 20 ms so queued BeginInvoke calls can
+                            // drain and the UI stays responsive.
+                            if (((i + 1) % 500) == 0)
+                            {
+                                Thread.Sleep(20);
+                            }
+                            // Register words are reinterpreted as signed 16-bit, so 0xFFFF is plotted
+                            // as -1.
+                            short[] waves = new short[] { (short)numArray[i], (short)numArray2[i] };
+                            this.BeginInvoke(new Action(() =>
+                            {
+                                this.chartControl1.AddData(waves);
+                            }));
+                        }
+                        flag = true;
                     }
-                    flag = true;
                 }
+            }
+            catch (Exception exception2)
+            {
+                MessageBox.Show(exception2.ToString());
             }
         }
 
@@ -358,6 +376,11 @@ namespace WELNORA.Module
 
         private void btnStop_Click(object sender, EventArgs e)
         {
+            if (base.Mediator == null)
+            {
+                MessageBox.Show(PublicInfo.GetLanguageText("DisconnectCOM"));
+                return;
+            }
             // Writing 0 to the sample count asks the device to stop; m_stop is not set here, so a
             // running stream ends through its own idle timeout or frame count.
             int num = base.Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[this.FromText].SampleNumber, 0);

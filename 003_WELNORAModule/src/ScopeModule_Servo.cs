@@ -83,8 +83,8 @@ namespace WELNORA.Module
                 }
                 catch (Exception ex)
                 {
-                    // Any exception ends sampling without a message. The listed messages return
-                    // early, and all others fall through the catch with the same result.
+                    // Any exception ends sampling. The listed messages end it without a message; all
+                    // others are shown.
                     if (ex.Message.Contains("Server was unable to process request."))
                         return;
 
@@ -96,6 +96,7 @@ namespace WELNORA.Module
                         return;
                     if (ex.Message.Contains("Not matchrequesttoreceive-dataeventtoer"))
                         return;
+                    MessageBox.Show(ex.ToString());
                 }                
             }).BeginInvoke(null, null);
         }

@@ -171,51 +171,63 @@ namespace WELNORA.Module
 
             bool stop = false;
             List<double[]> pointList = new List<double[]>();
-            while(!stop)
+            // Polls every 100 ms until the DataLogFlag register reads 2; about ten polls in a row
+            // that fail or do not read 1 (capture running) end the wait, as silence ends a multi
+            // acquisition.
+            int interval = 0;
+            try
             {
-                Thread.Sleep(100);
-
-                ushort Status = 0; 
-                int nRet = Mediator.Read(Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].DataLogFlag), ref Status); 
-                // Polls every 100 ms until the DataLogFlag register reads 2; the loop has no
-                // timeout or stop flag.
-                if (nRet == 0 && Status == 2)
+                while(!stop && interval <= 10)
                 {
-                    ushort requestNumber = Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].RequestNum);
-                    ushort addr1 = Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].RequestAddr);
-                    // The second channel's block is read right after the first, e.g. RequestAddr
-                    // 1000 and RequestNum 500 give addr2 1500.
-                    ushort addr2 = Convert.ToUInt16(addr1 + requestNumber);
+                    Thread.Sleep(100);
 
-                    ushort[] values = new ushort[requestNumber];
-                    ushort[] values2 = new ushort[requestNumber];
-
-                    nRet = Mediator.Read(addr1, ref values, requestNumber);
-                    nRet = Mediator.Read(addr2, ref values2, requestNumber); 
-
-                    for (int i = 0; i < requestNumber; i++)
+                    ushort Status = 0; 
+                    int nRet = Mediator.Read(Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].DataLogFlag), ref Status); 
+                    interval = (nRet == 0 && Status == 1) ? 0 : interval + 1;
+                    if (nRet == 0 && Status == 2)
                     {
-                        // Sleeps 20 ms every 500 points so the UI thread is not flooded with
-                        // BeginInvoke calls.
-                        if ((i + 1) % 500 == 0) Thread.Sleep(20);
+                        ushort requestNumber = Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].RequestNum);
+                        ushort addr1 = Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].RequestAddr);
+                        // The second channel's block is read right after the first, e.g. RequestAddr
+                        // 1000 and RequestNum 500 give addr2 1500.
+                        ushort addr2 = Convert.ToUInt16(addr1 + requestNumber);
 
-                        // Register words are read as signed 16-bit values, so 0xFFFF plots as -1.
-                        short x0 = (short)values[i];
-                        short x1 = (short)values2[i];
+                        ushort[] values = new ushort[requestNumber];
+                        ushort[] values2 = new ushort[requestNumber];
 
-                        pointList.Add(new double[] { x0, x1 });
+                        nRet = Mediator.Read(addr1, ref values, requestNumber);
+                        if (nRet == 0) nRet = Mediator.Read(addr2, ref values2, requestNumber); 
+                        // A failed block read is tried again on the next poll instead of plotting zeros.
+                        if (nRet != 0) continue;
 
-                        // x0 and x1 are declared in the loop, so each queued action captures that
-                        // iteration's values.
-                        BeginInvoke(new Action(() =>
+                        for (int i = 0; i < requestNumber; i++)
                         {
-                            chartControl1.SeriesAddPoint(0, x0);
-                            chartControl1.SeriesAddPoint(1, x1); 
-                        }));
-                    }
+                            // Sleeps 20 ms every 500 points so the UI thread is not flooded with
+                            // BeginInvoke calls.
+                            if ((i + 1) % 500 == 0) Thread.Sleep(20);
 
-                    stop = true;
+                            // Register words are read as signed 16-bit values, so 0xFFFF plots as -1.
+                            short x0 = (short)values[i];
+                            short x1 = (short)values2[i];
+
+                            pointList.Add(new double[] { x0, x1 });
+
+                            // x0 and x1 are declared in the loop, so each queued action captures that
+                            // iteration's values.
+                            BeginInvoke(new Action(() =>
+                            {
+                                chartControl1.SeriesAddPoint(0, x0);
+                                chartControl1.SeriesAddPoint(1, x1); 
+                            }));
+                        }
+
+                        stop = true;
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -228,13 +240,14 @@ namespace WELNORA.Module
             int requestNumber = m_acquireNumber;
             try
             {       
-                // m_acquireNumber must fit a UInt16; larger values make Convert throw, which shows
-                // the error and ends the run before the loop.
+                // m_acquireNumber must fit a UInt16; larger values make Convert throw, which sets
+                // the link back to polling, shows the error and ends the run before the loop.
                 Mediator.WriteInBusy(Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].SampleNumber), Convert.ToUInt16(requestNumber));
                 Mediator.WriteInBusy(Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].SampleType), Convert.ToUInt16(1));  
             }
             catch (Exception ex)
             {
+                Mediator.SetWorkType(WorkType.Polling);
                 MessageBox.Show(ex.ToString());
                 return;
             }
@@ -307,7 +320,7 @@ namespace WELNORA.Module
                                         // stops after the first frame.
                                         if (index >= requestNumber)
                                         {
-                                            PublicInfo.SerialPort.DiscardOutBuffer();
+                                            PublicInfo.SerialPort.DiscardInBuffer();
                                             m_stop = true;
                                         }
                                         index++;
@@ -355,11 +368,15 @@ namespace WELNORA.Module
 
                 DataTable dt = chartControl1.GetDataTable();
                 // Path and Title are joined directly, so Path must already end with a separator.
-                // Both come only from the host's start message, so they are empty after a button
-                // click.
+                // Both come only from the host's start message and are used by one run, so a run
+                // started by the button saves no files.
                 string path = Path + Title;
-                chartControl1.SaveDataPicture(path);
-                FileHelper.WriteCSV(path + ".csv", dt);
+                if (Path != string.Empty)
+                {
+                    chartControl1.SaveDataPicture(path);
+                    FileHelper.WriteCSV(path + ".csv", dt);
+                }
+                Path = string.Empty;
 
                 object curveDataList = chartControl1.GetCurveData(5); 
 

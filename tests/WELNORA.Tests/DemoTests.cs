@@ -153,6 +153,25 @@ namespace WELNORA.Tests
         }
 
         [Fact]
+        public void ClosingTheLinkDuringASingleCaptureIsReported()
+        {
+            Connected("MS2.txt", "MS2xxForm", "MS2.db", form =>
+            {
+                Control scope = Find<Control>(form, "scopeModule1");
+                ((TabControl)scope.Parent.Parent).SelectedTab = (TabPage)scope.Parent;
+                Find<NumericUpDown>(scope, "numberInterval").Value = 1000;
+                using (var answer = new DialogAnswer())
+                {
+                    Find<Button>(scope, "btnSignleAcquire").PerformClick();
+                    // The capture has started (DataLogFlag 1) when the link is closed.
+                    Wait(() => Register(form, 0x004F) == 1);
+                    Find<Button>(form, "btnConnect").PerformClick();
+                    Wait(() => answer.Closed == 1);
+                }
+            });
+        }
+
+        [Fact]
         public void BasicFieldsAreReadApartAndWrittenAsOneWordSkippingReadOnly()
         {
             Connected("MS2.txt", "MS2xxForm", "MS2.db", form =>

@@ -97,7 +97,9 @@ namespace WELNORA.Tests
             {
                 var workTypes = new List<int>();
                 mediator.ObserverWorkTypeHandler += args => workTypes.Add(args.EnumType);
-                Find<ComboBox>(scope, "cmbRequestNumber").Text = "300";
+                // The count box is cleared and mistyped before the count is typed.
+                foreach (string text in new[] { "", "x", "300" })
+                    Find<ComboBox>(scope, "cmbRequestNumber").Text = text;
                 Find<Button>(scope, "btnMultiAcquire").PerformClick();
                 WaitFor(() => workTypes.Count == 2);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,8 @@ using System.Windows.Forms;
 using WELNORA.BLL;
 using WELNORA.Common;
 using WELNORA.Forms;
+using WELNORA.Module;
+using WELNORA.Motion;
 using Xunit;
 
 namespace WELNORA.Tests
@@ -23,6 +26,7 @@ namespace WELNORA.Tests
         private readonly string setup = AppDomain.CurrentDomain.BaseDirectory + "Setup.ini";
         private readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
         private readonly TESTForm1 form;
+        private int answered;
 
         public TESTForm1Tests()
         {
@@ -35,7 +39,10 @@ namespace WELNORA.Tests
             answer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Namespace != "WELNORA.Forms").ToArray())
+                {
                     Buttons(f).FirstOrDefault(b => b.Text == "OK")?.PerformClick();
+                    answered++;
+                }
             };
             answer.Start();
             form = new TESTForm1();
@@ -99,6 +106,71 @@ namespace WELNORA.Tests
             // The drive was given the card's move: its given pulses end at the count typed.
             Assert.Equal("20000", lines.Last().Split(',')[0]);
         }
+
+        [Fact]
+        public void ASingleCaptureStopsPollingWhenTheDriveStopsAnswering()
+        {
+            Connect();
+            DateTime failed = DateTime.MaxValue;
+            form.mediator.ObserverStateHandler += a => failed = a.Message == "通讯失败" ? DateTime.Now : failed;
+            Scope<NumericUpDown>("numberInterval").Value = 1000;
+            Scope<Button>("btnSignleAcquire").PerformClick();
+            drive.StopDrive();
+            // The drive takes 2 s for this capture; the scope then gives up polling the dead line.
+            Wait(() => DateTime.Now - failed > TimeSpan.FromSeconds(2));
+        }
+
+        [Fact]
+        public void ContinuousCapturesFromTheButtonSaveNothingAndACountPast16BitsReturnsToPolling()
+        {
+            Connect();
+            var workTypes = new List<int>();
+            form.mediator.ObserverWorkTypeHandler += a => workTypes.Add(a.EnumType);
+            File.Delete(".csv");
+            Scope<ComboBox>("cmbRequestNumber").Text = "300";
+            Scope<Button>("btnMultiAcquire").PerformClick();
+            Wait(() => Log().Contains("停止采样成功"));
+            Assert.False(File.Exists(".csv"));
+
+            Scope<ComboBox>("cmbRequestNumber").Text = "70000";
+            Scope<Button>("btnMultiAcquire").PerformClick();
+            Wait(() => workTypes.Count == 4 && answered > 0);
+            ushort count = 0;
+            Assert.Equal(0, form.mediator.Read(0x006D, ref count));
+            Assert.Equal(300, count);
+        }
+
+        [Fact]
+        public void TheCardScopeTakesAnEmptyDivisionAndRunsOneCaptureOfTheCountChosen()
+        {
+            MotionObject.CInstance().ClearAxisPos();
+            var scope = new ScopeModule_MC();
+            var host = new Form();
+            host.Controls.Add(scope);
+            host.Show();
+            int runs = 0;
+            scope.Callback += (s, e) => runs++;
+            ((ComboBox)scope.Controls.Find("cmbDivisionRef", true)[0]).Text = "";
+            ((ComboBox)scope.Controls.Find("cmbRequestNumber", true)[0]).Text = "300";
+            Button acquire = (Button)scope.Controls.Find("btnMultiAcquire", true)[0];
+            acquire.PerformClick();
+            acquire.PerformClick();
+            Wait(() => runs == 1);
+            Thread.Sleep(1000);
+            Assert.Equal(1, runs);
+            host.Dispose();
+        }
+
+        private void Connect()
+        {
+            PublicInfo.SerialState = false;
+            Find<ComboBox>("cmbPort").Text = drive.PortName;
+            Find<ComboBox>("cmbBaud").Text = "115200";
+            Find<Button>("btnConnect").PerformClick();
+            Wait(() => PublicInfo.SerialState);
+        }
+
+        private T Scope<T>(string name) where T : Control => (T)Find<Control>("scopeModule_NEW11").Controls.Find(name, true)[0];
 
         private T Find<T>(string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 

@@ -46,8 +46,8 @@ namespace WELNORA.Module
 
         /// <summary>
         /// Hides terminals the connected drive type lacks and remaps bit and register numbers per
-        /// type. Visible drives the layout; Visibl1 decides what ExportParameters emits. The
-        /// YKD2204PR branch sets only Visible.
+        /// type. Visible drives the layout; Visibl1 decides what ExportParameters and
+        /// ImportParameters take.
         /// </summary>
         private void IOControlInit()
         {
@@ -141,6 +141,14 @@ namespace WELNORA.Module
                 inputControl210_X7.Visible = false;
                 inputControl213_Y2.Visible = false;
                 inputControl214_Y3.Visible = false;
+                inputControl21_PU.Visibl1 = false;
+                inputControl22_DR.Visibl1 = false;
+                inputControl27_X4.Visibl1 = false;
+                inputControl28_X5.Visibl1 = false;
+                inputControl29_X6.Visibl1 = false;
+                inputControl210_X7.Visibl1 = false;
+                inputControl213_Y2.Visibl1 = false;
+                inputControl214_Y3.Visibl1 = false;
                 inputControl23_X0.EnableBit = 0;
                 inputControl24_X1.EnableBit = 1;
                 inputControl25_X2.EnableBit = 2;
@@ -178,8 +186,8 @@ namespace WELNORA.Module
             Dictionary<UInt16, UInt16> dict = new Dictionary<ushort, ushort>();
             
             // Several controls share one EnableAddr, so that word is read once per control and
-            // overwritten in dict; the last read wins. A failed read's status is ignored, and
-            // value carries over from the previous read into dict.
+            // overwritten in dict; the last read wins. A failed read stores nothing, so its controls
+            // keep what they show.
             foreach (var e in groupBox1.Controls)
             {
                 // Waits 10 ms before each bus request, so a full refresh of 14 controls takes at
@@ -190,14 +198,13 @@ namespace WELNORA.Module
                 UInt16 value = 0;
                 UInt16 addr = Convert.ToUInt16(inputControl.EnableAddr, 16);
                 int status = Mediator.Read(addr, ref value);
-                dict[addr] = value;
+                if (status == 0) dict[addr] = value;
                 addr = Convert.ToUInt16(inputControl.FuncAddr, 16);
                 status = Mediator.Read(addr, ref value);
-                dict[addr] = value;
+                if (status == 0) dict[addr] = value;
             }
-            // Applies the values on the UI thread. When it is queued with BeginInvoke, the
-            // handlers below are reattached before it runs, so the detach above only covers the
-            // direct-call path.
+            // Applies the values on the UI thread. Invoke waits for it, so the handlers are
+            // reattached below only after the values are in the controls.
             Action m = () =>
              {
                  foreach (var e in groupBox1.Controls)
@@ -225,7 +232,7 @@ namespace WELNORA.Module
 
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(m);
+                this.Invoke(m);
             }
             else
             {
@@ -377,16 +384,17 @@ namespace WELNORA.Module
             {
                 var f = e as InputControl2;
                 if (f == null) continue;
-                // Import filters on Visible, while export filters on Visibl1. It sets only the
-                // control values; any write to the drive depends on the control raising Callback.
-                if (!f.Visible) continue;
+                // Import filters on Visibl1 as export does: Visible also reads false while the page
+                // is not shown. It sets only the control values; any write to the drive depends on
+                // the control raising Callback.
+                if (!f.Visibl1) continue;
                 var f1 = plist.Where(m => m.Name == string.Format("{0}功能", f.Title.Replace("功能：", ""))).FirstOrDefault();
-                // FirstOrDefault returns null when the list has no entry with this name, and then
-                // reading f1.Value throws.
-                UInt16 funtype = Convert.ToUInt16(f1.Value);
+                // FirstOrDefault returns null when the list has no entry with this name, e.g. from
+                // another drive type; the control then keeps its value.
+                UInt16 funtype = Convert.ToUInt16(f1?.Value ?? f.FuncType);
                 f.FuncType = funtype;
                 var f2 = plist.Where(m => m.Name == string.Format("{0}电平反转", f.Title.Replace("功能：", ""))).FirstOrDefault();
-                UInt16 value = Convert.ToUInt16(f2.Value);
+                UInt16 value = Convert.ToUInt16(f2?.Value ?? (f.Checked ? 1 : 0));
                 f.Checked = Convert.ToBoolean(value);
                 
             }

@@ -212,15 +212,15 @@ namespace WELNORA.Module
                 // Convert.ToInt32 with base 16 accepts the "0x" prefix, so "0x0164" gives 356.
                 ushort address = (ushort)Convert.ToInt32(control.EnableAddr, 16);
                 var n = Mediator.Read(address, ref valueRead);
-                // The value is stored even when Read returns nonzero. In that case it is whatever
-                // Read left in valueRead.
-                dict[address] = valueRead;
+                // Only a successful read is stored, so a failed one leaves its row as it is.
+                if (n == 0) dict[address] = valueRead;
                 address = (ushort)Convert.ToInt32(control.FuncAddr, 16);
                 n = Mediator.Read(address, ref valueRead);
-                dict[address] = valueRead;
+                if (n == 0) dict[address] = valueRead;
             }
             // Applying values touches controls, so this part runs on the UI thread. The bus reads
-            // above may run on another thread.
+            // above may run on another thread; Invoke waits, so the handlers are reattached below
+            // only after the values are applied.
             Action action = () =>
             {
                 foreach (var item in groupBox1.Controls)
@@ -248,7 +248,7 @@ namespace WELNORA.Module
             };
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(action);
+                this.Invoke(action);
             }
             else
             {
@@ -404,12 +404,14 @@ namespace WELNORA.Module
             {
                 var control = c as InputControl2;
                 if (control == null) continue;
-                if (!control.Visible) continue;
-                // If no entry has the expected name, FirstOrDefault returns null and reading Value
-                // throws. A partial list therefore stops the import partway.
-                ushort v = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}功能").FirstOrDefault().Value);
+                // The export flag, as in ExportParameters: Visible also reads false while the page is
+                // not shown.
+                if (!control.Visibl1) continue;
+                // If no entry has the expected name, FirstOrDefault returns null and the row keeps
+                // its value, so a partial list imports the rest.
+                ushort v = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}功能").FirstOrDefault()?.Value ?? control.FuncType);
                 control.FuncType = v;
-                ushort l = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}电平反转").FirstOrDefault().Value);
+                ushort l = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}电平反转").FirstOrDefault()?.Value ?? (control.Checked ? 1 : 0));
                 // Any nonzero stored value checks the box.
                 control.Checked = Convert.ToBoolean(l);
             }

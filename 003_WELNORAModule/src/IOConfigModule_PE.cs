@@ -104,10 +104,10 @@ namespace WELNORA.Module
                 ushort addr = (ushort)Convert.ToInt32(control.EnableAddr, 16);
                 if (addr != 0)
                 {
-                    // The return code is not checked; a failed read still stores the value left in
-                    // the variable, which may be the value of the previous read.
+                    // Only a successful read is stored; after a failed one the variable may still
+                    // hold the previous read's value, and the control keeps what it shows.
                     code = Mediator.Read(addr, ref value);
-                    dict[addr] = value;
+                    if (code == 0) dict[addr] = value;
                 }
 
                 // 获取功能值
@@ -115,7 +115,7 @@ namespace WELNORA.Module
                 if (addr != 0)
                 {
                     code = Mediator.Read(addr, ref value);
-                    dict[addr] = value;
+                    if (code == 0) dict[addr] = value;
                 }
 
                 // 获取IO滤波值
@@ -123,7 +123,7 @@ namespace WELNORA.Module
                 if (addr != 0)
                 {
                     code = Mediator.Read(addr, ref value);
-                    dict[addr] = value;
+                    if (code == 0) dict[addr] = value;
                 }
             }
 
@@ -160,15 +160,15 @@ namespace WELNORA.Module
             // calling thread.
             if(this.InvokeRequired)
             {
-                BeginInvoke(act);
+                Invoke(act);
             }
             else
             {
                 act();
             }
 
-            // Handlers are attached again here, but when BeginInvoke queued the update it may run
-            // after this point and its control changes can then still raise write callbacks.
+            // Handlers are attached again here, after Invoke has waited for the update, so its
+            // control changes raise no write callbacks.
             foreach (var item in groupBox1.Controls)
             {
                 InputControl3 control = item as InputControl3;
@@ -355,17 +355,18 @@ namespace WELNORA.Module
                     continue;
                 }
 
-                // Unlike export, this filters on Visible, not Visibl1.
-                if (!control.Visible)
+                // Like export, this filters on Visibl1: Visible also reads false while the page is
+                // not shown.
+                if (!control.Visibl1)
                 {
                     continue;
                 }
 
-                // Function and level entries must exist for every visible terminal; if one is
-                // missing FirstOrDefault returns null and reading Value throws.
-                ushort value = (ushort)Convert.ToInt32(driverList.Where(m => m.Name == string.Format("{0}功能", control.Title.Replace("功能：", ""))).FirstOrDefault().Value);
+                // A function or level entry the list lacks (e.g. a file from a model with hidden
+                // terminals) makes FirstOrDefault return null; the terminal then keeps its value.
+                ushort value = (ushort)Convert.ToInt32(driverList.Where(m => m.Name == string.Format("{0}功能", control.Title.Replace("功能：", ""))).FirstOrDefault()?.Value ?? control.FuncType);
                 control.FuncType = value;
-                value = (ushort)Convert.ToInt32(driverList.Where(m => m.Name == string.Format("{0}高电平有效", control.Title.Replace("功能：", ""))).FirstOrDefault().Value);
+                value = (ushort)Convert.ToInt32(driverList.Where(m => m.Name == string.Format("{0}高电平有效", control.Title.Replace("功能：", ""))).FirstOrDefault()?.Value ?? (control.Checked ? 1 : 0));
                 control.Checked = Convert.ToBoolean(value);
 
                 var odelement = driverList.Where(m => m.Name == string.Format("{0}滤波", control.Title.Replace("功能：", ""))).FirstOrDefault();

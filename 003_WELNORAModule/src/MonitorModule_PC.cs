@@ -33,9 +33,10 @@ namespace WELNORA.Module
                 {
                     continue;
                 }
-                try
+                for (int i = 0; i < dataGridViewEx1.Rows.Count; i++)
                 {
-                    for (int i = 0; i < dataGridViewEx1.Rows.Count; i++)
+                    // A failing row is passed over, so the rows after it are still refreshed.
+                    try
                     {
                         string stationAddr = dataGridViewEx1.Rows[i].Cells["address"].Value.ToString();
                         string uniqueID = dataGridViewEx1.Rows[i].Cells["uniqueId"].Value.ToString();
@@ -73,20 +74,20 @@ namespace WELNORA.Module
                                     // shows as -1.
                                     tempstr = ((short)chload[1]).ToString();
                                 }
-                                dataGridViewEx1.Rows[i].Cells["status"].Value = tempstr;
+                                Invoke(new Action(() => dataGridViewEx1.Rows[i].Cells["status"].Value = tempstr));
                             }
                             else
                             {
                                 // The value (low word) indexes the '|'-separated text list; a
-                                // value past its end throws, which stops the rest of this pass.
+                                // value past its end throws, which passes over this row.
                                 string tempstr = langArray[chload[1]];
-                                dataGridViewEx1.Rows[i].Cells["status"].Value = tempstr;
+                                Invoke(new Action(() => dataGridViewEx1.Rows[i].Cells["status"].Value = tempstr));
                             }
                         }
                     }
-                }
-                catch
-                {
+                    catch
+                    {
+                    }
                 }
             }
         }

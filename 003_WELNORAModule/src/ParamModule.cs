@@ -153,6 +153,8 @@ namespace WELNORA.Module
         }
 
         ProgressDialog1 progress = null;
+        // Set by the read and write threads when a register read or write fails.
+        bool failed = false;
 
         private void 下载参数ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -164,8 +166,13 @@ namespace WELNORA.Module
             {
                 IsBackground = true 
             };
+            failed = false;
             thread.Start(dict);
            progress.ShowDialog();
+            // The dialog closes as the last register is sent, so the thread ends before a failure
+            // is reported.
+            thread.Join();
+            if (failed) MessageBox.Show("下载数据异常，请重新下载！");
         }
 
         //筛选参数
@@ -252,6 +259,7 @@ namespace WELNORA.Module
                     setvalue[1] = (ushort)(k.Value.value);
                     flag = Mediator.Write(add, setvalue, 2);
                 }
+                if (flag != 0) failed = true;
             }
         }
 
@@ -262,8 +270,11 @@ namespace WELNORA.Module
             {
                 IsBackground = true 
             };
+            failed = false;
             thread.Start();   
             progress.ShowDialog();
+            thread.Join();
+            if (failed) MessageBox.Show("上传数据异常，请重新上传！");
         }
 
         /// <summary>
@@ -298,8 +309,7 @@ namespace WELNORA.Module
                 if (length != 32)//说明参数长度是16位
                 {
                     ushort readvalue = 0;
-                    // If there is no mediator, state stays -1 and value stays 0. The row still
-                    // gets 0 written back.
+                    // If there is no mediator, state stays -1 and the row is reported as failed.
                     if (Mediator != null) state = Mediator.Read(add, ref readvalue);
                     value = readvalue;
                 }
@@ -310,13 +320,14 @@ namespace WELNORA.Module
                     // Word 0 is the high half. For example, {0x0001, 0x0002} gives 0x00010002.
                     value = readvalue[0] * 0x10000 + readvalue[1];
                 }
+                if (state != 0) failed = true;
                 dict.Add(i, new ReadData()
                 {
                     RowIndex = i,
                     StartBit = StartBit,
                     MyAnd = MyAnd,
                     Value = value,
-
+                    Result = state,
                 });
                 // Spaces successive register reads 10 ms apart.
                 Thread.Sleep(10);
@@ -327,9 +338,11 @@ namespace WELNORA.Module
             {
                 foreach (var k in dict.Keys)
                 {
+                    // A failed read keeps the row's value.
+                    if (dict[k].Result != 0) continue;
                     // Extracts the field. Example: register 0xDF, StartBit 4, MyAnd 7 gives (0xDF
-                    // >> 4) & 7 = 5.
-                    this.dataGridView1.Rows[k].Cells["Value"].Value = ((dict[k].Value >> dict[k].StartBit) & dict[k].MyAnd).ToString();
+                    // >> 4) & 7 = 5. The column is bound to the int Value, so it takes a number.
+                    this.dataGridView1.Rows[k].Cells["Value"].Value = (dict[k].Value >> dict[k].StartBit) & dict[k].MyAnd;
                 }
             }));
 

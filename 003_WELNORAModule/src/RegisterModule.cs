@@ -450,13 +450,13 @@ namespace WELNORA.Module
 
         public void ModifyValueByAddress(int rowIndex, string address, int value)
         {
-            if (rowIndex == -1) {
+            if (rowIndex != -1) {
                 ModifyValueByRowId(rowIndex, value);
                 return;
             }
             for (int i = 0; i < dgvRegister.Rows.Count; i++)
             {
-                string s = dgvRegister.Rows[i].Cells[AddressIndex].Value.ToString();
+                string s = dgvRegister.Rows[i].Cells[AddressIndex].Value?.ToString();
                 if (s != address) continue;
                 ModifyValueByRowId(i, value);
             }
@@ -558,23 +558,29 @@ namespace WELNORA.Module
                 if (Mediator != null) readResult = Mediator.Read(u1, ref u2);
               
                 string msg = ("Read Address:" + address + " Result：" + u2);
-                if (readResult == 0)
+                // Called on a worker thread, the cells are changed on the UI thread, as in
+                // DisplayCellColor.
+                Action show = () =>
                 {
-                    msg += GetLanguageText("StateSuccess");
-                    // Current and set values are set equal after a read, so the cell colour
-                    // returns to grey. The whole word is kept in the Tag so a later write can keep
-                    // the other fields at this address.
-                    dgvRegister.Rows[i].Cells[CurValueIndex].Value = ((u2 >> (start)) & mask).ToString(); // CurValueIndex
-                    dgvRegister.Rows[i].Cells[SetValueIndex].Value =  ((u2 >> (start)) & mask).ToString();
-                    dgvRegister.Rows[i].Cells[SetValueIndex].Tag = u2;
-                }
-                else
-                {
-                    msg += GetLanguageText("StateFailure"); 
-                    // Only the current value is replaced on failure. The set value keeps what the
-                    // user entered.
-                    dgvRegister.Rows[i].Cells[CurValueIndex].Value = "Read failed";
-                }
+                    if (readResult == 0)
+                    {
+                        msg += GetLanguageText("StateSuccess");
+                        // Current and set values are set equal after a read, so the cell colour
+                        // returns to grey. The whole word is kept in the Tag so a later write can
+                        // keep the other fields at this address.
+                        dgvRegister.Rows[i].Cells[CurValueIndex].Value = ((u2 >> (start)) & mask).ToString(); // CurValueIndex
+                        dgvRegister.Rows[i].Cells[SetValueIndex].Value =  ((u2 >> (start)) & mask).ToString();
+                        dgvRegister.Rows[i].Cells[SetValueIndex].Tag = u2;
+                    }
+                    else
+                    {
+                        msg += GetLanguageText("StateFailure"); 
+                        // Only the current value is replaced on failure. The set value keeps what
+                        // the user entered.
+                        dgvRegister.Rows[i].Cells[CurValueIndex].Value = "Read failed";
+                    }
+                };
+                if (InvokeRequired) Invoke(show); else show();
                 CallbackMessage(msg);
                 DisplayCellColor(i);
             }
@@ -1213,10 +1219,10 @@ namespace WELNORA.Module
                 ParamData data = new ParamData();
                 data.Name = dgvRegister.Rows[i].Cells[NameIndex].Value.ToString();
                 data.Address = dgvRegister.Rows[i].Cells[AddressIndex].Value.ToString();
-                // An empty current value leaves Value at its default rather than failing the
-                // conversion.
-                if (dgvRegister.Rows[i].Cells[CurValueIndex].Value.ToString() != string.Empty)
-                    data.Value = (ushort)Convert.ToInt32(dgvRegister.Rows[i].Cells[CurValueIndex].Value.ToString());
+                // An empty current value, or the failure text of a read or write, leaves Value at
+                // its default rather than failing the conversion.
+                if (int.TryParse(dgvRegister.Rows[i].Cells[CurValueIndex].Value.ToString(), out int curValue))
+                    data.Value = (ushort)curValue;
                 data.StartBit = (ushort)Convert.ToInt32(dgvRegister.Rows[i].Cells[StartIndex].Value.ToString());
                 data.Length = (ushort)Convert.ToInt32(dgvRegister.Rows[i].Cells[LengthIndex].Value.ToString());
                 data.DriveName = PublicInfo.BUS1Type;
@@ -1242,7 +1248,10 @@ namespace WELNORA.Module
                 object visiblevalue = dgvRegister.Rows[i].Cells[VisibleIndex].Value;
                 if (visiblevalue.ToString().ToUpper() == "FALSE" && !PublicInfo.Alpha) continue;
                 string strName = dgvRegister.Rows[i].Cells[NameIndex].Value.ToString();
-                ushort value = (ushort)Convert.ToInt32(listtmp.Where(m => m.Name == strName).FirstOrDefault().Value);
+                // A parameter the list lacks, e.g. from another drive type, keeps its values.
+                ParamData data = listtmp.Where(m => m.Name == strName).FirstOrDefault();
+                if (data == null) continue;
+                ushort value = (ushort)Convert.ToInt32(data.Value);
                 dgvRegister.Rows[i].Cells[SetValueIndex].Value = value.ToString();
                 dgvRegister.Rows[i].Cells[CurValueIndex].Value = value.ToString();
             }

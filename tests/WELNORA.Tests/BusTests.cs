@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,6 +9,7 @@ using WELNORA.BLL;
 using WELNORA.Common;
 using WELNORA.Controls;
 using WELNORA.Forms;
+using WELNORA.Models;
 using WELNORA.Module;
 using Xunit;
 
@@ -83,6 +85,11 @@ namespace WELNORA.Tests
                     ((TabControl)form.Controls.Find("tabControl1", true)[0]).SelectedIndex = 1;
                     ((Button)form.Controls.Find("btnRefresh", true)[0]).PerformClick();
                     Assert.Equal(3, x2.FuncType);
+
+                    // A refresh while the drive does not answer leaves the terminals as they are.
+                    drive.StopDrive();
+                    ((Button)form.Controls.Find("ioConfigModule1", true)[0].Controls.Find("btnRefresh", true)[0]).PerformClick();
+                    Assert.Equal(3, x2.FuncType);
                 }
                 finally
                 {
@@ -137,6 +144,116 @@ namespace WELNORA.Tests
                 {
                     Close(form);
                     File.Delete(csv);
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(BUS1Form), "YKD2405PR", "BUS.csv", "ioConfigModule1")]
+        [InlineData(typeof(YKD2405PE), "YKD2405PE", "YKD2405PE.csv", "ioConfigModule_PE1")]
+        [InlineData(typeof(SSD2505PC), "SSD2505PC", "SSD2505PC.csv", "ioConfigModule_PC1")]
+        public void IoImportTakesTheListWhileThePageIsHiddenAndSkipsTerminalsItLacks(Type window, string model, string file, string name)
+        {
+            bool can = window == typeof(SSD2505PC);
+            using (var drive = new DriveFixture(can ? "SSD2505PC.txt" : "BUS.txt", can))
+            {
+                var connect = typeof(BusTests).GetMethod("Connect", BindingFlags.NonPublic | BindingFlags.Static).MakeGenericMethod(window);
+                var form = (FormBase2)connect.Invoke(null, new object[] { model, file, drive });
+                try
+                {
+                    // The parameter tab is shown; the list is as from a model without X0.
+                    dynamic module = form.Controls.Find(name, true)[0];
+                    List<ParamData> list = ((List<ParamData>)module.ExportParameters()).Where(p => !p.Name.StartsWith("输入端子X0")).ToList();
+                    ParamData x1 = list.First(p => p.GroupName == "功能选择" && p.Name.StartsWith("输入端子X1"));
+                    x1.Value = 2;
+                    module.ImportParameters(list);
+                    Assert.Equal(2, Read(form, Convert.ToUInt16(x1.Address, 16)));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void RegisterLookupImportAndExportAfterAFailedReadKeepTheRows()
+        {
+            using (var drive = new DriveFixture("BUS.txt", false))
+            {
+                BUS1Form form = Connect<BUS1Form>("YKD2405PR", "BUS.csv", drive);
+                try
+                {
+                    var register = (RegisterModule)form.Controls.Find("registerModule1", true)[0];
+                    register.ModifyValueByAddress(-1, "0x0001", 8000);
+                    Assert.Equal("8000", Cell(form, "dgvRegister", "ParamName", "每转脉冲数", "SetValue"));
+                    // A list from another drive type, without 运行电流.
+                    List<ParamData> list = register.ExportParameters().Where(p => p.Name != "运行电流").ToList();
+                    list.First(p => p.Name == "每转脉冲数").Value = 6000;
+                    register.ImportParameters(list);
+                    Assert.Equal("6000", Cell(form, "dgvRegister", "ParamName", "每转脉冲数", "SetValue"));
+
+                    drive.StopDrive();
+                    ((Button)register.Controls.Find("btnRead", true)[0]).PerformClick();
+                    Assert.True(Pump(() => Equals(Cell(form, "dgvRegister", "ParamName", "运行电流", "CurValue"), "Read failed")));
+                    Assert.Contains(register.ExportParameters(), p => p.Name == "运行电流");
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void BatchUploadAndDownloadReportADriveThatDoesNotAnswer()
+        {
+            using (var drive = new DriveFixture("BUS.txt", false))
+            {
+                BUS1Form form = Connect<BUS1Form>("YKD2405PR", "BUS.csv", drive);
+                var boxes = new List<string>();
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        boxes.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Close();
+                    }
+                };
+                int value = -1;
+                try
+                {
+                    OnTick(() => Application.OpenForms.OfType<ParamEdit>().Any(), () =>
+                    {
+                        ParamEdit dialog = Application.OpenForms.OfType<ParamEdit>().First();
+                        var module = (ParamModule)dialog.Controls.Find("paramModule1", true)[0];
+                        ToolStripItemCollection items = ((MenuStrip)module.Controls.Find("menuStrip1", true)[0]).Items;
+                        items["全不选ToolStripMenuItem"].PerformClick();
+                        ParamData row = module.GetParamDatas().First(p => p.Name == "每转脉冲数");
+                        row.Selected = true;
+                        form.mediator.Write(0x0001, 5000);
+                        items["上传参数ToolStripMenuItem"].PerformClick();
+                        Pump(() => row.Value == 5000);
+                        drive.StopDrive();
+                        answer.Start();
+                        items["上传参数ToolStripMenuItem"].PerformClick();
+                        items["下载参数ToolStripMenuItem"].PerformClick();
+                        Pump(() => boxes.Count == 2);
+                        value = row.Value;
+                        PublicInfo.DgvRefresh = false; // the IO page's refresh after the dialog would wait on each read
+                        dialog.Close();
+                    });
+                    var edit = (ToolStripMenuItem)((MenuStrip)form.Controls.Find("menuStrip1", true)[0]).Items["tsmiEdit"];
+                    edit.DropDownItems["参数编辑ToolStripMenuItem"].PerformClick();
+
+                    Assert.Equal(5000, value);
+                    Assert.Equal(new[] { "上传数据异常，请重新上传！", "下载数据异常，请重新下载！" }, boxes);
+                }
+                finally
+                {
+                    answer.Dispose();
+                    Close(form);
                 }
             }
         }
@@ -216,6 +333,9 @@ namespace WELNORA.Tests
         private static void Close(FormBase2 form)
         {
             form.mediator.Close();
+            // A read the data thread has in flight (500 ms while the drive is silent) ends first.
+            DateTime end = DateTime.Now.AddMilliseconds(700);
+            Pump(() => DateTime.Now > end);
             form.Close();
         }
 

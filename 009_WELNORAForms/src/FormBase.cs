@@ -31,12 +31,16 @@ namespace WELNORA.Forms {
 
 		/// <summary>
 		/// Runs on a background thread, so the message box has no owner window and does not block
-		/// the form. If the action throws, the exception is unhandled on this thread and the
-		/// message is never shown.
+		/// the form. If the action throws, its error is shown instead of the message.
 		/// </summary>
 		private void ExecuteActionThread(object obj) {
 				var p = obj as HHH;
-				p.Action.Invoke();
+				try {
+					p.Action.Invoke();
+				} catch (Exception ex) {
+					MessageBox.Show(ex.Message);
+					return;
+				}
 				MessageBox.Show(p.Message);
 			}
 
@@ -66,6 +70,7 @@ namespace WELNORA.Forms {
 			mediator.SetWorkType(WELNORA.BLL.WorkType.Search);
 			var progress = new WELNORA.Dialogs.ProgressDialog(milliSecond);
 			progress.ShowDialog();
+			progress.Dispose();
 			mediator.SetWorkType(WELNORA.BLL.WorkType.None);
 		}
 	}

@@ -126,8 +126,11 @@ namespace WELNORA.Forms
             int address1 = Convert.ToInt32(control.Address,16);
 
             // The register is read first in both branches so that a write changes only this
-            // control's bits and keeps the other bits in the register.
+            // control's bits and keeps the other bits in the register; nothing is done when the
+            // read fails.
             int result = mediator.Read((ushort)(address1), ref data);
+            if (result != 0)
+                return;
             if (mArgs.Message == "WRITE")//写操作
             {
                 

@@ -90,6 +90,9 @@ namespace WELNORA.Forms
             // The switch address is a hexadecimal string, so "1A" reads register 26.
             int sdyAddress = Convert.ToInt32(switchControl.Address, 16);
             int retVal = mediator.Read((ushort)sdyAddress, ref readValue);
+            // Without the register's other bits the write below would clear them.
+            if (retVal != 0)
+                return;
             int temp = 0;
             for (int i = 0; i < switchControl.Length; i++)
             {
@@ -448,13 +451,19 @@ namespace WELNORA.Forms
 					continue;
 
 				// Each reader hides its label when the driver entry maps that value to register
-				// -1.
-				InitGivenSpeed();
-				InitRotateSpeed();
-				InitBusVoltage();
-				InitInputPulse();
-				InitOutputPulse();
-				InitPositionError();
+				// -1. The labels belong to the UI thread; the link may have closed by the time it
+				// runs the readers.
+				Invoke(new Action(() =>
+				{
+					if (!State)
+						return;
+					InitGivenSpeed();
+					InitRotateSpeed();
+					InitBusVoltage();
+					InitInputPulse();
+					InitOutputPulse();
+					InitPositionError();
+				}));
 			}
 		}
 

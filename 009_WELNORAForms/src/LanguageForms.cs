@@ -304,9 +304,9 @@ namespace WELNORA.Forms
                     continue;
                 }
                 // Only three menu levels are walked. Sub-items are translated only when their
-                // parent's key exists.
+                // parent's key exists; separators in a drop-down are passed over.
                 toolStripMenuItem.Text = dataRow[PublicInfo.LanguageText].ToString();
-                foreach (ToolStripMenuItem item1 in toolStripMenuItem.DropDownItems)
+                foreach (ToolStripMenuItem item1 in toolStripMenuItem.DropDownItems.OfType<ToolStripMenuItem>())
                 {
                     string _name1 = _name + "." + item1.Name;
                     UpdateDataTable(_name1, item1.Text, item1.GetType());
@@ -314,7 +314,7 @@ namespace WELNORA.Forms
                     DataRow dataRow1 = PublicInfo.LanguageTable.Select(rowFilte1).FirstOrDefault(); 
                     if (dataRow1 == null) continue;
                     item1.Text = dataRow1[PublicInfo.LanguageText].ToString();
-                    foreach (ToolStripMenuItem item2 in item1.DropDownItems)
+                    foreach (ToolStripMenuItem item2 in item1.DropDownItems.OfType<ToolStripMenuItem>())
                     {
                         string _name2 = _name1 + "." + item2.Name;
                         UpdateDataTable(_name2, item2.Text, item2.GetType());
@@ -371,8 +371,8 @@ namespace WELNORA.Forms
             }
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
-                // Cell 0 must hold a value, since a null Value throws here.
-                if (row.Cells[0].Value.ToString() == "") continue;
+                // Rows whose cell 0 is empty or null (the new-row placeholder) are passed over.
+                if (Convert.ToString(row.Cells[0].Value) == "") continue;
                 string name1=string.Empty;
                 // Rows with an Address are keyed Address.StartBit, e.g. "grid.0x0070.0". Rows
                 // without one fall back to the Tag of cell 0, which must then be set.
@@ -426,8 +426,9 @@ namespace WELNORA.Forms
             }
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
-                // Keys use the row index, e.g. "grid.3" for the fourth row.
-                if (row.Cells[0].Value.ToString() == "")continue;
+                // Keys use the row index, e.g. "grid.3" for the fourth row. Rows whose cell 0 is
+                // empty or null (the new-row placeholder) are passed over.
+                if (Convert.ToString(row.Cells[0].Value) == "")continue;
                 string _name = name + "." + row.Index;
                 UpdateDataTable(_name, row.Cells[0].Value.ToString(), row.GetType());
                 string rowFilte = string.Format("name='{0}'", _name);

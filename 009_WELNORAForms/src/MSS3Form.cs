@@ -98,7 +98,20 @@ namespace WELNORA.Forms
             {
                 // Keeps timer2 from sending requests in the middle of the read loop.
                 isEnabled = true;
-                this.ReadModbusData();
+                try
+                {
+                    this.ReadModbusData();
+                }
+                catch (Exception ex)
+                {
+                    // The drive did not answer: nothing is saved and the drive-loss check runs
+                    // again. The power-off and reset flows (sender null) report it themselves.
+                    isEnabled = false;
+                    if (sender == null)
+                        throw;
+                    MessageBox.Show("读取参数失败！\r\n" + ex.Message);
+                    return;
+                }
                 // The default file is overwritten with what was read, so it always holds the
                 // latest values.
                 this.WriteCSVTable(strPath);
@@ -254,7 +267,18 @@ namespace WELNORA.Forms
                             case 22:
                                 res_PA0d += int.Parse(@data) << 6;
                                 richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  正在给写入组合值：" + res_PA0d + "\n"));
-                                ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)iAddress, (ushort)res_PA0d);
+                                try
+                                {
+                                    ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)iAddress, (ushort)res_PA0d);
+                                }
+                                catch (Exception ex)
+                                {
+                                    isEnabled = false;
+                                    if (sender == null)
+                                        throw;
+                                    MessageBox.Show("写入数据失败！\r\n" + ex.Message);
+                                    return;
+                                }
                                 break;
                         }
                     }
@@ -264,7 +288,8 @@ namespace WELNORA.Forms
                         {
                             // A set value that does not parse as an integer, or does not fit 16
                             // bits, is logged and that row skipped; the cast to ushort wraps
-                            // values outside 0..65535.
+                            // values outside 0..65535. A write the drive does not take ends the
+                            // write as failed, with nothing saved.
                             int idata = int.Parse(data);
                             richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  正在给") + PAIndex + "写入值：" + idata + "\n");
                             ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)iAddress, (ushort)idata);
@@ -272,7 +297,13 @@ namespace WELNORA.Forms
                         catch (Exception ex)
                         {
                             richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  正在给") + PAIndex + "写入值时发生异常：" + ex.ToString() + "\n");
-                            continue;
+                            if (ex is FormatException || ex is OverflowException)
+                                continue;
+                            isEnabled = false;
+                            if (sender == null)
+                                throw;
+                            MessageBox.Show("写入数据失败！\r\n" + ex.Message);
+                            return;
                         }
                     }
                 }
@@ -494,14 +525,23 @@ namespace WELNORA.Forms
             {
                 isEnabled = true;
                 int address = Convert.ToInt16("0x007C", 16);
-                // Writing 1 to 0x007C has the drive load power-off values; the 5 s dialog waits
-                // for it before the registers are read back.
-                ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)address, 1);
-                ProgressDialog pd = new ProgressDialog(5000);
-                pd.ShowDialog();
-                // The flag is cleared here, then set and cleared again inside btnRead_Click.
-                isEnabled = false;
-                btnRead_Click(null, null);
+                try
+                {
+                    // Writing 1 to 0x007C has the drive load power-off values; the 5 s dialog
+                    // waits for it before the registers are read back.
+                    ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)address, 1);
+                    ProgressDialog pd = new ProgressDialog(5000);
+                    pd.ShowDialog();
+                    // The flag is cleared here, then set and cleared again inside btnRead_Click.
+                    isEnabled = false;
+                    btnRead_Click(null, null);
+                }
+                catch (Exception ex)
+                {
+                    isEnabled = false;
+                    MessageBox.Show("读取掉电参数失败！\r\n" + ex.Message);
+                    return;
+                }
                 Thread.Sleep(1000);
                 MessageBox.Show("读取掉电参数成功！");
             }
@@ -514,14 +554,23 @@ namespace WELNORA.Forms
                 MessageBox.Show("请连接串口！");
             else
             {
-                // The grid values are written to the live registers first, and only then is the
-                // save command sent, so what is stored is what was just written.
-                btnWrite_Click(null, null);
-                Thread.Sleep(1000);
+                try
+                {
+                    // The grid values are written to the live registers first, and only then is
+                    // the save command sent, so what is stored is what was just written.
+                    btnWrite_Click(null, null);
+                    Thread.Sleep(1000);
 
-                isEnabled = true;
-                int address = Convert.ToInt16("0x007D", 16);
-                ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)address, 1);
+                    isEnabled = true;
+                    int address = Convert.ToInt16("0x007D", 16);
+                    ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)address, 1);
+                }
+                catch (Exception ex)
+                {
+                    isEnabled = false;
+                    MessageBox.Show("保存掉电参数失败！\r\n" + ex.Message);
+                    return;
+                }
                 ProgressDialog pd = new ProgressDialog(5000);
                 pd.ShowDialog();
                 MessageBox.Show("保存掉电参数成功！");
@@ -538,12 +587,21 @@ namespace WELNORA.Forms
             {
                 isEnabled = true;
                 int address = Convert.ToInt16("0x007E", 16);
-                ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)address, 1);
-                // The reset gets a 10 s wait before the registers are read back.
-                ProgressDialog pd = new ProgressDialog(10000);
-                pd.ShowDialog();
-                isEnabled = false;
-                btnRead_Click(null, null);
+                try
+                {
+                    ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)address, 1);
+                    // The reset gets a 10 s wait before the registers are read back.
+                    ProgressDialog pd = new ProgressDialog(10000);
+                    pd.ShowDialog();
+                    isEnabled = false;
+                    btnRead_Click(null, null);
+                }
+                catch (Exception ex)
+                {
+                    isEnabled = false;
+                    MessageBox.Show("恢复出厂设置失败！\r\n" + ex.Message);
+                    return;
+                }
                 Thread.Sleep(1000);
                 MessageBox.Show("恢复出厂设置成功！");
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -83,6 +84,29 @@ namespace WELNORA.Tests
                     ((TabControl)form.Controls.Find("tabControl1", true)[0]).SelectedIndex = 1;
                     ((Button)form.Controls.Find("btnRefresh", true)[0]).PerformClick();
                     Assert.Equal(3, x2.FuncType);
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheAutomaticRefreshSetsTheStatusBarOnTheWindowsThread()
+        {
+            using (var drive = new DriveFixture("BUS.txt", false))
+            {
+                BUS1Form form = Connect<BUS1Form>("YKD2405PR", "BUS.csv", drive);
+                try
+                {
+                    PublicInfo.DataRefresh = true;
+                    var threads = new List<int>();
+                    ToolStripItem voltage = ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["txtBusVoltage"];
+                    voltage.TextChanged += (s, e) => { lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId); };
+                    Assert.True(Pump(() => { lock (threads) return threads.Count >= 3; }));
+                    lock (threads)
+                        Assert.All(threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
                 }
                 finally
                 {

@@ -127,6 +127,41 @@ namespace WELNORA.Tests
         }
 
         [Fact]
+        public void ASwitchWritesNothingWhenItsRegisterCannotBeRead()
+        {
+            SwitchControl enable = Find<SwitchControl>("swtichControl6");
+            Connect(drive.PortName);
+            Wait(() => enable.Enabled);
+            AbstractMediator link = form.mediator;
+            var failing = new ReadFails();
+            form.mediator = failing;
+            Find<Button>("btnSwitch", enable).PerformClick();
+            form.mediator = link;
+            Assert.Empty(failing.Written);
+        }
+
+        private sealed class ReadFails : Mediator
+        {
+            public readonly List<ushort> Written = new List<ushort>();
+
+            public override int Read(ushort address, ref ushort value) => -1;
+
+            public override int Write(ushort address, ushort value)
+            {
+                Written.Add(value);
+                return 0;
+            }
+        }
+
+        [Fact]
+        public void AnActionThatThrowsOnItsThreadIsReportedInsteadOfEndingTheProgram()
+        {
+            form.ExecuteAction(() => throw new InvalidOperationException("动作失败"), "动作完成");
+            Wait(() => boxes.Contains("动作失败"));
+            Assert.DoesNotContain("动作完成", boxes);
+        }
+
+        [Fact]
         public void APortThatCannotOpenLeavesTheWindowClosed()
         {
             var states = new List<string>();

@@ -109,6 +109,35 @@ namespace WELNORA.Tests
             }
         }
 
+        [Fact]
+        public void TheWalkPassesAGridsNewRowAndAMenuSeparatorAndTranslatesWhatFollows()
+        {
+            var grid = new DataGridView { Name = "dgvParam" };
+            grid.Columns.Add("name", "name");
+            grid.Rows.Add("x");
+            var tool = new ToolStripMenuItem("工具") { Name = "tsmiTool" };
+            var modbus = new ToolStripMenuItem("Modbus工具") { Name = "串口工具ToolStripMenuItem" };
+            tool.DropDownItems.AddRange(new ToolStripItem[] { new ToolStripSeparator(), modbus });
+            var menu = new MenuStrip { Name = "menuStrip1" };
+            menu.Items.AddRange(new ToolStripItem[] { tool, new ToolStripMenuItem("帮助") { Name = "tsmiHelp" } });
+            using (var form = new Form { Name = "ESS42Form" })
+            using (var answer = new DialogAnswer())
+            {
+                form.Controls.AddRange(new Control[] { grid, menu });
+                GlobalHelper.WriteSettings("Language", "texten");
+                try
+                {
+                    LanguageHelper.ForeachAllControls(form);
+                }
+                finally
+                {
+                    GlobalHelper.WriteSettings("Language", "textcn");
+                }
+                Assert.Equal(0, answer.Closed);
+                Assert.Equal(new[] { "Tools", "Modbus Tool", "Help" }, new[] { tool.Text, modbus.Text, menu.Items[1].Text });
+            }
+        }
+
         private static string Status(Form form, string label) => Find<StatusStrip>(form, "statusStrip1").Items[label].Text;
 
         private static void Wait(Func<bool> done)

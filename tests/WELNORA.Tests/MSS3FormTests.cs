@@ -64,6 +64,34 @@ namespace WELNORA.Tests
             form.Close();
         }
 
+        [Theory]
+        [InlineData("btnRead")]
+        [InlineData("btnWrite")]
+        [InlineData("btnReadM")]
+        [InlineData("btnSaveM")]
+        [InlineData("btnReset")]
+        public void ADriveThatStoppedAnsweringIsReportedNothingIsSavedAndTheWatchdogClosesTheLink(string button)
+        {
+            using (var drive = new DriveFixture("MSS3.txt", false))
+            {
+                MSS3Form form = Open(drive.PortName);
+                Find<DataGridView>(form, "dgvRegister").Rows[0].Cells[6].Value = "3200";
+                drive.StopDrive();
+                using (var answer = new DialogAnswer())
+                {
+                    Find<Button>(form, button).PerformClick();
+                    Assert.Equal(1, answer.Closed);
+                }
+                string log = Find<RichTextBox>(form, "richTextBox1").Text;
+                Assert.DoesNotContain("成功", log);
+                Assert.Equal(log.IndexOf("异常"), log.LastIndexOf("异常"));
+                Assert.Equal("4000", FileHelper.ReadCSV(csv).Rows[0]["设置值"]);
+                WaitFor(() => PublicInfo.SerialPort == null);
+                Assert.Null(PublicInfo.SerialPort);
+                form.Close();
+            }
+        }
+
         [Fact]
         public void ExportWritesTheGridAndImportShowsTheFile()
         {

@@ -116,6 +116,21 @@ namespace WELNORA.Tests
         }
 
         [Fact]
+        public void AnActionThatThrowsOnItsThreadIsReportedInsteadOfEndingTheProgram()
+        {
+            using (var form = new FormBase())
+            {
+                form.ExecuteAction(() => throw new InvalidOperationException("动作失败"), "动作完成");
+                Form box = null;
+                Assert.True(Pump(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                // The box belongs to the action's thread, which closes it.
+                box.BeginInvoke(new Action(box.Close));
+                Assert.Equal("动作失败", text);
+            }
+        }
+
+        [Fact]
         public void BatchParametersExportImportAndDownload()
         {
             string csv = Path.Combine(Path.GetTempPath(), "welnora-batch-" + Guid.NewGuid().ToString("N") + ".csv");

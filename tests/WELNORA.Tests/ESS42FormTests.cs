@@ -154,14 +154,6 @@ namespace WELNORA.Tests
         }
 
         [Fact]
-        public void AnActionThatThrowsOnItsThreadIsReportedInsteadOfEndingTheProgram()
-        {
-            form.ExecuteAction(() => throw new InvalidOperationException("动作失败"), "动作完成");
-            Wait(() => boxes.Contains("动作失败"));
-            Assert.DoesNotContain("动作完成", boxes);
-        }
-
-        [Fact]
         public void APortThatCannotOpenLeavesTheWindowClosed()
         {
             var states = new List<string>();

@@ -101,6 +101,44 @@ namespace WELNORA.Tests
         }
 
         [Fact]
+        public void TheAutomaticRefreshSetsTheStatusBarOnTheWindowsThread()
+        {
+            using (var drive = new DriveFixture("BUS.txt", false))
+            {
+                BUS1Form form = Connect<BUS1Form>("YKD2405PR", "BUS.csv", drive);
+                try
+                {
+                    PublicInfo.DataRefresh = true;
+                    var threads = new List<int>();
+                    ToolStripItem voltage = ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["txtBusVoltage"];
+                    voltage.TextChanged += (s, e) => { lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId); };
+                    Assert.True(Pump(() => { lock (threads) return threads.Count >= 3; }));
+                    lock (threads)
+                        Assert.All(threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnActionThatThrowsOnItsThreadIsReportedInsteadOfEndingTheProgram()
+        {
+            using (var form = new FormBase())
+            {
+                form.ExecuteAction(() => throw new InvalidOperationException("动作失败"), "动作完成");
+                Form box = null;
+                Assert.True(Pump(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null));
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                // The box belongs to the action's thread, which closes it.
+                box.BeginInvoke(new Action(box.Close));
+                Assert.Equal("动作失败", text);
+            }
+        }
+
+        [Fact]
         public void BatchParametersExportImportAndDownload()
         {
             string csv = Path.Combine(Path.GetTempPath(), "welnora-batch-" + Guid.NewGuid().ToString("N") + ".csv");

@@ -14,6 +14,10 @@ namespace WELNORA.Module
     {
         ProgressDialog1 progress = null;
 
+        // The last failed read or write of the running ReadParameter or WriteParameter, empty when all
+        // succeeded; they return it, so the window shows success only when nothing failed.
+        private string failure = string.Empty;
+
 
         /// <summary>
         /// 多线程写
@@ -31,15 +35,18 @@ namespace WELNORA.Module
             thread.Start(_data);
 
             // ShowDialog blocks here until the dialog closes; the worker reports progress to it by
-            // reference, so progress must be assigned before the thread starts.
+            // reference, so progress must be assigned before the thread starts. The dialog closes as
+            // the last register starts, so the worker is waited for until that one is written too.
             progress.ShowDialog();
+            thread.Join();
 
         }
 
         public override string WriteParameter()
         {
+            failure = string.Empty;
             WriteRegisterByThread();
-            return string.Empty;
+            return failure;
         }
 
         /// <summary>
@@ -181,6 +188,7 @@ namespace WELNORA.Module
                     else
                     {
                         _info += GetLanguageText("StateFailure");
+                        failure = _info;
                     }
 
                     CallbackMessage(_info);
@@ -195,6 +203,7 @@ namespace WELNORA.Module
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                failure = ex.Message;
                 MessageBox.Show("下载数据异常，请重新下载！");
             }
         }
@@ -238,12 +247,14 @@ namespace WELNORA.Module
             thread.IsBackground = true;
             thread.Start();
             progress.ShowDialog();
+            thread.Join();
         }
 
         public override string ReadParameter()
         {
+            failure = string.Empty;
             ReadRegisterByThread();
-            return string.Empty;
+            return failure;
         }
 
         private void ReadThread()
@@ -312,6 +323,8 @@ namespace WELNORA.Module
                 rData.MyAnd = _and;
                 rData.Result = _state;
                 rData.Address = _address;
+                if (_state != 0)
+                    failure = "Read Address:" + _address + GetLanguageText("StateFailure");
                 dict.Add(i, rData);
 
                 Thread.Sleep(10);

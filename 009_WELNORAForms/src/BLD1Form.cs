@@ -58,28 +58,29 @@ namespace WELNORA.Forms
                     registerModule1.ReadDataTable(eventArgs.Name);
                     break;
                 case OperateEnum.Read:
-                    registerModule1.ReadParameter();
-                    MessageBox.Show("读取参数成功！！！");
+                    // The module returns its last failed read, empty when all succeeded.
+                    string failure = registerModule1.ReadParameter();
+                    MessageBox.Show(failure == "" ? "读取参数成功！！！" : "读取参数失败！\r\n" + failure);
                     break;
                 case OperateEnum.Write:
-                    registerModule1.WriteParameter();
-                    MessageBox.Show("写入参数成功！！！");
+                    failure = registerModule1.WriteParameter();
+                    MessageBox.Show(failure == "" ? "写入参数成功！！！" : "写入参数失败！\r\n" + failure);
                     break;
                 case OperateEnum.RestoFactorySet:
-                    mediator.Write(126, 1);
+                    if (mediator.Write(126, 1) != 0) { MessageBox.Show("恢复出厂设置失败！"); break; }
                     ProgressDialog(10 * 1000);
                     registerModule1.ReadParameter();
                     MessageBox.Show("恢复出厂设置成功！");
                     break;
                 case OperateEnum.ReadDown:
-                    mediator.Write(124, 1);
+                    if (mediator.Write(124, 1) != 0) { MessageBox.Show("读取掉电参数失败！"); break; }
                     ProgressDialog(2 * 1000);
                     registerModule1.ReadParameter();
                     MessageBox.Show("读取掉电参数成功！");
                     break;
                 case OperateEnum.WriteDown:
-                    registerModule1.WriteParameter();
-                    mediator.Write(125, 1);
+                    failure = registerModule1.WriteParameter();
+                    if (failure != "" || mediator.Write(125, 1) != 0) { MessageBox.Show("保存掉电参数失败！\r\n" + failure); break; }
                     ProgressDialog(10 * 1000);
                     MessageBox.Show("保存掉电参数成功！");
                     break;

@@ -114,20 +114,19 @@ namespace WELNORA.Forms
                     registerModule2.ReadDataTable(eventArgs.Name);
                     break;
                 case OperateEnum.Read://读取参数
-                    registerModule1.ReadParameter();
-                    registerModule2.ReadParameter();
-                    MessageBox.Show("读取参数成功！！！");
+                    // Each module returns its last failed read, empty when all succeeded.
+                    string failure = registerModule1.ReadParameter() + registerModule2.ReadParameter();
+                    MessageBox.Show(failure == "" ? "读取参数成功！！！" : "读取参数失败！\r\n" + failure);
                     break;
                 case OperateEnum.Write:
-                    registerModule1.WriteParameter();
-                    registerModule2.WriteParameter();
-                    MessageBox.Show("写入参数成功！！！");
+                    failure = registerModule1.WriteParameter() + registerModule2.WriteParameter();
+                    MessageBox.Show(failure == "" ? "写入参数成功！！！" : "写入参数失败！\r\n" + failure);
                     break;
                 case OperateEnum.RestoFactorySet:
                     // Writing 1 to register 126 starts the factory reset. The 10 s progress wait
                     // gives the device time before the parameters are read back.
                     ushort address = 126;
-                    mediator.Write(address, 1);
+                    if (mediator.Write(address, 1) != 0) { MessageBox.Show("恢复出厂设置失败！"); break; }
                     ProgressDialog(10*1000);
                     registerModule1.ReadParameter();
                     registerModule2.ReadParameter();
@@ -137,7 +136,7 @@ namespace WELNORA.Forms
                     // Register 124 restores the power-down parameters, with a 2 s wait before the
                     // read-back.
                     address = 124;
-                    mediator.Write(address, 1);
+                    if (mediator.Write(address, 1) != 0) { MessageBox.Show("读取掉电参数失败！"); break; }
                     ProgressDialog(2*1000);
                     registerModule1.ReadParameter();
                     registerModule2.ReadParameter();
@@ -146,10 +145,9 @@ namespace WELNORA.Forms
                 case OperateEnum.WriteDown:
                     // The current values are written first, so register 125 saves what is now on
                     // screen. The 10 s wait lets the save finish.
-                    registerModule1.WriteParameter();
-                    registerModule2.WriteParameter();
+                    failure = registerModule1.WriteParameter() + registerModule2.WriteParameter();
                     address = 125;
-                    mediator.Write(address, 1);
+                    if (failure != "" || mediator.Write(address, 1) != 0) { MessageBox.Show("保存掉电参数失败！\r\n" + failure); break; }
                     ProgressDialog(10 * 1000);
                     MessageBox.Show("保存掉电参数成功！");
                     break;

@@ -214,6 +214,13 @@ namespace WELNORA.Tests
             Assert.Equal(new[] { 0xE240, 1 }, new[] { Register(0x0010), Register(0x0011) });
             Assert.Equal(5, Register(0x0002));
             Assert.Equal(3, Log().Split('\n').Count(l => l.StartsWith("Write Address")));
+
+            // A drive that stops answering fails the download, and the window says so.
+            drive.StopDrive();
+            Row(Tuning, "速度环比例增益").Cells["SetValue"].Value = "4321";
+            Find<Button>("btnWrite", Find<Control>(Tuning)).PerformClick();
+            Wait(() => boxes.Count(b => b.StartsWith("写入参数")) == 2);
+            Assert.StartsWith("写入参数失败！", boxes.Last(b => b.StartsWith("写入参数")));
         }
 
         [Fact]

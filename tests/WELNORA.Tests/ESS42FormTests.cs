@@ -388,17 +388,26 @@ namespace WELNORA.Tests
 
     public class Mediator1Tests
     {
+        /// <summary>
+        /// Opens the Modbus mediator on the drive and waits until its heartbeat has probed it.
+        /// </summary>
+        private static Mediator1 Open(DriveFixture drive)
+        {
+            PublicInfo.PortName = drive.PortName;
+            PublicInfo.BaudRate = 115200;
+            Mediator1 mediator = Mediator1.CreateInstance();
+            Assert.True(mediator.Open());
+            for (int i = 0; i < 100 && !(mediator.SerialState is RunState); i++)
+                Thread.Sleep(100);
+            return mediator;
+        }
+
         [Fact]
         public void TheHeartbeatOpensAndProbesTheDriveThenReadsAndWritesGoThrough()
         {
             using (var drive = new DriveFixture())
             {
-                PublicInfo.PortName = drive.PortName;
-                PublicInfo.BaudRate = 115200;
-                Mediator1 mediator = Mediator1.CreateInstance();
-                Assert.True(mediator.Open());
-                for (int i = 0; i < 100 && !(mediator.SerialState is RunState); i++)
-                    Thread.Sleep(100);
+                Mediator1 mediator = Open(drive);
 
                 Assert.Equal(0, mediator.Write(0x0003, 77));
                 ushort value = 0;
@@ -417,12 +426,7 @@ namespace WELNORA.Tests
         {
             using (var drive = new DriveFixture())
             {
-                PublicInfo.PortName = drive.PortName;
-                PublicInfo.BaudRate = 115200;
-                Mediator1 mediator = Mediator1.CreateInstance();
-                Assert.True(mediator.Open());
-                for (int i = 0; i < 100 && !(mediator.SerialState is RunState); i++)
-                    Thread.Sleep(100);
+                Mediator1 mediator = Open(drive);
                 FieldInfo counter = typeof(Mediator1).GetField("Counter", BindingFlags.NonPublic | BindingFlags.Instance);
                 try
                 {

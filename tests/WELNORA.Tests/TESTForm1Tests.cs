@@ -81,10 +81,7 @@ namespace WELNORA.Tests
         public void TheAccelerationTestCapturesIntoTheExportFolderKeptInSetupIni()
         {
             new IniFileHelper(setup).WriteString("TASK", "ExportPath", export + "/");
-            Find<ComboBox>("cmbPort").Text = drive.PortName;
-            Find<ComboBox>("cmbBaud").Text = "115200";
-            Find<Button>("btnConnect").PerformClick();
-            Wait(() => PublicInfo.SerialState);
+            Connect();
 
             Find<Button>("btnDRTest1").PerformClick();
             Form test = Application.OpenForms.OfType<DRTestForm>().Single();

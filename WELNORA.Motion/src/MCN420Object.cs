@@ -11,7 +11,7 @@ namespace WELNORA.Motion
         /// <summary>
         /// 运动控制卡单例对象
         /// </summary>
-        private static MCN420Object object1;
+        private static MCN420Object instance;
 
         /// <summary>
         /// 消息打印事件
@@ -69,19 +69,19 @@ namespace WELNORA.Motion
             // This is double-checked locking. The outer test skips the lock once the object
             // exists. The inner test stops two threads that both passed the outer test from each
             // creating an instance.
-            if (object1 == null)
+            if (instance == null)
             {
                 // _lock is a static readonly field, so it is initialised before any static member
                 // runs, even though it is declared at the end of the class.
                 lock (_lock)
                 {
-                    if (object1 == null)
+                    if (instance == null)
                     {
-                        object1 = new MCN420Object();
+                        instance = new MCN420Object();
                     }
                 }
             }
-            return object1;
+            return instance;
         }
         /// <summary>
         /// 设置轴编号
@@ -448,13 +448,13 @@ namespace WELNORA.Motion
             // the last relative move, so the loop exits once the axis has come within 100 pulses
             // of it from where that move began, e.g. 9900 of 10000 in either direction, or once
             // the card reports the axis stopped (a stop or limit ends the move short).
-            double vel = MCN420.YK_get_command_position(cardNo, axisNo);
-            while (Math.Abs(vel - moveStart) < Math.Abs(pulse) - 100 && MCN420.YK_check_done(cardNo, axisNo) == 0)
+            double position = MCN420.YK_get_command_position(cardNo, axisNo);
+            while (Math.Abs(position - moveStart) < Math.Abs(pulse) - 100 && MCN420.YK_check_done(cardNo, axisNo) == 0)
             {
                 Thread.Sleep(100);
-                vel = MCN420.YK_get_command_position(cardNo, axisNo);
+                position = MCN420.YK_get_command_position(cardNo, axisNo);
             }
-            System.Console.WriteLine(vel);
+            System.Console.WriteLine(position);
             CallBackMessages("等待运动控制器停止");
             return true;
 
@@ -542,12 +542,12 @@ namespace WELNORA.Motion
         {
             int ret = 0;
             //重置实际的目标位置
-            ret = MCN420.YK_change_position(cardNo, (uint)axisNo, (uint)0, pos);
+            ret = MCN420.YK_change_position(cardNo, (uint)axisNo, 0, pos);
         }
         /// <summary>
         /// 极速赶回机器人原点
         /// </summary>
-        public void CCC()
+        public void RapidReturnToOrigin()
         {
             uint in_mode = 1;
             MCN420.YK_set_encoder_counter_inmode(cardNo, (uint)axisNo, in_mode);
@@ -647,7 +647,7 @@ namespace WELNORA.Motion
         /// back to 0 once the input clears. If the input never clears, the method never returns.
         /// Each poll also sends a message through GetInputStatus.
         /// </summary>
-        public void ClearAlam1(int output, int input)
+        public void ClearAlamUntilInputClears(int output, int input)
         {
             Thread.Sleep(100);
             bool value = Convert.ToBoolean(Instance().GetInputStatus(input));
@@ -719,8 +719,8 @@ namespace WELNORA.Motion
             List<string> outputResult = new List<string>();
             for (int i = 0; i < 8; i++)
             {
-                int num = MCN420.YK_read_outbit(cardNo, i);
-                outputResult.Add(num.ToString());
+                int level = MCN420.YK_read_outbit(cardNo, i);
+                outputResult.Add(level.ToString());
             }
 
             CallBackMessages("Output:" + string.Join(",", outputResult.ToArray()));
@@ -820,7 +820,7 @@ namespace WELNORA.Motion
         /// </summary>
         /// <param name="input"></param>
         /// <returns></returns>
-        public bool GetInputStatus1(int input, bool polarity)
+        public bool IsInputActive(int input, bool polarity)
         {
             int ret = MCN420.YK_read_inbit(cardNo, input);
             CallBackMessages(string.Format("读取到输入端口{0}的状态：{1}", input, ret));
@@ -830,8 +830,7 @@ namespace WELNORA.Motion
 
         public int GetOutputStatus(int output)
         {
-            int ret = MCN420.YK_read_outbit(cardNo, output);
-            return ret;
+            return MCN420.YK_read_outbit(cardNo, output);
 
         }
         /// <summary>
@@ -860,8 +859,7 @@ namespace WELNORA.Motion
         public double GetCurrentSpeed()
         {
             // The speed value is returned without sending a message, unlike the position reads.
-            double value = MCN420.YK_get_current_speed(cardNo, axisNo);
-            return value;
+            return MCN420.YK_get_current_speed(cardNo, axisNo);
         }
         public double GetCurrentPos()
         {
@@ -912,9 +910,9 @@ namespace WELNORA.Motion
             ret = MCN420.YK_set_command_position(cardNo, (uint)axisNo + 1, cmd_pos);
 
             //等位置比较曲线
-            int num = 100;		//总共100个控制点
+            int pointCount = 100;		//总共100个控制点
             uint pulse_width = 65530;	//设置周期为65.53ms
-            ret = MCN420.YK_hcmp_1d_set_liner(cardNo, HCmpNo, num, pulse_width);
+            ret = MCN420.YK_hcmp_1d_set_liner(cardNo, HCmpNo, pointCount, pulse_width);
 
             // 增加原先设定的触发点
             uint pos = 100;	//每隔100脉冲产生一个脉冲

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using WELNORA.Model;
 namespace WELNORA.Motion
 {
     public class MotionObject
@@ -50,7 +49,7 @@ namespace WELNORA.Motion
             get { return axisNo; }
             set { axisNo = value; }
         }
-        private int INDEX = 0;
+        private int state = 0;
         private int TIMER = 0;
         private volatile bool ISEXIT = false;
         #endregion
@@ -99,10 +98,10 @@ namespace WELNORA.Motion
             string failStr = string.Empty;
             try
             {
-                ulong m_bBoardOn = MCN420.YK_board_init();
+                ulong cardCount = MCN420.YK_board_init();
                 // A zero return from YK_board_init is treated as no card found; any other value
                 // counts as success and an empty string is returned.
-                if (m_bBoardOn == 0)
+                if (cardCount == 0)
                 {
                     failStr = "未检测到运动控制卡!";
                     return failStr;
@@ -354,7 +353,7 @@ namespace WELNORA.Motion
         {
             // Resets the state machine so each call starts from the outbound leg; calling again
             // while a worker still runs starts a second thread sharing these same fields.
-            INDEX = 0;
+            state = 0;
             TIMER = 0;
             ISEXIT = false;
 
@@ -373,7 +372,7 @@ namespace WELNORA.Motion
             while (!ISEXIT)
             {
 
-                switch (INDEX)
+                switch (state)
                 {
                     case 0:
                         MCN420.Single_Req_Param singleParam = new MCN420.Single_Req_Param();
@@ -403,7 +402,7 @@ namespace WELNORA.Motion
                         if (MCN420.YK_get_current_position(0, 0) == long.Parse(Pulse))
                         {
                             TIMER = 0;
-                            INDEX = 1;
+                            state = 1;
                         }
                         break;
                     case 1:
@@ -414,7 +413,7 @@ namespace WELNORA.Motion
                         // on the first pass that reaches it.
                         if (TIMER >= 10 * double.Parse(Delay))
                         {
-                            INDEX = 2;
+                            state = 2;
                             TIMER = 0;
                         }
                         break;
@@ -439,7 +438,7 @@ namespace WELNORA.Motion
                         if (MCN420.YK_get_current_position(0, 0) == 0)
                         {
                             TIMER = 0;
-                            INDEX = 3;
+                            state = 3;
                         }
                         break;
                     case 3:
@@ -448,7 +447,7 @@ namespace WELNORA.Motion
                         // repeats until StopMotion sets ISEXIT.
                         if (TIMER >= 10*double.Parse(Delay))
                         {
-                            INDEX = 0;
+                            state = 0;
                             TIMER = 0;
                         }
                         break;

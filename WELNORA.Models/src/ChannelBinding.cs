@@ -44,14 +44,14 @@ namespace WELNORA.Models
         }
 
         /// <summary>
-        /// True only when key1 is a known channel and content is its partner; unknown keys and a
+        /// True only when key is a known channel and content is its partner; unknown keys and a
         /// key paired with itself give false.
         /// </summary>
-        public bool CheckBinding(string key1,string content)
+        public bool CheckBinding(string key,string content)
         {
-            if(Bindings.ContainsKey(key1))
+            if(Bindings.ContainsKey(key))
             {
-                return Bindings[key1] == content;
+                return Bindings[key] == content;
             }
             return false;
         }

@@ -22,8 +22,8 @@ namespace WELNORA.Models
             // that range is never reached, and a missing one is skipped.
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                string key1 = string.Format("Index='{0}'",i+1);
-                DataRow row = dt.Select(key1).FirstOrDefault();
+                string filter = string.Format("Index='{0}'",i+1);
+                DataRow row = dt.Select(filter).FirstOrDefault();
                 // Only the exact text "false" hides a row; "False" or "0" still counts as visible.
                 if (row == null || row["Visible"].ToString() == "false")
                     continue;                

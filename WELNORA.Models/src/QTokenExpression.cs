@@ -14,13 +14,12 @@ namespace WELNORA.Models
         /// </summary>
         public void Execute(QContext context)
         {
-            string strCmd = context.strCmd;
-            string[] strAry = strCmd.Split(charSplit);
+            string[] strAry = context.strCmd.Split(charSplit);
             foreach (string s in strAry)
             {
-                QToken cmd = new QToken();
-                cmd.strCmd = s;
-                context.Tokens.Add(cmd);
+                QToken token = new QToken();
+                token.strCmd = s;
+                context.Tokens.Add(token);
             }
         }
 

@@ -14,8 +14,7 @@ namespace WELNORA.Models
             {
                 // Shifts the field down and masks it, e.g. Value 0x0340, StartBit 4, MyAnd 0xFF
                 // gives 0x34.
-                int realVal = (Value >> StartBit) & MyAnd;
-                return realVal;
+                return (Value >> StartBit) & MyAnd;
             }
         }       
     }

@@ -1,5 +1,3 @@
-using WELNORA.Engine;
-
 namespace WELNORA.Models {
     /// <summary>
     /// A command step executed against a shared QContext.

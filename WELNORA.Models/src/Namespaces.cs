@@ -1,18 +1,4 @@
 // Namespaces that files import but that hold nothing they use.
-namespace WELNORA.Engine
-{
-    internal static class Namespace
-    {
-    }
-}
-
-namespace WELNORA.Model
-{
-    internal static class Namespace
-    {
-    }
-}
-
 namespace WELNORA.Models.CommModels
 {
     internal static class Namespace

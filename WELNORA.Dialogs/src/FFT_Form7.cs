@@ -310,8 +310,8 @@ namespace WELNORA.Dialogs
                 return;
             int dataRealCount = dataReal.Length;
             double[] dataImage = new double[dataRealCount];
-            double[] dataSinFactor = new double[dataRealCount];
-            double[] dataCosFactor = new double[dataRealCount];
+            double[] dataRealFactor = new double[dataRealCount];
+            double[] dataImageFactor = new double[dataRealCount];
             double tempReal = 0;
             double tempImage = 0;
 
@@ -333,8 +333,8 @@ namespace WELNORA.Dialogs
                 int step = (int)Math.Pow(2, TWOtoM - 1 - i);
                 for (int j = 0; j < distance2; j++)
                 {
-                    dataSinFactor[j] = Math.Cos(2 * Math.PI / dataRealCount * step * j); //实数
-                    dataCosFactor[j] = -Math.Sin(2 * Math.PI / dataRealCount * step * j); //虚数
+                    dataRealFactor[j] = Math.Cos(2 * Math.PI / dataRealCount * step * j); //实数
+                    dataImageFactor[j] = -Math.Sin(2 * Math.PI / dataRealCount * step * j); //虚数
                     // Blocks are 2^(i+1) apart. For 8 points at stage i=1, distance1 is 2 and step
                     // is 2, so w goes 0,4 for j=0 and 1,5 for j=1.
                     for (int blk = 0, w = j; blk < step; blk++, w += (int)Math.Pow(2, i + 1))
@@ -343,10 +343,10 @@ namespace WELNORA.Dialogs
                         tempImage = dataImage[w];
                         temp1Real = dataReal[w + distance1];
                         temp1Image = dataImage[w + distance1];
-                        dataReal[w] = tempReal + temp1Real * dataSinFactor[j] - temp1Image * dataCosFactor[j];
-                        dataImage[w] = tempImage + temp1Image * dataSinFactor[j] + temp1Real * dataCosFactor[j];
-                        dataReal[w + distance1] = tempReal - temp1Real * dataSinFactor[j] + temp1Image * dataCosFactor[j];
-                        dataImage[w + distance1] = tempImage - temp1Image * dataSinFactor[j] - temp1Real * dataCosFactor[j];
+                        dataReal[w] = tempReal + temp1Real * dataRealFactor[j] - temp1Image * dataImageFactor[j];
+                        dataImage[w] = tempImage + temp1Image * dataRealFactor[j] + temp1Real * dataImageFactor[j];
+                        dataReal[w + distance1] = tempReal - temp1Real * dataRealFactor[j] + temp1Image * dataImageFactor[j];
+                        dataImage[w + distance1] = tempImage - temp1Image * dataRealFactor[j] - temp1Real * dataImageFactor[j];
                     }
                 }
             }

@@ -188,16 +188,16 @@ namespace WELNORA.Dialogs
             }
             for (UInt32 k = 0; k < countN; k++)
             {
-                UInt32 tmp = 0;
-                UInt32 tmp1 = k;
+                UInt32 reversed = 0;
+                UInt32 bits = k;
                 for (int j = 0; j < r; j++)
                 {
-                    tmp <<= 1;
-                    tmp |= tmp1 & 1;
-                    tmp1 >>= 1;
+                    reversed <<= 1;
+                    reversed |= bits & 1;
+                    bits >>= 1;
                 }
                 // Reverses the r low bits of k. For countN 8, k=1 (001) lands at 4 (100).
-                x2[tmp] = x1[k];
+                x2[reversed] = x1[k];
             }
             return x2;
         }

@@ -244,7 +244,7 @@ namespace WELNORA.Charts
                     if (Points[i].Count < 2)
                         continue;
 
-                    Color color = (Color)Colors[i];
+                    Color color = Colors[i];
                     PointF[] pf = Points[i].ToArray();
                     // DrawLines needs at least two points, which the check above enforces.
                     using (var pen = new Pen(color))

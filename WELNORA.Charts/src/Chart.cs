@@ -298,13 +298,13 @@ namespace WELNORA.Charts
                 // types A, B, A, group 0 takes columns 0 and 2 and group 1 takes column 1.
                 for (int i = 0; i < Count; i++)
                 {
-                    var num = ((Curve)Items["curve" + i.ToString()]).LineNumber;
+                    var lineCount = ((Curve)Items["curve" + i.ToString()]).LineNumber;
                     var columns = Columns(i);
                     var curves = new List<double[]>();
                     for (int n = 0; n < mDatas.Count; n++)
                     {
-                        double[] arr = new double[num];
-                        for (int j = 0; j < num; j++)
+                        double[] arr = new double[lineCount];
+                        for (int j = 0; j < lineCount; j++)
                         {
                             // Every row must have at least as many values as there are waves, or
                             // this throws IndexOutOfRangeException.
@@ -353,10 +353,10 @@ namespace WELNORA.Charts
             for (int i = 0; i < Count; i++)
             {
                 // 根据不同轴的种类来创建类型
-                int num = Types.Values.ElementAt(i);
+                int lineCount = Types.Values.ElementAt(i);
 
                 // 创建坐标类，并将坐标作为键值，其额外的标识作为控件的键值
-                var item = new Curve(this, num);
+                var item = new Curve(this, lineCount);
                 Items["curve" + i.ToString()] = item;
             }
         }
@@ -516,8 +516,8 @@ namespace WELNORA.Charts
             string[] names = new string[Waves.Count];
             for (int i = 0; i < Count; i++)
             {
-                var num = ((Curve)Items["curve" + i.ToString()]).LineNumber;
-                for (int j = 0; j < num; j++)
+                var lineCount = ((Curve)Items["curve" + i.ToString()]).LineNumber;
+                for (int j = 0; j < lineCount; j++)
                 {
                     // Each name goes to its wave's column, matching the column order of the stored
                     // rows.

@@ -121,14 +121,14 @@ namespace WELNORA.Charts
             if (args == null || args.ArgsType != ArgsType.SCALE)
                 return;
 
-            double mTmpStart = Convert.ToDouble(args.Message.Split('|')[0]);
-            double mTmpEnd = Convert.ToDouble(args.Message.Split('|')[1]);
+            double start = Convert.ToDouble(args.Message.Split('|')[0]);
+            double end = Convert.ToDouble(args.Message.Split('|')[1]);
 
-            CalScaleValue(ref mTmpStart, ref mTmpEnd);
+            CalScaleValue(ref start, ref end);
 
             // Fractions are mapped to rows, e.g. 0.25-0.5 of 1000 rows gives rows 250 to 500.
-            StartX = (int)(mTmpStart * Curves.Count);
-            EndX = (int)(mTmpEnd * Curves.Count);
+            StartX = (int)(start * Curves.Count);
+            EndX = (int)(end * Curves.Count);
             CountX = EndX - StartX;
 
             // scale value max|min is equal
@@ -136,7 +136,7 @@ namespace WELNORA.Charts
                 return;
 
             // Each zoom pushes its absolute range so the next zoom is taken relative to it.
-            Scales.Add(new double[2] { mTmpStart, mTmpEnd });
+            Scales.Add(new double[2] { start, end });
 
             CalculatingCurve();
         }

@@ -74,29 +74,29 @@ namespace WELNORA.Module
             {
                 // The sample interval is written first; channels are sent and a capture starts
                 // only if that write returns 0.
-                int num = base.Mediator.Write((ushort)ScopeManage.Scope.Infos[this.FromText].SampleInterval, (ushort)this.numberInterval.Value);
-                if (num == 0)
+                int ret = base.Mediator.Write((ushort)ScopeManage.Scope.Infos[this.FromText].SampleInterval, (ushort)this.numberInterval.Value);
+                if (ret == 0)
                 {
                     // Channel numbers sent to the device are the combo box indices, which are the
                     // positions in the scope's Items list.
                     this.m_channelIndex1 = this.cmbChannelNo1.SelectedIndex;
                     this.m_channelIndex2 = this.cmbChannelNo2.SelectedIndex;
-                    string str = ScopeManage.Scope.Infos[this.FromText].Items[this.m_channelIndex1];
-                    string str2 = ScopeManage.Scope.Infos[this.FromText].Items[this.m_channelIndex2];
-                    bool flag = this.channelBinding.CheckBinding(this.m_channelIndex1.ToString(), this.m_channelIndex2.ToString());
+                    string name1 = ScopeManage.Scope.Infos[this.FromText].Items[this.m_channelIndex1];
+                    string name2 = ScopeManage.Scope.Infos[this.FromText].Items[this.m_channelIndex2];
+                    bool isBound = this.channelBinding.CheckBinding(this.m_channelIndex1.ToString(), this.m_channelIndex2.ToString());
                     base.Mediator.Write((ushort)ScopeManage.Scope.Infos[this.FromText].ChannelNo1, (ushort)this.m_channelIndex1);
                     base.Mediator.Write((ushort)ScopeManage.Scope.Infos[this.FromText].ChannelNo2, (ushort)this.m_channelIndex2);
-                    WaveInfo item = new WaveInfo(this.cmbChannelNo1.Text, Color.FromName(this.cmbChannel1Color.Text));
-                    WaveInfo info2 = new WaveInfo(this.cmbChannelNo2.Text, Color.FromName(this.cmbChannel2Color.Text));
+                    WaveInfo wave1 = new WaveInfo(this.cmbChannelNo1.Text, Color.FromName(this.cmbChannel1Color.Text));
+                    WaveInfo wave2 = new WaveInfo(this.cmbChannelNo2.Text, Color.FromName(this.cmbChannel2Color.Text));
                     // Bound channels share the left axis; otherwise the second curve gets its own
                     // right axis.
-                    info2.AxisY = flag ? AxisY.Left : AxisY.Right;
-                    item.Format = this.channelManage.GetUnitFormat(this.cmbChannelNo1.Text);
-                    info2.Format = this.channelManage.GetUnitFormat(this.cmbChannelNo2.Text);
-                    this.list = new List<WaveInfo> { item, info2 };
+                    wave2.AxisY = isBound ? AxisY.Left : AxisY.Right;
+                    wave1.Format = this.channelManage.GetUnitFormat(this.cmbChannelNo1.Text);
+                    wave2.Format = this.channelManage.GetUnitFormat(this.cmbChannelNo2.Text);
+                    this.list = new List<WaveInfo> { wave1, wave2 };
                     // The chart is reset before a worker is queued, so data from an earlier
                     // capture is not mixed in.
-                    this.chartControl1.RealTimeInit(this.list, "", "{0}ms", 0x7d0);
+                    this.chartControl1.RealTimeInit(this.list, "", "{0}ms", 2000);
                     if (button.Name == this.btnSignleAcquire.Name)
                     {
                         ThreadPool.QueueUserWorkItem(new WaitCallback(this.SignleAcquire));
@@ -149,11 +149,11 @@ namespace WELNORA.Module
         {
             try
             {
-                string name2 = "ScopeModule." + name;
+                string key = "ScopeModule." + name;
                 // The key is placed inside quotes in a DataTable filter expression, so a name
                 // containing a quote would break the filter; that error and a missing row both
                 // yield an empty string.
-                string selector = string.Format("name='{0}'", name2);
+                string selector = string.Format("name='{0}'", key);
                 DataRow row = PublicInfo.LanguageTable.Select(selector).FirstOrDefault<DataRow>();
                 if (row == null)
                 {
@@ -175,10 +175,10 @@ namespace WELNORA.Module
             base.Mediator.SetWorkType(WorkType.BUSY);
             // The count is copied once, so changing the combo box during a stream does not change
             // its length.
-            int num = this.m_acquireNumber;
+            int requestNumber = this.m_acquireNumber;
             try
             {
-                base.Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[this.FromText].SampleNumber, (ushort)num);
+                base.Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[this.FromText].SampleNumber, (ushort)requestNumber);
                 base.Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[this.FromText].SampleType, 1);
             }
             catch (Exception exception)
@@ -189,42 +189,41 @@ namespace WELNORA.Module
             }
             try
             {
-                int num2 = 1;
-                int num3 = 1;
-                int num4 = 10;
+                int index = 1;
+                int leadByte = 1;
+                int trailerByte = 10;
                 byte[] buffer = new byte[11];
                 this.m_stop = false;
-                int num5 = 0;
-                int num6 = 100;
+                int idleCount = 0;
+                int idleLimit = 100;
                 while (!this.m_stop)
                 {
                     // The stream is framed by a single lead byte equal to 1; bytes before it are
                     // dropped one at a time until it appears.
                     if (PublicInfo.SerialPort.BytesToRead > 0)
                     {
-                        if (num3 == PublicInfo.SerialPort.ReadByte())
+                        if (leadByte == PublicInfo.SerialPort.ReadByte())
                         {
                             while (!this.m_stop)
                             {
                                 if (PublicInfo.SerialPort.BytesToRead >= 11)
                                 {
                                     PublicInfo.SerialPort.Read(buffer, 0, 11);
-                                    byte num8 = buffer[10];
                                     // A frame with the wrong trailer is discarded without counting
                                     // toward the requested total, and the loop goes back to
                                     // hunting for a lead byte.
-                                    if (num8 == num4)
+                                    if (buffer[10] == trailerByte)
                                     {
-                                        double[] item = new double[2];
+                                        double[] sample = new double[2];
                                         // Each frame is 11 bytes: two big-endian 32-bit values in
                                         // bytes 0-3 and 4-7, and a trailer byte that must equal
                                         // 10. Bytes 0x00,0x00,0x01,0x2C give 300.
-                                        item[0] = (buffer[0] << 0x18) + (buffer[1] << 0x10) + (buffer[2] << 8) + buffer[3];
-                                        item[1] = (buffer[4] << 0x18) + (buffer[5] << 0x10) + (buffer[6] << 8) + buffer[7];
+                                        sample[0] = (buffer[0] << 24) + (buffer[1] << 16) + (buffer[2] << 8) + buffer[3];
+                                        sample[1] = (buffer[4] << 24) + (buffer[5] << 16) + (buffer[6] << 8) + buffer[7];
                                         // A fresh list is captured per frame so each BeginInvoke
                                         // closure holds its own sample while this thread keeps
                                         // reading.
-                                        List<double[]> list = new List<double[]> { item };
+                                        List<double[]> list = new List<double[]> { sample };
                                         this.BeginInvoke(new Action(() =>
                                         {
                                             this.chartControl1.AddData(list);
@@ -233,46 +232,46 @@ namespace WELNORA.Module
                                         // The idle counter resets only on an accepted frame, so
                                         // about 100 one-millisecond waits without a valid frame
                                         // end the stream.
-                                        num5 = 0;
-                                        // num2 starts at 1 and is tested before it increments, so
-                                        // exactly num frames are plotted. With num = 0 the first
+                                        idleCount = 0;
+                                        // index starts at 1 and is tested before it increments, so
+                                        // exactly requestNumber frames are plotted. With requestNumber = 0 the first
                                         // valid frame already stops the loop.
-                                        if (num2 >= num)
+                                        if (index >= requestNumber)
                                         {
                                             PublicInfo.SerialPort.DiscardInBuffer();
                                             this.m_stop = true;
                                         }
-                                        num2++;
+                                        index++;
                                     }
                                     break;
                                 }
-                                if (num5 > num6)
+                                if (idleCount > idleLimit)
                                 {
                                     PublicInfo.SerialPort.DiscardOutBuffer();
                                     this.m_stop = true;
                                 }
-                                num5++;
+                                idleCount++;
                                 Thread.Sleep(1);
                             }
                         }
                     }
-                    if (num5 > num6)
+                    if (idleCount > idleLimit)
                     {
                         PublicInfo.SerialPort.DiscardOutBuffer();
                         this.m_stop = true;
                     }
-                    num5++;
+                    idleCount++;
                     Thread.Sleep(1);
                 }
                 // The one-second pause comes before the mediator is marked idle.
-                Thread.Sleep(0x3e8);
+                Thread.Sleep(1000);
                 base.Mediator.SetWorkType(WorkType.IDLE);
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
                 this.m_stop = true;
                 base.Mediator.SetWorkType(WorkType.IDLE);
-                MessageBox.Show(exception2.ToString());
+                MessageBox.Show(exception.ToString());
             }
         }
 
@@ -300,40 +299,40 @@ namespace WELNORA.Module
                 MessageBox.Show(exception.ToString());
                 return;
             }
-            bool flag = false;
+            bool getData = false;
             List<double[]> list = new List<double[]>();
             // The device reports a finished capture by setting DataLogFlag to 2. The flag is
             // polled every 100 ms; about ten polls in a row that fail or do not read 1 (capture
             // running) end the wait, as silence ends a multi capture.
-            int num6 = 0;
+            int idlePolls = 0;
             try
             {
-                while (!flag && (num6 <= 10))
+                while (!getData && (idlePolls <= 10))
                 {
                     Thread.Sleep(100);
-                    ushort num = 0;
-                    int num2 = base.Mediator.Read((ushort)ScopeManage.Scope.Infos[this.FromText].DataLogFlag, ref num);
-                    num6 = ((num2 == 0) && (num == 1)) ? 0 : (num6 + 1);
-                    if ((num2 == 0) && (num == 2))
+                    ushort status = 0;
+                    int ret = base.Mediator.Read((ushort)ScopeManage.Scope.Infos[this.FromText].DataLogFlag, ref status);
+                    idlePolls = ((ret == 0) && (status == 1)) ? 0 : (idlePolls + 1);
+                    if ((ret == 0) && (status == 2))
                     {
-                        ushort num3 = (ushort)ScopeManage.Scope.Infos[this.FromText].RequestNum;
+                        ushort requestNum = (ushort)ScopeManage.Scope.Infos[this.FromText].RequestNum;
                         ushort address = (ushort)ScopeManage.Scope.Infos[this.FromText].RequestAddr;
                         // The second channel's block sits directly after the first, at RequestAddr +
                         // RequestNum. With RequestAddr 100 and RequestNum 50 it starts at 150.
-                        ushort num5 = (ushort)(address + num3);
-                        ushort[] numArray = new ushort[num3];
-                        ushort[] numArray2 = new ushort[num3];
-                        num2 = base.Mediator.Read(address, ref numArray, num3);
-                        if (num2 == 0)
+                        ushort secondAddress = (ushort)(address + requestNum);
+                        ushort[] block1 = new ushort[requestNum];
+                        ushort[] block2 = new ushort[requestNum];
+                        ret = base.Mediator.Read(address, ref block1, requestNum);
+                        if (ret == 0)
                         {
-                            num2 = base.Mediator.Read(num5, ref numArray2, num3);
+                            ret = base.Mediator.Read(secondAddress, ref block2, requestNum);
                         }
                         // A failed block read is tried again on the next poll instead of plotting zeros.
-                        if (num2 != 0)
+                        if (ret != 0)
                         {
                             continue;
                         }
-                        for (int i = 0; i < num3; i++)
+                        for (int i = 0; i < requestNum; i++)
                         {
                             // Every 500 points the worker sleeps 20 ms so queued BeginInvoke calls can
                             // drain and the UI stays responsive.
@@ -343,19 +342,19 @@ namespace WELNORA.Module
                             }
                             // Register words are reinterpreted as signed 16-bit, so 0xFFFF is plotted
                             // as -1.
-                            short[] waves = new short[] { (short)numArray[i], (short)numArray2[i] };
+                            short[] waves = new short[] { (short)block1[i], (short)block2[i] };
                             this.BeginInvoke(new Action(() =>
                             {
                                 this.chartControl1.AddData(waves);
                             }));
                         }
-                        flag = true;
+                        getData = true;
                     }
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                MessageBox.Show(exception2.ToString());
+                MessageBox.Show(exception.ToString());
             }
         }
 
@@ -383,7 +382,7 @@ namespace WELNORA.Module
             }
             // Writing 0 to the sample count asks the device to stop; m_stop is not set here, so a
             // running stream ends through its own idle timeout or frame count.
-            int num = base.Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[this.FromText].SampleNumber, 0);
+            base.Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[this.FromText].SampleNumber, 0);
         }
 
         public override void SetControlEnable(bool Enable)

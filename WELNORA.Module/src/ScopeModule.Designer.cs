@@ -288,7 +288,7 @@ namespace WELNORA.Module
             this.btnSampleStop.TabIndex = 20;
             this.btnSampleStop.Text = "停止采样";
             this.btnSampleStop.UseVisualStyleBackColor = true;
-            this.btnSampleStop.Click += new System.EventHandler(this.label3_Click);
+            this.btnSampleStop.Click += new System.EventHandler(this.btnSampleStop_Click);
             // 
             // btnCalculateFFT
             // 

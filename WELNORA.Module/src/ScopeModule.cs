@@ -99,7 +99,7 @@ namespace WELNORA.Module
             string name1 = ScopeManage.Scope.Infos[FromText].Items[m_channelIndex1];
             string name2 = ScopeManage.Scope.Infos[FromText].Items[m_channelIndex2];
            
-            bool isAdd = channelBinding.CheckBinding(m_channelIndex1.ToString(), m_channelIndex2.ToString());
+            bool isBound = channelBinding.CheckBinding(m_channelIndex1.ToString(), m_channelIndex2.ToString());
 
             Mediator.Write((ushort)ScopeManage.Scope.Infos[FromText].ChannelNo1, (ushort)m_channelIndex1);
             Mediator.Write((ushort)ScopeManage.Scope.Infos[FromText].ChannelNo2, (ushort)m_channelIndex2);
@@ -109,7 +109,7 @@ namespace WELNORA.Module
 
             
             // Bound channels share the left axis. Otherwise channel 2 gets its own right axis.
-            waveInfo2.AxisY = isAdd ? AxisY.Left : AxisY.Right;
+            waveInfo2.AxisY = isBound ? AxisY.Left : AxisY.Right;
 
             waveInfo1.Format = channelManage.GetUnitFormat( cmbChannelNo1.Text);
             waveInfo2.Format = channelManage.GetUnitFormat(cmbChannelNo2.Text);
@@ -234,15 +234,15 @@ namespace WELNORA.Module
            
             try
             {
-                int age = 1;
+                int frameCount = 1;
                 int controlNo = 0x01;
                 int functionCode = 0x0A;
                 byte[] rec = new byte[11];
                 // This is cleared here so that a stop set during an earlier capture does not end
                 // the new stream at once.
                 m_stop = false;
-                long sendCount = 0;
-                long longTimeOutCount = 500;
+                long idleCount = 0;
+                long idleLimit = 500;
 
                 while (!m_stop)
                 {
@@ -275,40 +275,40 @@ namespace WELNORA.Module
                                             double[] data = new double[] { Convert.ToDouble(data0), Convert.ToDouble(data1) };
                                             this.chartControl1.RealTimeDisplay(data);
                                         }));
-                                        sendCount = 0;
-                                        // The stream stops before age can wrap past int.MaxValue.
-                                        if (age >= int.MaxValue)
+                                        idleCount = 0;
+                                        // The stream stops before frameCount can wrap past int.MaxValue.
+                                        if (frameCount >= int.MaxValue)
                                         {
                                             PublicInfo.SerialPort.DiscardOutBuffer();
                                             m_stop = true;
                                         }
-                                        age++;
+                                        frameCount++;
 
                                     }
                                     break;
                                 }
   
-                                // sendCount is shared with the outer loop and is reset only when a
+                                // idleCount is shared with the outer loop and is reset only when a
                                 // valid frame arrives. About 500 idle passes of at least 1 ms
                                 // each, so roughly half a second without data, end the stream.
-                                if (sendCount > longTimeOutCount)
+                                if (idleCount > idleLimit)
                                 {
                                     //超时
                                     PublicInfo.SerialPort.DiscardOutBuffer();
                                     m_stop = true;
                                 }
-                                sendCount++;
+                                idleCount++;
                                 Thread.Sleep(1);
                             }
                         }
                     }
-                    if (sendCount > longTimeOutCount)
+                    if (idleCount > idleLimit)
                     {
                         //超时
                         PublicInfo.SerialPort.DiscardOutBuffer();
                         m_stop = true;
                     }
-                    sendCount++;
+                    idleCount++;
                     Thread.Sleep(1);
                 }
                 // After the stream ends, it waits one second before returning the mediator to
@@ -360,9 +360,9 @@ namespace WELNORA.Module
         {
             try
             {
-                string cityName = "ScopeModule." + name;
+                string key = "ScopeModule." + name;
                 // Single quotes are doubled so the name stays a valid DataTable.Select literal.
-                string strExpression = string.Format("name='{0}'", cityName.Replace("'", "''"));
+                string strExpression = string.Format("name='{0}'", key.Replace("'", "''"));
                 DataRow drFind;
                 drFind = PublicInfo.LanguageTable.Select(strExpression).FirstOrDefault();
                 if (drFind == null) return "";
@@ -426,10 +426,10 @@ namespace WELNORA.Module
         private void btnStop_Click(object sender, EventArgs e)
         {
             // Writing 0 as the sample number is what this button sends to stop sampling.
-            int ret = Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[FromText].SampleNumber, (ushort)0);
+            Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[FromText].SampleNumber, (ushort)0);
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void btnSampleStop_Click(object sender, EventArgs e)
         {
             if (ScopeManage.Scope.Infos[FromText].SampleStop == -1)
             {
@@ -438,12 +438,12 @@ namespace WELNORA.Module
             }
             if (PublicInfo.SerialPort != null && PublicInfo.SerialPort.IsOpen)
             {
-                byte start = (byte)ScopeManage.Scope.Infos[FromText].SampleStop;
+                byte stopRegister = (byte)ScopeManage.Scope.Infos[FromText].SampleStop;
               
                 byte[] data = { 0X01, 0X06, 0x00, 0X00, 0X00, 0X01, 0X59, 0XD0 };
                 // Byte 3 is replaced with the SampleStop value and the CRC in bytes 6 and 7 is
                 // computed again for it.
-                data[3] = start;
+                data[3] = stopRegister;
                 CRCHelper.CalculateCrc(data.Take(6).ToArray()).CopyTo(data, 6);
                 PublicInfo.SerialPort.Write(data, 0, 8);
                 // Setting m_stop ends the continuous read loop on its next pass.
@@ -471,8 +471,8 @@ namespace WELNORA.Module
 
         private void btnCalculateFFT_Click(object sender, EventArgs e)
         {
-            FFT_Form7 fFT_Form7 = new FFT_Form7();
-            fFT_Form7.Show();
+            FFT_Form7 fftForm = new FFT_Form7();
+            fftForm.Show();
             DataTable dtwa = chartControl1.GetDataTable();
             double[] data = new double[dtwa.Rows.Count];
             double[] data1 = new double[dtwa.Rows.Count];
@@ -485,7 +485,7 @@ namespace WELNORA.Module
             // Integer division: an interval of 3 gives Fs = 333. The interval must be nonzero.
             int Fs = 1000 /(int)numberInterval.Value;
 
-            fFT_Form7.CalculateWaveFFT(data,data1,Fs);
+            fftForm.CalculateWaveFFT(data,data1,Fs);
         }
 
         private void btnTrigger_Click(object sender, EventArgs e)

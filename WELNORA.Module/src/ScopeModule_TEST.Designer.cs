@@ -299,7 +299,7 @@ namespace WELNORA.Module
             this.cmbDivisionRef.Name = "cmbDivisionRef";
             this.cmbDivisionRef.Size = new System.Drawing.Size(80, 20);
             this.cmbDivisionRef.TabIndex = 21;
-            this.cmbDivisionRef.SelectedIndexChanged += new System.EventHandler(this.comboBox2_SelectedIndexChanged);
+            this.cmbDivisionRef.SelectedIndexChanged += new System.EventHandler(this.cmbDivisionRef_SelectedIndexChanged);
             // 
             // btnSignleAcquire
             // 

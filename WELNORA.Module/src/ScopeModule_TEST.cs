@@ -174,16 +174,16 @@ namespace WELNORA.Module
             // Polls every 100 ms until the DataLogFlag register reads 2; about ten polls in a row
             // that fail or do not read 1 (capture running) end the wait, as silence ends a multi
             // acquisition.
-            int interval = 0;
+            int idlePolls = 0;
             try
             {
-                while(!stop && interval <= 10)
+                while(!stop && idlePolls <= 10)
                 {
                     Thread.Sleep(100);
 
                     ushort Status = 0; 
                     int nRet = Mediator.Read(Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].DataLogFlag), ref Status); 
-                    interval = (nRet == 0 && Status == 1) ? 0 : interval + 1;
+                    idlePolls = (nRet == 0 && Status == 1) ? 0 : idlePolls + 1;
                     if (nRet == 0 && Status == 2)
                     {
                         ushort requestNumber = Convert.ToUInt16(ScopeManage.Scope.Infos[FromText].RequestNum);
@@ -254,13 +254,13 @@ namespace WELNORA.Module
             try
             {
                 int index = 1;
-                int temp = 1;
+                int leadByte = 1;
 
-                int nHeadByte = 10;
+                int tailByte = 10;
                 byte[] buffer = new byte[13];
 
                 m_stop = false;
-                int interval = 0;
+                int idleCount = 0;
                 int overrun = 1000;
                 int nType = 0;
                 double pointNumber = 0;                
@@ -269,10 +269,10 @@ namespace WELNORA.Module
                 {
                     if (PublicInfo.SerialPort.BytesToRead > 0)
                     {
-                        // Each frame is one byte equal to temp (1), then 13 bytes whose last byte
-                        // is nHeadByte (10). Any other leading byte is dropped one at a time until
+                        // Each frame is one byte equal to leadByte (1), then 13 bytes whose last byte
+                        // is tailByte (10). Any other leading byte is dropped one at a time until
                         // the port lines up on a 1 again.
-                        if (temp == PublicInfo.SerialPort.ReadByte())
+                        if (leadByte == PublicInfo.SerialPort.ReadByte())
                         {
                             while (!m_stop)
                             {
@@ -281,9 +281,9 @@ namespace WELNORA.Module
                                     PublicInfo.SerialPort.Read(buffer, 0, 13);
                                     // A 13-byte block whose tail is not 10 is consumed and thrown
                                     // away; the outer loop then looks for the next leading 1.
-                                    if (buffer[12] == nHeadByte)
+                                    if (buffer[12] == tailByte)
                                     {
-                                        interval = 0;
+                                        idleCount = 0;
 
                                         // Bytes 0-3 are combined big-endian into an int, so a sign
                                         // bit in buffer[0] gives a negative value before Math.Abs;
@@ -331,16 +331,16 @@ namespace WELNORA.Module
                                 }
                                 else
                                 {
-                                    // interval counts 1 ms waits since the last accepted frame and
+                                    // idleCount counts 1 ms waits since the last accepted frame and
                                     // is shared by both wait branches; at about 1000 ms of silence
                                     // the run ends with nType 1, otherwise nType stays 0.
-                                    if (interval > overrun)
+                                    if (idleCount > overrun)
                                     {
                                         PublicInfo.SerialPort.DiscardOutBuffer();
                                         m_stop = true;
                                         nType = 1; 
                                     }
-                                    interval++;
+                                    idleCount++;
                                     Thread.Sleep(1); 
                                 }
                             }
@@ -348,13 +348,13 @@ namespace WELNORA.Module
                     }
                     else
                     {
-                        if (interval > overrun)
+                        if (idleCount > overrun)
                         {
                             PublicInfo.SerialPort.DiscardOutBuffer();
                             m_stop = true;
                             nType = 1; 
                         }
-                        interval++;
+                        idleCount++;
                         Thread.Sleep(1);
                     }
                 }
@@ -418,10 +418,10 @@ namespace WELNORA.Module
         {
             try
             {
-                string FormName = "ScopeModule" + "." + name;
-                // FormName is inserted into a DataTable filter, so a name containing a quote would
+                string key = "ScopeModule" + "." + name;
+                // key is inserted into a DataTable filter, so a name containing a quote would
                 // break the expression; any failure returns an empty string.
-                string where = string.Format("name='{0}'", FormName);
+                string where = string.Format("name='{0}'", key);
                 DataRow row = PublicInfo.LanguageTable.Select(where).FirstOrDefault();
                 if (row == null) return "";
 
@@ -512,14 +512,14 @@ namespace WELNORA.Module
             byte _Addr = Convert.ToByte(ScopeManage.Scope.Infos[FromText].SampleStop);
             // A 6-byte request with the register's low byte placed in byte 3, followed by CRC
             // bytes. Only the first 8 bytes of the result are sent, which assumes a 2-byte CRC.
-            byte[] readBytes = { 0x01, 0x06, 0x00, 0x00, 0x00, 0x01 };
-            readBytes[3] = _Addr;
-            byte[] crcbytes = CRCHelper.CalculateCrc(readBytes);
-            byte[] sum = new byte[readBytes.Length + crcbytes.Length];
-            readBytes.CopyTo(sum, 0);
-            crcbytes.CopyTo(sum, readBytes.Length);   
+            byte[] request = { 0x01, 0x06, 0x00, 0x00, 0x00, 0x01 };
+            request[3] = _Addr;
+            byte[] crcbytes = CRCHelper.CalculateCrc(request);
+            byte[] frame = new byte[request.Length + crcbytes.Length];
+            request.CopyTo(frame, 0);
+            crcbytes.CopyTo(frame, request.Length);   
 
-            PublicInfo.SerialPort.Write(sum, 0, 8);
+            PublicInfo.SerialPort.Write(frame, 0, 8);
 
             string str = "发送停止命令！";
             // Reports only that the stop was sent; the loop in MultiAcquire ends by its own count
@@ -533,7 +533,7 @@ namespace WELNORA.Module
             GlobalHelper.WriteSettings("EncoderRef", cmbEncoderRef.Text);
         }
 
-        private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbDivisionRef_SelectedIndexChanged(object sender, EventArgs e)
         {
             GlobalHelper.WriteSettings("DivisionRef", cmbDivisionRef.Text);
         }

@@ -33,7 +33,7 @@ namespace WELNORA.Module
 				// are sent unchanged on every call.
 				this.owner.chartControl1.RealTimeWave(new List<double[]>
 				{
-					new double[] {(double) this.y0, (double) this.y1, 1.0, 2.0}
+					new double[] {this.y0, this.y1, 1.0, 2.0}
 				});
 			}
 		}

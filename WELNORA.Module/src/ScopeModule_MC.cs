@@ -119,12 +119,12 @@ namespace WELNORA.Module
         {
             try
             {
-                double lastYOne = 0;
-                double lastYTwo = 0;
+                double lastCurPos = 0;
+                double lastFbPos = 0;
                 // m_stop is cleared here at the start of each run, so a run only stops when the
                 // 500-count rule or the sample count below sets it or an exception occurs.
                 m_stop = false;
-                int n = 0;
+                int farPasses = 0;
                 // The count is copied once, as in the drive's multi capture.
                 int requestNumber = m_acquireNumber;
                 int index = 1;
@@ -158,8 +158,8 @@ namespace WELNORA.Module
                         // times 60, divided by the time since the previous pass and by DivisionRef.
                         // For example, a step of 2000 counts with time 1 and DivisionRef 1000
                         // gives 120. The first pass measures against a starting value of zero.
-                        y1  = (axis_cur_pos - lastYOne) * 60  / time/ DivisionRef;
-                        y2  = (axis_fb_pos - lastYTwo) * 60 / time / DivisionRef;
+                        y1  = (axis_cur_pos - lastCurPos) * 60  / time/ DivisionRef;
+                        y2  = (axis_fb_pos - lastFbPos) * 60 / time / DivisionRef;
                         // Exponential smoothing: each sample adds 5% and the old value keeps 95%,
                         // so a step change reaches about 63% of its size after roughly 20 samples.
                         // The cast to int truncates the result on every pass.
@@ -169,8 +169,8 @@ namespace WELNORA.Module
 
                     // The previous positions are stored after the speed is computed, so the next
                     // pass measures the change from this sample.
-                    lastYOne = axis_cur_pos;
-                    lastYTwo = axis_fb_pos;
+                    lastCurPos = axis_cur_pos;
+                    lastFbPos = axis_fb_pos;
                     BeginInvoke(new Action(() =>
                     {
 
@@ -181,9 +181,9 @@ namespace WELNORA.Module
                     // counted.
                     if (axis_cur_pos >= 10000)
                     {
-                        n++;
+                        farPasses++;
                     }
-                    if(n> 500)
+                    if(farPasses> 500)
                     {
                         m_stop = true;
                         break;
@@ -228,11 +228,11 @@ namespace WELNORA.Module
             {
                 // The language table is searched for the key "ScopeModule.<name>". Both a missing
                 // row and any error give an empty string.
-                string s = string.Format("ScopeModule.{0}", name);
-                string filter = string.Format("name='{0}'", s);
-                var Rows = PublicInfo.LanguageTable.Select(filter).FirstOrDefault();
-                if (Rows == null) return "";
-                return Rows[PublicInfo.LanguageText].ToString();
+                string key = string.Format("ScopeModule.{0}", name);
+                string filter = string.Format("name='{0}'", key);
+                var row = PublicInfo.LanguageTable.Select(filter).FirstOrDefault();
+                if (row == null) return "";
+                return row[PublicInfo.LanguageText].ToString();
             }
             catch (Exception)
             {
@@ -310,7 +310,7 @@ namespace WELNORA.Module
         {
             // The lookup throws if FromText, loaded from the FullName setting, is not a key in
             // Infos.
-            int errorCode = Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[FromText].SampleNumber, 0);
+            Mediator.WriteInBusy((ushort)ScopeManage.Scope.Infos[FromText].SampleNumber, 0);
         }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)

@@ -38,7 +38,7 @@ namespace WELNORA.BLL
                 return;
             }
             string recStr = WELNORA.Common.ByteHelper.BytesToHexString(array);
-            ushort msgType = (ushort)(((int)array[2] << 8) + (int)array[3]);
+            ushort msgType = (ushort)((array[2] << 8) + array[3]);
             // A filtered frame sets FilterFlag, which suppresses forwarding of the next unfiltered
             // frame and is then cleared.
             if (!Filter.Keys.Contains(msgType))
@@ -232,7 +232,7 @@ namespace WELNORA.BLL
         private void Check()
         {
             // A null port counts as closed.
-            if (!(PublicInfo.SerialPort == null ? false : PublicInfo.SerialPort.IsOpen))
+            if (PublicInfo.SerialPort == null || !PublicInfo.SerialPort.IsOpen)
             {
                 Close();
             }

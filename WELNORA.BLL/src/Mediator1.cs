@@ -74,7 +74,7 @@ namespace WELNORA.BLL
             string recStr = WELNORA.Common.ByteHelper.BytesToHexString(array);
             // Bytes 2 and 3 form a big-endian message type, e.g. 0x01, 0x03 gives 0x0103. A frame
             // shorter than 4 bytes throws here, and Filter must have been set or this throws.
-            ushort msgType = (ushort)(((int)array[2] << 8) + (int)array[3]);
+            ushort msgType = (ushort)((array[2] << 8) + array[3]);
             if (!Filter.Keys.Contains(msgType))
             {
                 if (CallBack != null && check == 0)

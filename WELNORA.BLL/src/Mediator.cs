@@ -206,8 +206,8 @@ namespace WELNORA.BLL
 
             Channel.Init(args);
 
-            bool flag = Channel.Open();
-            if (!flag)
+            bool success = Channel.Open();
+            if (!success)
             {
                 Callback(new MediatorEventArgs("打开串口失败", false, 1));
                 return false;
@@ -217,8 +217,8 @@ namespace WELNORA.BLL
                 ushort value = 0;
                 // A read of register 0 confirms the device answers before success is reported. On
                 // failure the port stays open and no observer is told unless Check ran.
-                flag = (Read(0x0000, ref value) == 0);
-                if (!flag)
+                success = (Read(0x0000, ref value) == 0);
+                if (!success)
                 {
                     return false;
                 }

@@ -45,8 +45,8 @@ namespace WELNORA.BLL
             Channel.Init(args);
 
             //打开设备
-            bool flag = Channel.Open();
-            if (!flag)
+            bool success = Channel.Open();
+            if (!success)
             {
                 Callback(new MediatorEventArgs("打开串口失败", false, 1));
                 return false;
@@ -59,8 +59,8 @@ namespace WELNORA.BLL
                 SendQCmdStr("0000000000020100");
                 ushort value = 0;
                 // Unlike Modbus, the probe reads address 1 after the initial command.
-                flag = Read(0x01, ref value) == 0;
-                if (!flag)
+                success = Read(0x01, ref value) == 0;
+                if (!success)
                 {
                     return false;
                 }

@@ -217,8 +217,7 @@ namespace WELNORA.BLL
 
                     this.Type = OP_TYPE.WRITE_SINGLE;
                     this.Value = value;
-                    int r = this.SerialState.Check(this);
-                    return r;
+                    return this.SerialState.Check(this);
                 }
                 return -1;
             }
@@ -236,8 +235,7 @@ namespace WELNORA.BLL
                 
                     this.Type = OP_TYPE.WRITE_MULITY;
                     this.Values = value;
-                    int r = this.SerialState.Check(this);
-                    return r;
+                    return this.SerialState.Check(this);
                 }
                 else
                     return -1;
@@ -259,8 +257,7 @@ namespace WELNORA.BLL
                 
                     this.Type = OP_TYPE.WRITE_SINGLE;
                     this.Value = value;
-                    int r = this.SerialState.Check(this);
-                    return r;
+                    return this.SerialState.Check(this);
                 }
                 else
                     return -1;
@@ -278,8 +275,7 @@ namespace WELNORA.BLL
 
                     this.Type = OP_TYPE.WRITE_SINGLE;
                     this.Value = value;
-                    int r = this.SerialState.Check(this);
-                    return r;
+                    return this.SerialState.Check(this);
                 }
                 else
                     return -1;
@@ -304,9 +300,9 @@ namespace WELNORA.BLL
         {
             this.Work = WorkType.IDLE;
             this.HeartExit = false;
-            Thread t = heart = new Thread(new ThreadStart(Heartbeat));
-            t.IsBackground = true;
-            t.Start();
+            heart = new Thread(new ThreadStart(Heartbeat));
+            heart.IsBackground = true;
+            heart.Start();
             return true;
         }
 

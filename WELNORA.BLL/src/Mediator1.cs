@@ -36,7 +36,7 @@ namespace WELNORA.BLL
         /// Same role as FilterFlag in the base: 1 after a filtered frame, which suppresses
         /// forwarding of the next frame.
         /// </summary>
-        private int check=0;
+        private int skipNext=0;
         private Mediator1()
         {
             this.SerialState = new InitState();
@@ -77,20 +77,20 @@ namespace WELNORA.BLL
             ushort msgType = (ushort)((array[2] << 8) + array[3]);
             if (!Filter.Keys.Contains(msgType))
             {
-                if (CallBack != null && check == 0)
+                if (CallBack != null && skipNext == 0)
                 {
                     // A frame beginning with 0xFF 0xFF is reported as no response instead of as
                     // hex.
                     if (array[0] == 255 && array[1] == 255)
                         CallBack(this, new MessageArgs("No Response(无应答)"));
-                    else if (CallBack != null && check == 0)
+                    else if (CallBack != null && skipNext == 0)
                         CallBack(this, new MessageArgs(recStr));
                 }
-                check = 0;
+                skipNext = 0;
             }
             else
             {
-                check = 1;
+                skipNext = 1;
             }
         }
 

@@ -24,9 +24,7 @@ namespace WELNORA.BLL
                     break;
                 case (OP_TYPE.READ_SINGLE):
                     /* 读单个值 */
-                    ushort tmp =context.Value;
-                    Result = context.protocol.Read(context.Address, ref tmp);
-                    context.Value = tmp;
+                    Result = context.protocol.Read(context.Address, ref context.Value);
                     break;
                 case (OP_TYPE.WRITE_SINGLE):
                     /* 写入单个值 */
@@ -34,9 +32,7 @@ namespace WELNORA.BLL
                     break;
                 case (OP_TYPE.READ_MULITY):
                     /* 读取多个值 */
-                    ushort[] tmp1 = context.Values;
-                    Result = context.protocol.Read(context.Address, ref tmp1, context.Length);
-                    context.Values = tmp1;
+                    Result = context.protocol.Read(context.Address, ref context.Values, context.Length);
                     break;
                 case (OP_TYPE.WRITE_MULITY):
                     /* 写入多值 */

@@ -14,7 +14,7 @@ namespace WELNORA.BLL
             /// <summary>
             /// 本次测试已采样的点数：ServoLib 每读一次编码器位置加 1，开始新测试前清 0。
             /// </summary>
-            public double looptest1;
+            public double sampledPoints;
 
             public static Lib GetInstance()
             {
@@ -41,7 +41,7 @@ namespace WELNORA.BLL
 
             public double GetEncoderPosition()
             {
-                Lib.GetInstance().looptest1++;
+                Lib.GetInstance().sampledPoints++;
                 return MCN420.YK_get_encoder_position(0, 0);
             }
         }

@@ -25,7 +25,7 @@ namespace WELNORA.Module
 
         private void btnRealTime_Click(object sender, EventArgs e)
         {
-            Lib.GetInstance().looptest1 = 0;
+            Lib.GetInstance().sampledPoints = 0;
             container_Graphics = new GraphicsContainer();
             chartControl1.RealTimeInit(new List<WaveInfo> { new WaveInfo("编码器位置", Color.Blue), new WaveInfo("位置误差", Color.Red) }, "", "{0}", 2000);
             RealTimeScope();

@@ -28,9 +28,9 @@ namespace WELNORA.Module
                     sw.Start();
                     double y0 = 0;
                     double y1 = 0;
-                    // The loop ends only when looptest1 reaches the sample count. Nothing in this
+                    // The loop ends only when sampledPoints reaches the sample count. Nothing in this
                     // loop advances it, so the Lib instance must.
-                    while ((int)Lib.GetInstance().looptest1 <
+                    while ((int)Lib.GetInstance().sampledPoints <
                         data_count)
                     {
                         ts = sw.Elapsed;                       

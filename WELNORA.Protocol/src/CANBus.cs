@@ -112,7 +112,7 @@ namespace WELNORA.Protocol
                 return -1;
             try
             {
-                int writevalue = (int)value;
+                int writevalue = value;
                 string strindex = string.Empty;
                 string strsubIndex = string.Empty;
                 string strlength = string.Empty;
@@ -329,11 +329,11 @@ namespace WELNORA.Protocol
             // Bytes of an earlier reply that came too late are dropped, not taken as this reply.
             serialPort.DiscardInBuffer();
             serialPort.Write(cmdarr, 0, cmdarr.Length);
-            string strrr = ByteHelper.BytesToHexString(cmdarr);
+            string sendStr = ByteHelper.BytesToHexString(cmdarr);
             if (CallBack != null)
                 CallBack(cmdarr, new EventArgs());
             #region 读取返回值
-            Console.WriteLine(strrr.Replace(" ", ""));
+            Console.WriteLine(sendStr.Replace(" ", ""));
             int delaytimes = 0;
             // Polls up to about 200 ms for a full 14-byte reply; on timeout databyte holds
             // whatever partial data had arrived, but it is not read (the next send drops it).
@@ -360,7 +360,7 @@ namespace WELNORA.Protocol
             {
                 // Rebuilds the value from reply bytes 10 to 13, low byte first, mirroring how it
                 // was sent.
-                value = (int)(databyte[10] + (databyte[11] << 8) + (databyte[12] << 16) + (databyte[13] << 24));
+                value = databyte[10] + (databyte[11] << 8) + (databyte[12] << 16) + (databyte[13] << 24);
                 return 0;
             }
             return 1;

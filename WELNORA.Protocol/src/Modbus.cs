@@ -152,10 +152,10 @@ namespace WELNORA.Protocol
                  datastream.Write(bytecmd,0,bytecmd.Length);
                  datastream.Write(crc, 0, crc.Length);
                  byte[] senddata = datastream.ToArray();
-                 string str = System.DateTime.Now.ToString("yyyyMMddHHmmssfff:");
-                 string ss=ByteHelper.BytesToHexString(senddata);
-                 FileHelper.WriteLine("d:\\Command.txt", str + cmd);
-                 FileHelper.WriteLine("d:\\Command.txt", str + ss);
+                 string stamp = System.DateTime.Now.ToString("yyyyMMddHHmmssfff:");
+                 string sendStr=ByteHelper.BytesToHexString(senddata);
+                 FileHelper.WriteLine("d:\\Command.txt", stamp + cmd);
+                 FileHelper.WriteLine("d:\\Command.txt", stamp + sendStr);
                  // No reply is read; 0 only means the bytes were written.
                  serialPort.Write(senddata, 0, senddata.Length);
             }
@@ -179,8 +179,7 @@ namespace WELNORA.Protocol
         {
             if (number <= 100)
             {
-                ushort[] vallist = master.ReadHoldingRegisters(PublicInfo.SlaveId, startAddress, number);
-                return vallist;
+                return master.ReadHoldingRegisters(PublicInfo.SlaveId, startAddress, number);
             }
             ushort[] result = new ushort[number];
             int i = 0;

@@ -133,9 +133,7 @@ namespace WELNORA.Protocol
             while (serialPort.BytesToRead > 0)
             {
                 byte[] buffer = new byte[1];
-                int offset = 0;
-                int count = 1;
-                serialPort.Read(buffer, offset, count);
+                serialPort.Read(buffer, 0, 1);
                 System.Threading.Thread.Sleep(10);
             }
             return 0;

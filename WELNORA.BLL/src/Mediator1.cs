@@ -36,7 +36,7 @@ namespace WELNORA.BLL
         /// Same role as FilterFlag in the base: 1 after a filtered frame, which suppresses
         /// forwarding of the next frame.
         /// </summary>
-        private int check=0;
+        private int skipNext=0;
         private Mediator1()
         {
             this.SerialState = new InitState();
@@ -74,23 +74,23 @@ namespace WELNORA.BLL
             string recStr = WELNORA.Common.ByteHelper.BytesToHexString(array);
             // Bytes 2 and 3 form a big-endian message type, e.g. 0x01, 0x03 gives 0x0103. A frame
             // shorter than 4 bytes throws here, and Filter must have been set or this throws.
-            ushort msgType = (ushort)(((int)array[2] << 8) + (int)array[3]);
+            ushort msgType = (ushort)((array[2] << 8) + array[3]);
             if (!Filter.Keys.Contains(msgType))
             {
-                if (CallBack != null && check == 0)
+                if (CallBack != null && skipNext == 0)
                 {
                     // A frame beginning with 0xFF 0xFF is reported as no response instead of as
                     // hex.
                     if (array[0] == 255 && array[1] == 255)
                         CallBack(this, new MessageArgs("No Response(无应答)"));
-                    else if (CallBack != null && check == 0)
+                    else if (CallBack != null && skipNext == 0)
                         CallBack(this, new MessageArgs(recStr));
                 }
-                check = 0;
+                skipNext = 0;
             }
             else
             {
-                check = 1;
+                skipNext = 1;
             }
         }
 
@@ -217,8 +217,7 @@ namespace WELNORA.BLL
 
                     this.Type = OP_TYPE.WRITE_SINGLE;
                     this.Value = value;
-                    int r = this.SerialState.Check(this);
-                    return r;
+                    return this.SerialState.Check(this);
                 }
                 return -1;
             }
@@ -236,8 +235,7 @@ namespace WELNORA.BLL
                 
                     this.Type = OP_TYPE.WRITE_MULITY;
                     this.Values = value;
-                    int r = this.SerialState.Check(this);
-                    return r;
+                    return this.SerialState.Check(this);
                 }
                 else
                     return -1;
@@ -259,8 +257,7 @@ namespace WELNORA.BLL
                 
                     this.Type = OP_TYPE.WRITE_SINGLE;
                     this.Value = value;
-                    int r = this.SerialState.Check(this);
-                    return r;
+                    return this.SerialState.Check(this);
                 }
                 else
                     return -1;
@@ -278,8 +275,7 @@ namespace WELNORA.BLL
 
                     this.Type = OP_TYPE.WRITE_SINGLE;
                     this.Value = value;
-                    int r = this.SerialState.Check(this);
-                    return r;
+                    return this.SerialState.Check(this);
                 }
                 else
                     return -1;
@@ -304,9 +300,9 @@ namespace WELNORA.BLL
         {
             this.Work = WorkType.IDLE;
             this.HeartExit = false;
-            Thread t = heart = new Thread(new ThreadStart(Heartbeat));
-            t.IsBackground = true;
-            t.Start();
+            heart = new Thread(new ThreadStart(Heartbeat));
+            heart.IsBackground = true;
+            heart.Start();
             return true;
         }
 

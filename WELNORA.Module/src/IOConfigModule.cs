@@ -167,11 +167,11 @@ namespace WELNORA.Module
             {
                 return string.Empty;
             }
-            ReadParameter1();
+            ReadTerminals();
             return string.Empty;
         }
 
-        private void ReadParameter1()
+        private void ReadTerminals()
         {
             if (Mediator == null) return;
             foreach (var e in groupBox1.Controls)
@@ -337,7 +337,7 @@ namespace WELNORA.Module
                 System.Windows.Forms.MessageBox.Show(PublicInfo.GetLanguageText("DisconnectCOM"));
                 return;
             }
-            ReadParameter1();
+            ReadTerminals();
         }
 
         public List<ParamData> ExportParameters()

@@ -183,14 +183,14 @@ namespace WELNORA.Module
         {
             //只有在参数刷新允许的时候，才进行刷新
             if (!PublicInfo.DgvRefresh) return string.Empty;
-            ReadParameter1();
+            ReadTerminals();
             return string.Empty;
         }
         /// <summary>
         /// 主动读取数据，如果控件之间有连接，那么需要关闭
         /// </summary>
       
-        private void ReadParameter1()
+        private void ReadTerminals()
         {
             if (Mediator == null) return;
             foreach (var item in groupBox1.Controls)
@@ -351,7 +351,7 @@ namespace WELNORA.Module
                 MessageBox.Show(PublicInfo.GetLanguageText("DisconnectCOM"));
                 return;
             }
-            ReadParameter1();
+            ReadTerminals();
         }
 
         /// <summary>

@@ -74,11 +74,11 @@ namespace WELNORA.Module
             // When PublicInfo.DgvRefresh is false nothing is read and the controls keep their
             // values.
             if (!PublicInfo.DgvRefresh) return string.Empty;
-            ReadParameter1();
+            ReadTerminals();
             return string.Empty;
         }
 
-        private void ReadParameter1()
+        private void ReadTerminals()
         {
             if (Mediator == null) return;
 
@@ -271,7 +271,7 @@ namespace WELNORA.Module
                 MessageBox.Show(PublicInfo.GetLanguageText("DisconnectCOM"));
                 return;
             }
-            ReadParameter1();
+            ReadTerminals();
         }
 
         /// <summary>

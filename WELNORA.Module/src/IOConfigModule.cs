@@ -358,7 +358,7 @@ namespace WELNORA.Module
                 // "输入端子PU功能". Import matches on this same derived name.
                 data.Name = string.Format("{0}功能", f.Title.Replace("功能：", ""));
                 data.Address = f.FuncAddr;
-                data.Value = (UInt16)f.FuncType;
+                data.Value = f.FuncType;
                 list.Add(data);
                 var data1 = new ParamData();
                 data1.DriveName = PublicInfo.BUS1Type;
@@ -367,14 +367,13 @@ namespace WELNORA.Module
                 data1.Name = string.Format("{0}电平反转", f.Title.Replace("功能：", ""));
                 data1.Address = f.EnableAddr;
                 data1.Value = Convert.ToUInt16(f.Checked?1:0);
-                data1.StartBit = (ushort)f.EnableBit;
-                data1.Length = (ushort)1;
+                data1.StartBit = f.EnableBit;
+                data1.Length = 1;
                 list.Add(data1);
             }
             // The sort is by group name only, which groups function entries apart from inversion
             // entries.
-            var paramlist = list.OrderBy(m => m.GroupName).ToList();
-            return paramlist;
+            return list.OrderBy(m => m.GroupName).ToList();
         }
 
         public void ImportParameters(List<ParamData> list)

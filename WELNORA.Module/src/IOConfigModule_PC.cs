@@ -373,7 +373,7 @@ namespace WELNORA.Module
                 data.GroupName = "功能选择";
                 data.Name = $"{control.Title.Replace("功能：","")}功能";
                 data.Address = control.FuncAddr;
-                data.Value = (ushort)control.FuncType;
+                data.Value = control.FuncType;
                 result.Add(data);
                 var data2 = new ParamData();
                 data2.DriveName = PublicInfo.BUS1Type;
@@ -381,15 +381,14 @@ namespace WELNORA.Module
                 data2.GroupName = "电平反转";
                 data2.Name = $"{control.Title.Replace("功能：", "")}电平反转";
                 data2.Address = control.EnableAddr;
-                data2.Value = (ushort)(control.Checked ? 1 : 0);
-                data2.StartBit = (ushort)control.EnableBit;
+                data2.Value = control.Checked ? 1 : 0;
+                data2.StartBit = control.EnableBit;
                 data2.Length = 1;
                 result.Add(data2);
             }
             // OrderBy is stable, so within each group the entries keep the control order of
             // groupBox1.
-            var list = result.OrderBy(m => m.GroupName).ToList();
-            return list;
+            return result.OrderBy(m => m.GroupName).ToList();
         }
 
         /// <summary>

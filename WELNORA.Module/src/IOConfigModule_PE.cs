@@ -225,7 +225,7 @@ namespace WELNORA.Module
                     return;
                 }
 
-                int enableBit = Convert.ToInt32(control.EnableBit);
+                int enableBit = control.EnableBit;
                 int userValue = Convert.ToInt32(arg.Message);
                 int tmp_value = 0;
                 // Builds the keep-mask with every bit set except enableBit; for enableBit 3 this
@@ -332,8 +332,7 @@ namespace WELNORA.Module
 
             // Sorting by group name puts all function entries, all level entries and all filter
             // entries together; within a group the order of the controls is kept.
-            List<Models.ParamData> retList = list.OrderBy(m => m.GroupName).ToList();
-            return retList;
+            return list.OrderBy(m => m.GroupName).ToList();
         }
 
         /// <summary>

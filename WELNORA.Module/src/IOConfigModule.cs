@@ -218,8 +218,8 @@ namespace WELNORA.Module
                          value = dict[addr];
                          // Extracts this terminal's inversion bit from the shared word. Example:
                          // value 0x0024 with EnableBit 5 gives 1.
-                         int flag = ((value >> inputControl.EnableBit) & 1);
-                         inputControl.Checked = Convert.ToBoolean(flag);
+                         int inverted = ((value >> inputControl.EnableBit) & 1);
+                         inputControl.Checked = Convert.ToBoolean(inverted);
                      }
                      addr = Convert.ToUInt16(inputControl.FuncAddr, 16);
                      if (dict.ContainsKey(addr))
@@ -286,10 +286,10 @@ namespace WELNORA.Module
             }
             else if (inputEvent.Type=="BIT")
             {
-                UInt16 _data = 0;
+                UInt16 word = 0;
                 // Read-modify-write: the current word is read first so that writing one terminal's
                 // inversion bit keeps the other terminals' bits in the same register unchanged.
-                status = Mediator.Read((UInt16)addr, ref _data);
+                status = Mediator.Read((UInt16)addr, ref word);
                 if (status != 0)
                 {
                     MessageBox.Show("参数配置失败！");
@@ -297,7 +297,7 @@ namespace WELNORA.Module
                 }
                 int bit = Convert.ToInt32(inputEvent.Bit);
                 int messageBit = Convert.ToInt32(inputEvent.Message);
-                int result = 0;
+                int mask = 0;
                 // Builds a 16-bit mask with every bit set except `bit`, for example bit 3 gives
                 // 0xFFF7. A bit of 16 or more leaves the mask at 0xFFFF.
                 for (int i = 0; i < 16; i++)
@@ -306,14 +306,14 @@ namespace WELNORA.Module
                     {
                         continue;
                     }
-                    result += (1 << i);
+                    mask += (1 << i);
                 }
 
                 // Clears bit `bit` with the mask, then adds the new bit; OR-free addition works
-                // only because the bit was just cleared and messageBit is 0 or 1. Example: _data
+                // only because the bit was just cleared and messageBit is 0 or 1. Example: word
                 // 0x0005, bit 2, messageBit 0 gives 0x0001; messageBit 1 gives 0x0005.
-                _data = (UInt16)((_data & result) + (messageBit << bit));
-                status = Mediator.Write((UInt16)addr, _data);
+                word = (UInt16)((word & mask) + (messageBit << bit));
+                status = Mediator.Write((UInt16)addr, word);
                 if (status != 0)
                 {
                     MessageBox.Show("参数配置失败！");
@@ -387,13 +387,13 @@ namespace WELNORA.Module
                 // is not shown. It sets only the control values; any write to the drive depends on
                 // the control raising Callback.
                 if (!f.Visibl1) continue;
-                var f1 = plist.Where(m => m.Name == string.Format("{0}功能", f.Title.Replace("功能：", ""))).FirstOrDefault();
+                var funcEntry = plist.Where(m => m.Name == string.Format("{0}功能", f.Title.Replace("功能：", ""))).FirstOrDefault();
                 // FirstOrDefault returns null when the list has no entry with this name, e.g. from
                 // another drive type; the control then keeps its value.
-                UInt16 funtype = Convert.ToUInt16(f1?.Value ?? f.FuncType);
+                UInt16 funtype = Convert.ToUInt16(funcEntry?.Value ?? f.FuncType);
                 f.FuncType = funtype;
-                var f2 = plist.Where(m => m.Name == string.Format("{0}电平反转", f.Title.Replace("功能：", ""))).FirstOrDefault();
-                UInt16 value = Convert.ToUInt16(f2?.Value ?? (f.Checked ? 1 : 0));
+                var levelEntry = plist.Where(m => m.Name == string.Format("{0}电平反转", f.Title.Replace("功能：", ""))).FirstOrDefault();
+                UInt16 value = Convert.ToUInt16(levelEntry?.Value ?? (f.Checked ? 1 : 0));
                 f.Checked = Convert.ToBoolean(value);
                 
             }

@@ -211,12 +211,12 @@ namespace WELNORA.Module
                 ushort valueRead = 0x00;
                 // Convert.ToInt32 with base 16 accepts the "0x" prefix, so "0x0164" gives 356.
                 ushort address = (ushort)Convert.ToInt32(control.EnableAddr, 16);
-                var n = Mediator.Read(address, ref valueRead);
+                var status = Mediator.Read(address, ref valueRead);
                 // Only a successful read is stored, so a failed one leaves its row as it is.
-                if (n == 0) dict[address] = valueRead;
+                if (status == 0) dict[address] = valueRead;
                 address = (ushort)Convert.ToInt32(control.FuncAddr, 16);
-                n = Mediator.Read(address, ref valueRead);
-                if (n == 0) dict[address] = valueRead;
+                status = Mediator.Read(address, ref valueRead);
+                if (status == 0) dict[address] = valueRead;
             }
             // Applying values touches controls, so this part runs on the UI thread. The bus reads
             // above may run on another thread; Invoke waits, so the handlers are reattached below
@@ -291,12 +291,12 @@ namespace WELNORA.Module
             if (args == null) throw new ArgumentNullException("EventArgs");
             ushort valueRead = 0x00;
             int address = Convert.ToInt32(args.Address,16);  
-            int n;
+            int status;
             if (args.Type == "FUN")
             {
                 int valueWrite = Convert.ToInt32(args.Message);
-                n = Mediator.Write((ushort)address, (ushort)valueWrite);
-                if (n != 0)
+                status = Mediator.Write((ushort)address, (ushort)valueWrite);
+                if (status != 0)
                 {
                     MessageBox.Show("参数配置失败！");
                 }
@@ -308,8 +308,8 @@ namespace WELNORA.Module
                 valueRead = 0x00;
                 // Read-modify-write keeps the other terminals' bits in the shared register. If the
                 // read fails, nothing is written.
-                n = Mediator.Read((ushort)address, ref valueRead);
-                if (n != 0)
+                status = Mediator.Read((ushort)address, ref valueRead);
+                if (status != 0)
                 {
                     MessageBox.Show("参数配置失败！");
                     return;
@@ -326,8 +326,8 @@ namespace WELNORA.Module
                 // Assumes Message is 0 or 1. Example: read 0x00FF, bit 3, value 0 gives 0x00F7. A
                 // larger value would spill into neighbouring bits.
                 valueRead = (ushort)((valueRead & mask) + (val << bitnum));
-                n = Mediator.Write((ushort)address, valueRead);
-                if (n != 0)
+                status = Mediator.Write((ushort)address, valueRead);
+                if (status != 0)
                 {
                     MessageBox.Show("参数配置失败！");
                     return;
@@ -408,11 +408,11 @@ namespace WELNORA.Module
                 if (!control.Visibl1) continue;
                 // If no entry has the expected name, FirstOrDefault returns null and the row keeps
                 // its value, so a partial list imports the rest.
-                ushort v = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}功能").FirstOrDefault()?.Value ?? control.FuncType);
-                control.FuncType = v;
-                ushort l = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}电平反转").FirstOrDefault()?.Value ?? (control.Checked ? 1 : 0));
+                ushort funcType = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}功能").FirstOrDefault()?.Value ?? control.FuncType);
+                control.FuncType = funcType;
+                ushort level = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}电平反转").FirstOrDefault()?.Value ?? (control.Checked ? 1 : 0));
                 // Any nonzero stored value checks the box.
-                control.Checked = Convert.ToBoolean(l);
+                control.Checked = Convert.ToBoolean(level);
             }
         }
 

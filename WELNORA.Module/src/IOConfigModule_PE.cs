@@ -227,7 +227,7 @@ namespace WELNORA.Module
 
                 int enableBit = control.EnableBit;
                 int userValue = Convert.ToInt32(arg.Message);
-                int tmp_value = 0;
+                int mask = 0;
                 // Builds the keep-mask with every bit set except enableBit; for enableBit 3 this
                 // is 0xFFF7.
                 for (int i = 0; i < 16; i++)
@@ -235,13 +235,13 @@ namespace WELNORA.Module
                     if (i == enableBit)
                         continue;
 
-                    tmp_value += (int)Math.Pow(2, i);
+                    mask += (int)Math.Pow(2, i);
                 }
                 Console.WriteLine(value);
                 // Clears bit enableBit and puts the user value there, keeping the other 15 bits as
                 // read. Example: register 0x0005, enableBit 1, user value 1 gives (0x0005 &
                 // 0xFFFD) + 2 = 0x0007. A user value above 1 would carry into the next bit.
-                value = (ushort)((value & tmp_value) + (userValue << enableBit));
+                value = (ushort)((value & mask) + (userValue << enableBit));
                 Console.WriteLine(value);
 
                 ret = Mediator.Write((ushort)addr, value);
@@ -368,11 +368,11 @@ namespace WELNORA.Module
                 value = (ushort)Convert.ToInt32(driverList.Where(m => m.Name == string.Format("{0}高电平有效", control.Title.Replace("功能：", ""))).FirstOrDefault()?.Value ?? (control.Checked ? 1 : 0));
                 control.Checked = Convert.ToBoolean(value);
 
-                var odelement = driverList.Where(m => m.Name == string.Format("{0}滤波", control.Title.Replace("功能：", ""))).FirstOrDefault();
+                var filterEntry = driverList.Where(m => m.Name == string.Format("{0}滤波", control.Title.Replace("功能：", ""))).FirstOrDefault();
                 // A missing filter entry is allowed, as outputs export none; the terminal is then
                 // left as is.
-                if (odelement == null) continue;
-                value = (ushort)Convert.ToInt32(odelement.Value);
+                if (filterEntry == null) continue;
+                value = (ushort)Convert.ToInt32(filterEntry.Value);
                 control.Filter = Convert.ToInt32(value);
             }
         }

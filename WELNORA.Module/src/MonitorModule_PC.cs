@@ -38,33 +38,33 @@ namespace WELNORA.Module
                     // A failing row is passed over, so the rows after it are still refreshed.
                     try
                     {
-                        string stationAddr = dataGridViewEx1.Rows[i].Cells["address"].Value.ToString();
+                        string address = dataGridViewEx1.Rows[i].Cells["address"].Value.ToString();
                         string uniqueID = dataGridViewEx1.Rows[i].Cells["uniqueId"].Value.ToString();
-                        string lanuage = GetLanguageText(uniqueID.ToString());
+                        string languageText = GetLanguageText(uniqueID);
                         string length = dataGridViewEx1.Rows[i].Cells["length"].Value.ToString();
-                        string[] langArray = lanuage.Split(new char[1] { '|' });
-                        ushort[] chload = new ushort[2];
+                        string[] langArray = languageText.Split(new char[1] { '|' });
+                        ushort[] words = new ushort[2];
                         ushort numAddress = 0;
                         int nState = 0;
-                        // The station address cell holds hexadecimal text; the value is cut to 16
+                        // The address cell holds hexadecimal text; the value is cut to 16
                         // bits.
-                        numAddress = (ushort)Convert.ToInt32(stationAddr, 16);
+                        numAddress = (ushort)Convert.ToInt32(address, 16);
 
                         // Two registers are always read, even for 16-bit rows; a nonzero result
                         // leaves the cell unchanged.
-                        nState = Mediator.Read(numAddress, ref chload, (ushort)2);
+                        nState = Mediator.Read(numAddress, ref words, 2);
                         if (nState == 0)
                         {
-                            if (lanuage == "")
+                            if (languageText == "")
                             {
                                 string tempstr = string.Empty;
                                 if (length == "32")
                                 {
-                                    // Two registers form one 32-bit value, chload[0] the high word
-                                    // and chload[1] the low word: 0x0001 and 0x0002 give 65538.
+                                    // Two registers form one 32-bit value, words[0] the high word
+                                    // and words[1] the low word: 0x0001 and 0x0002 give 65538.
                                     // The sum is computed in int, so a high word at or above
                                     // 0x8000 wraps to a negative value.
-                                    int finalval = chload[0] * 65536 + chload[1];
+                                    int finalval = words[0] * 65536 + words[1];
                                     tempstr = finalval.ToString();
                                 }
                                 else
@@ -72,7 +72,7 @@ namespace WELNORA.Module
                                     // A 16-bit object arrives in the low word (CANBus splits the
                                     // reply high word first) and is read as signed, so 0xFFFF
                                     // shows as -1.
-                                    tempstr = ((short)chload[1]).ToString();
+                                    tempstr = ((short)words[1]).ToString();
                                 }
                                 Invoke(new Action(() => dataGridViewEx1.Rows[i].Cells["status"].Value = tempstr));
                             }
@@ -80,7 +80,7 @@ namespace WELNORA.Module
                             {
                                 // The value (low word) indexes the '|'-separated text list; a
                                 // value past its end throws, which passes over this row.
-                                string tempstr = langArray[chload[1]];
+                                string tempstr = langArray[words[1]];
                                 Invoke(new Action(() => dataGridViewEx1.Rows[i].Cells["status"].Value = tempstr));
                             }
                         }

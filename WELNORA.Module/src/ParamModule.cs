@@ -148,8 +148,7 @@ namespace WELNORA.Module
 
         public List<ParamData> GetParamDatas()
         {
-            List<ParamData> list = this.dataGridView1.DataSource as List<ParamData>;
-            return list;
+            return this.dataGridView1.DataSource as List<ParamData>;
         }
 
         ProgressDialog1 progress = null;
@@ -191,15 +190,15 @@ namespace WELNORA.Module
                 int setvalue = Convert.ToInt32(this.dataGridView1.Rows[j].Cells["Value"].Value.ToString());
                 int StartBit = Convert.ToInt32(this.dataGridView1.Rows[j].Cells["StartBit"].Value.ToString());
                 int length = Convert.ToInt32(this.dataGridView1.Rows[j].Cells["Length"].Value.ToString());
-                int value = 0;
+                int mask = 0;
                 // The mask has the low `length` bits set. For example, length 3 gives 0b111 = 7.
                 // With StartBit 4 it is shifted to 0x70 and inverted, so only bits 4..6 are
                 // cleared.
                 for (int k = 0; k < length; k++)
                 {
-                    value += (1 << k);
+                    mask += (1 << k);
                 }
-                value = ~(value << StartBit);
+                mask = ~(mask << StartBit);
                 // Rows that share an address are bit fields of one register. They are merged into
                 // a single value, so each address is written once.
                 if (dict.ContainsKey(address))
@@ -209,8 +208,7 @@ namespace WELNORA.Module
                     // field. Example: old 0xFF, setvalue 5, StartBit 4 gives (0xFF & ~0x70) + 0x50
                     // = 0xDF. The sum stays inside the field only while setvalue fits in `length`
                     // bits.
-                    int v = (dict[address].value & value) + (Convert.ToInt32(setvalue) << StartBit);
-                    d.value =  v;
+                    d.value = (dict[address].value & mask) + (setvalue << StartBit);
                     d.rows.Add(j);
                     dict[address] = d;
                 }
@@ -221,8 +219,7 @@ namespace WELNORA.Module
                     // to choose a 16- or 32-bit write.
                     d.length = length;   
                     d.rows.Add(j);
-                    int v = Convert.ToInt32(setvalue) << StartBit;
-                    d.value = v;
+                    d.value = setvalue << StartBit;
                     dict.Add(address, d);
                 }
             }
@@ -241,14 +238,14 @@ namespace WELNORA.Module
                 // dialog.
                 progress.UpdateProgress(i);
                 // Keys are hex text, so "1A" becomes register 0x1A.
-                ushort add = (ushort)Convert.ToInt32(k.Key, 16);
-                int flag = 0;
+                ushort address = (ushort)Convert.ToInt32(k.Key, 16);
+                int ret = 0;
                 // Any width other than 32 is sent as one 16-bit register. The merged value is
                 // truncated to its low 16 bits.
                 if (k.Value.length != 32)//说明参数长度是16位
                 {
                      ushort setvalue = (ushort)k.Value.value;
-                     flag = Mediator.Write(add, setvalue);
+                     ret = Mediator.Write(address, setvalue);
                 }
                 else//32位
                 {
@@ -257,9 +254,9 @@ namespace WELNORA.Module
                     ushort[]  setvalue = new ushort[2] ;
                     setvalue[0] = (ushort)(k.Value.value >> 16);
                     setvalue[1] = (ushort)(k.Value.value);
-                    flag = Mediator.Write(add, setvalue, 2);
+                    ret = Mediator.Write(address, setvalue, 2);
                 }
-                if (flag != 0) failed = true;
+                if (ret != 0) failed = true;
             }
         }
 
@@ -295,28 +292,28 @@ namespace WELNORA.Module
                 string address = this.dataGridView1.Rows[i].Cells["Address"].Value.ToString();
                 int StartBit = Convert.ToInt32(this.dataGridView1.Rows[i].Cells["StartBit"].Value.ToString());
                 int length = Convert.ToInt32(this.dataGridView1.Rows[i].Cells["Length"].Value.ToString());
-                int MyAnd = 0;
+                int mask = 0;
                 // This is the same low-bit mask as in FilterParameter, but without the shift. It
                 // is applied after shifting the read value down.
                 for (int j = 0; j < length; j++)//计算AND值
                 {
-                    MyAnd += (1 << j);
+                    mask += (1 << j);
                 }
                 
                 int state = -1;
-                ushort add = (ushort)Convert.ToInt32(address,16);
+                ushort addr = (ushort)Convert.ToInt32(address,16);
                 int value = 0;
                 if (length != 32)//说明参数长度是16位
                 {
                     ushort readvalue = 0;
                     // If there is no mediator, state stays -1 and the row is reported as failed.
-                    if (Mediator != null) state = Mediator.Read(add, ref readvalue);
+                    if (Mediator != null) state = Mediator.Read(addr, ref readvalue);
                     value = readvalue;
                 }
                 else//32位
                 {
                     ushort[] readvalue = new ushort[2];
-                    if (Mediator != null) state = Mediator.Read(add, ref readvalue, 2);
+                    if (Mediator != null) state = Mediator.Read(addr, ref readvalue, 2);
                     // Word 0 is the high half. For example, {0x0001, 0x0002} gives 0x00010002.
                     value = readvalue[0] * 0x10000 + readvalue[1];
                 }
@@ -325,7 +322,7 @@ namespace WELNORA.Module
                 {
                     RowIndex = i,
                     StartBit = StartBit,
-                    MyAnd = MyAnd,
+                    MyAnd = mask,
                     Value = value,
                     Result = state,
                 });

@@ -237,7 +237,7 @@ namespace WELNORA.Module
         {
             try
             {
-                bool b = Convert.ToBoolean(GlobalHelper.ReadSettings("PA_Visible"));
+                bool paVisible = Convert.ToBoolean(GlobalHelper.ReadSettings("PA_Visible"));
                 dgvRegister.Columns["FormName"].Visible = false;
                 dgvRegister.Columns["Description"].Visible = false;
                 dgvRegister.Columns["Visible"].Visible = false;
@@ -257,7 +257,7 @@ namespace WELNORA.Module
                 dgvRegister.Columns["PA_XX"].Visible = false;
                 dgvRegister.Columns["Option"].Visible = false;
 
-                dgvRegister.Columns["PA_XX"].Visible = b;  //设置组编号可见
+                dgvRegister.Columns["PA_XX"].Visible = paVisible;  //设置组编号可见
 
                 dgvRegister.Columns["TypeRW"].Visible = false;
                 dgvRegister.Columns["Rate"].Visible = false;
@@ -551,13 +551,13 @@ namespace WELNORA.Module
                     mask += 1 << j;
                 }
                 // Addresses are stored as hexadecimal text, so "1A" becomes register 26.
-                ushort u1 = (ushort)Convert.ToInt32(address, 16);
-                ushort u2;
+                ushort addr = (ushort)Convert.ToInt32(address, 16);
+                ushort word;
                 int readResult=-1;
-                u2 = 0;
-                if (Mediator != null) readResult = Mediator.Read(u1, ref u2);
+                word = 0;
+                if (Mediator != null) readResult = Mediator.Read(addr, ref word);
               
-                string msg = ("Read Address:" + address + " Result：" + u2);
+                string msg = ("Read Address:" + address + " Result：" + word);
                 // Called on a worker thread, the cells are changed on the UI thread, as in
                 // DisplayCellColor.
                 Action show = () =>
@@ -568,9 +568,9 @@ namespace WELNORA.Module
                         // Current and set values are set equal after a read, so the cell colour
                         // returns to grey. The whole word is kept in the Tag so a later write can
                         // keep the other fields at this address.
-                        dgvRegister.Rows[i].Cells[CurValueIndex].Value = ((u2 >> (start)) & mask).ToString(); // CurValueIndex
-                        dgvRegister.Rows[i].Cells[SetValueIndex].Value =  ((u2 >> (start)) & mask).ToString();
-                        dgvRegister.Rows[i].Cells[SetValueIndex].Tag = u2;
+                        dgvRegister.Rows[i].Cells[CurValueIndex].Value = ((word >> (start)) & mask).ToString(); // CurValueIndex
+                        dgvRegister.Rows[i].Cells[SetValueIndex].Value =  ((word >> (start)) & mask).ToString();
+                        dgvRegister.Rows[i].Cells[SetValueIndex].Tag = word;
                     }
                     else
                     {
@@ -635,29 +635,27 @@ namespace WELNORA.Module
                     // all the fields.
                     if (dictionary.ContainsKey(address))
                     {
-                        int ss = (dictionary[address] & mask) + (Convert.ToInt32(value) << start);
-                        dictionary[address] = ss;
+                        dictionary[address] = (dictionary[address] & mask) + (Convert.ToInt32(value) << start);
                     }
                     else
                     {
-                        int ss = (Convert.ToInt32(tagvalue) & mask) + (Convert.ToInt32(value) << start);
-                        dictionary.Add(address, ss);
+                        dictionary.Add(address, (Convert.ToInt32(tagvalue) & mask) + (Convert.ToInt32(value) << start));
                     }
                     DisplayCellColor(i);
                 }
 
                 foreach (var item in dictionary)
                 {
-                    ushort u1 = (ushort)Convert.ToInt32(item.Key, 16);
+                    ushort addr = (ushort)Convert.ToInt32(item.Key, 16);
                     // The accumulated word is cut to 16 bits, so this path writes one register per
                     // address. Only the single-row write handles 32-bit fields.
-                    ushort u2 = (ushort)item.Value;
+                    ushort word = (ushort)item.Value;
 
 
-                    int wirteResult = Mediator.Write(u1, u2);
+                    int writeResult = Mediator.Write(addr, word);
 
-                    string msg = ("Write Address: " + item.Key + " Value：" + u2);
-                    if (wirteResult == 0) // 操作成功
+                    string msg = ("Write Address: " + item.Key + " Value：" + word);
+                    if (writeResult == 0) // 操作成功
                     {
                         msg += GetLanguageText("StateSuccess");
                     }
@@ -778,7 +776,7 @@ namespace WELNORA.Module
                         return;
                     }
 
-                    string scurarr = dgvRegister.Rows[RowIndex].Cells[SetValueIndex].Value.ToString();
+                    string setValue = dgvRegister.Rows[RowIndex].Cells[SetValueIndex].Value.ToString();
                     string address = dgvRegister.Rows[RowIndex].Cells[AddressIndex].Value.ToString();
                     string[] arr = dgvRegister.Rows[RowIndex].Cells[ItemIndex].Value.ToString().Split('|');
 
@@ -795,13 +793,13 @@ namespace WELNORA.Module
                     cmb.DataSource = null;
                     cmb.DataSource = arr;
                     // The combo covers the right three quarters of the cell, so the typed value
-                    // stays visible on the left. For a 200-pixel cell, width12 = 50 and the combo
+                    // stays visible on the left. For a 200-pixel cell, offset = 50 and the combo
                     // is 150 wide.
-                    int width12 = rect.Width - rect.Width * 3 / 4;
-                    cmb.Size = new Size(rect.Width - width12, rect.Height);
+                    int offset = rect.Width - rect.Width * 3 / 4;
+                    cmb.Size = new Size(rect.Width - offset, rect.Height);
                     cmb.DropDownWidth = GetComboboxItemMaxWidth(cmb);
                     cmb.DropDownStyle = ComboBoxStyle.DropDownList;
-                    cmb.Location = new Point(rect.X + width12, rect.Y + 1);
+                    cmb.Location = new Point(rect.X + offset, rect.Y + 1);
                     cmb.Visible = true;
 
                     // The first item whose text starts with the current set value is selected.
@@ -809,7 +807,7 @@ namespace WELNORA.Module
                     for (int j = 0; j < cmb.Items.Count; j++)
                     {
                         string str = cmb.Items[j].ToString();
-                        if (str.IndexOf(scurarr) == 0)
+                        if (str.IndexOf(setValue) == 0)
                         {
                             cmb.SelectedIndex = j;
                             break;
@@ -865,10 +863,10 @@ namespace WELNORA.Module
                 if (arr.Length > 1 || e.ColumnIndex != SetValueIndex) e.Cancel = true;
 
                 //判断权限
-                string str = dgvRegister.Rows[e.RowIndex].Cells[PermitIndex].Value.ToString();
+                string permit = dgvRegister.Rows[e.RowIndex].Cells[PermitIndex].Value.ToString();
                 // The TypeRW text must parse as a PermitType name. A read-only parameter cannot be
                 // edited. If the parse fails, the catch leaves the edit allowed.
-                if (PermitType.Read == (PermitType)Enum.Parse(typeof(PermitType), str))//黄
+                if (PermitType.Read == (PermitType)Enum.Parse(typeof(PermitType), permit))//黄
                 {
                     e.Cancel = true;
                 }
@@ -888,13 +886,13 @@ namespace WELNORA.Module
                 if (o is null) return;
                 // The range text is "min-max". The last dash splits it so that a negative lower
                 // bound survives: "-100-100" gives "-100" and "100".
-                string str = dgvRegister.Rows[e.RowIndex].Cells[RangeIndex].Value.ToString();
+                string range = dgvRegister.Rows[e.RowIndex].Cells[RangeIndex].Value.ToString();
                 string value = dgvRegister.Rows[e.RowIndex].Cells[SetValueIndex].Value.ToString();
                 string curvalue = dgvRegister.Rows[e.RowIndex].Cells[CurValueIndex].Value.ToString();
-                int ss = str.LastIndexOf('-');
+                int dash = range.LastIndexOf('-');
                 string[] arr = new string[2];
-                arr[0] = str.Substring(0, ss);
-                arr[1] = str.Substring(ss + 1, str.Length - ss - 1);
+                arr[0] = range.Substring(0, dash);
+                arr[1] = range.Substring(dash + 1, range.Length - dash - 1);
                 if (arr.Length != 2)
                 {
                     Log4netHelper.WriteLog(typeof(RegisterModule), "content.Split('-').Length != 2");
@@ -982,10 +980,10 @@ namespace WELNORA.Module
             try
             {
                 name = "RegisterModule." + name;
-                var expresion = string.Format("name='{0}'", name);
-                var rows = PublicInfo.LanguageTable.Select(expresion).FirstOrDefault();
-                if (rows == null) return "";
-                return rows[PublicInfo.LanguageText].ToString();
+                var expression = string.Format("name='{0}'", name);
+                var row = PublicInfo.LanguageTable.Select(expression).FirstOrDefault();
+                if (row == null) return "";
+                return row[PublicInfo.LanguageText].ToString();
             }
             catch (Exception)
             {
@@ -1036,19 +1034,19 @@ namespace WELNORA.Module
             // row, so sibling fields keep their displayed set values.
             int value = RefreshValueByAddr(address);
             int writeResult = -1;
-            ushort u1 = (ushort)Convert.ToInt32(address, 16);
+            ushort addr = (ushort)Convert.ToInt32(address, 16);
             // A 32-bit field is sent as two registers starting at this address, low word first.
             // For example, 0x12345678 goes as {0x5678, 0x1234}.
             if (Length != 32)
             {
-                writeResult = Mediator.Write(u1, (ushort)value);
+                writeResult = Mediator.Write(addr, (ushort)value);
             }
             else
             {
                 ushort[] values = new ushort[2];
                 values[0] = (ushort)(value);
                 values[1] = (ushort)(value >> 16);
-                writeResult = Mediator.Write(u1, values, 2);
+                writeResult = Mediator.Write(addr, values, 2);
             }
             string msg = ("Write Address: " + address + " Value：" + value);
             if (writeResult == 0) // 操作成功
@@ -1097,13 +1095,11 @@ namespace WELNORA.Module
                 mask = ~(mask << start);
                 if (dictionary.ContainsKey(address))
                 {
-                    int ss = (dictionary[address] & mask) + (Convert.ToInt32(value) << start);
-                    dictionary[address] = ss;
+                    dictionary[address] = (dictionary[address] & mask) + (Convert.ToInt32(value) << start);
                 }
                 else
                 {
-                    int ss = (Convert.ToInt32(tagvalue) & mask) + (Convert.ToInt32(value) << start);
-                    dictionary.Add(address, ss);
+                    dictionary.Add(address, (Convert.ToInt32(tagvalue) & mask) + (Convert.ToInt32(value) << start));
                 }
             }
             // The requested address always has at least the clicked row, which passed the same Tag
@@ -1126,33 +1122,33 @@ namespace WELNORA.Module
             {
                 mask += 1 << j;
             }
-            ushort u1 = (ushort)Convert.ToInt32(address, 16);
-            int u2 = 0;
+            ushort addr = (ushort)Convert.ToInt32(address, 16);
+            int value = 0;
             int readResult = -1;
-            ushort u3 = 0;
-            ushort[] u4 = null;
+            ushort word = 0;
+            ushort[] words = null;
             if (Length != 32)
             {
-                u3 = 0;
-                if (Mediator != null) readResult = Mediator.Read(u1, ref u3);
-                u2 = u3;
+                word = 0;
+                if (Mediator != null) readResult = Mediator.Read(addr, ref word);
+                value = word;
             }
             else
             {
-                u4 = new ushort[2];
-                if (Mediator != null) readResult = Mediator.Read(u1, ref u4, 2);
+                words = new ushort[2];
+                if (Mediator != null) readResult = Mediator.Read(addr, ref words, 2);
                 // Two registers are joined low word first. For example, {0x5678, 0x1234} gives
                 // 0x1234 * 65536 + 0x5678 = 0x12345678.
-                u2 = u4[0] + u4[1] * 65536;
+                value = words[0] + words[1] * 65536;
             }
 
 
 
-            string msg = ("Read Address:" + address + " Result：" + u2);
+            string msg = ("Read Address:" + address + " Result：" + value);
             if (readResult == 0)
             {
                 // One read refreshes every field sharing this address, not only the clicked row.
-                RefreshTagByAddr(address, u2);
+                RefreshTagByAddr(address, value);
                 msg += GetLanguageText("StateSuccess");
             }
             else
@@ -1251,7 +1247,7 @@ namespace WELNORA.Module
                 // A parameter the list lacks, e.g. from another drive type, keeps its values.
                 ParamData data = listtmp.Where(m => m.Name == strName).FirstOrDefault();
                 if (data == null) continue;
-                ushort value = (ushort)Convert.ToInt32(data.Value);
+                ushort value = (ushort)data.Value;
                 dgvRegister.Rows[i].Cells[SetValueIndex].Value = value.ToString();
                 dgvRegister.Rows[i].Cells[CurValueIndex].Value = value.ToString();
             }

@@ -83,15 +83,15 @@ namespace WELNORA.Module
                 _start = Convert.ToInt32(dgvRegister.Rows[i].Cells[StartIndex].Value.ToString());
                 _length = Convert.ToInt32(dgvRegister.Rows[i].Cells[LengthIndex].Value.ToString());
 
-                int _and = 0;
+                int _mask = 0;
                 for (int j = 0; j < _length; j++)
                 {
-                    _and += 1 << j;
+                    _mask += 1 << j;
                 }
                 // Inverts the shifted mask so it clears just this field's bits. Example: _length
-                // 3, _start 4 gives mask 0x70 and _and ~0x70, so bits 4 to 6 are cleared and every
+                // 3, _start 4 gives mask 0x70 and _mask ~0x70, so bits 4 to 6 are cleared and every
                 // other bit is kept.
-                _and = ~(_and << _start);
+                _mask = ~(_mask << _start);
 
                 if (tempData.ContainsKey(_address))
                 {
@@ -100,8 +100,7 @@ namespace WELNORA.Module
                     // later in the grid overwrite their own bits and keep the bits set by earlier
                     // rows. The + acts as OR only while the new value fits in _length bits; a
                     // larger value spills into neighbouring fields.
-                    int _result = (temp.value & _and) + (Convert.ToInt32(_value) << _start);
-                    temp.value = _result;
+                    temp.value = (temp.value & _mask) + (Convert.ToInt32(_value) << _start);
                     temp.rows.Add(i);
                     tempData[_address] = temp;
                 }
@@ -114,8 +113,7 @@ namespace WELNORA.Module
                     // The first row of an address starts from the cached register value (the Tag
                     // last read or written), so bits that no visible row covers keep their device
                     // value.
-                    int _result = (Convert.ToInt32(_cache) & _and) + (Convert.ToInt32(_value) << _start);
-                    _temp.value = _result;
+                    _temp.value = (Convert.ToInt32(_cache) & _mask) + (Convert.ToInt32(_value) << _start);
                     tempData.Add(_address, _temp);
                 }
                 DisplayCellColor(i);
@@ -174,8 +172,7 @@ namespace WELNORA.Module
 
                         _state = Mediator.Write(address, _value, 2);
 
-                        int val = item.Value.value;
-                        _info = "Write Address: " + item.Key + " Value：" + val;
+                        _info = "Write Address: " + item.Key + " Value：" + item.Value.value;
                     }
 
                     if (_state == 0)
@@ -220,7 +217,7 @@ namespace WELNORA.Module
                 {
                     for (int j = 0; j < val.rows.Count; j++)
                     {
-                        int row = (int)val.rows[j];
+                        int row = val.rows[j];
                         // Every row that shares the register gets the whole merged register value
                         // as its cache, not just its own field.
                         dgvRegister.Rows[row].Cells[SetValueIndex].Tag = val.value;
@@ -287,11 +284,11 @@ namespace WELNORA.Module
                 int _start = Convert.ToInt32(dgvRegister.Rows[i].Cells[StartIndex].Value.ToString());
                 int _length = Convert.ToInt32(dgvRegister.Rows[i].Cells[LengthIndex].Value.ToString());
 
-                int _and = 0;
+                int _mask = 0;
                 for (int j = 0; j < _length; j++)
-                    _and += 1 << j;
+                    _mask += 1 << j;
 
-                ushort add = (ushort)Convert.ToInt32(_address, 16);
+                ushort addr = (ushort)Convert.ToInt32(_address, 16);
                 int _reval = 0;
                 int _state = -1;
 
@@ -301,14 +298,14 @@ namespace WELNORA.Module
                     // With no Mediator the state stays -1 and the row is reported as a failed
                     // read.
                     if (Mediator != null)
-                        _state = Mediator.Read(add, ref _val);
+                        _state = Mediator.Read(addr, ref _val);
                     _reval = _val;
                 }
                 else
                 {
                     ushort[] _val = new ushort[2];
                     if (Mediator != null)
-                        _state = Mediator.Read(add, ref _val, 2);
+                        _state = Mediator.Read(addr, ref _val, 2);
                     // Recombines two 16-bit words, low word first. Example: words 0x0001 and
                     // 0x0002 give 0x00020001 = 131073.
                     _reval = _val[0] + _val[1] * 65536;
@@ -320,7 +317,7 @@ namespace WELNORA.Module
                 rData.StartBit = _start;
                 // The mask is passed unshifted together with StartBit, so the field can be
                 // extracted from the raw value later.
-                rData.MyAnd = _and;
+                rData.MyAnd = _mask;
                 rData.Result = _state;
                 rData.Address = _address;
                 if (_state != 0)

@@ -51,7 +51,7 @@ namespace WELNORA.Module
 
         #endregion
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Option items read "code-label", and only the code before the first dash is stored.
             // For example, "2-Speed" stores "2".
@@ -749,7 +749,7 @@ namespace WELNORA.Module
             cmb.Visible = false;
             // The handler is attached after the grid is built, so filling the combo never fires it
             // during startup.
-            cmb.SelectedIndexChanged += new EventHandler(comboBox1_SelectedIndexChanged);
+            cmb.SelectedIndexChanged += new EventHandler(cmb_SelectedIndexChanged);
         }
 
         /// <summary>

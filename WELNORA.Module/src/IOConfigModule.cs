@@ -390,8 +390,8 @@ namespace WELNORA.Module
                 var funcEntry = plist.Where(m => m.Name == string.Format("{0}功能", f.Title.Replace("功能：", ""))).FirstOrDefault();
                 // FirstOrDefault returns null when the list has no entry with this name, e.g. from
                 // another drive type; the control then keeps its value.
-                UInt16 funtype = Convert.ToUInt16(funcEntry?.Value ?? f.FuncType);
-                f.FuncType = funtype;
+                UInt16 funcType = Convert.ToUInt16(funcEntry?.Value ?? f.FuncType);
+                f.FuncType = funcType;
                 var levelEntry = plist.Where(m => m.Name == string.Format("{0}电平反转", f.Title.Replace("功能：", ""))).FirstOrDefault();
                 UInt16 value = Convert.ToUInt16(levelEntry?.Value ?? (f.Checked ? 1 : 0));
                 f.Checked = Convert.ToBoolean(value);

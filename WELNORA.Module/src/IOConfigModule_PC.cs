@@ -183,14 +183,14 @@ namespace WELNORA.Module
         {
             //只有在参数刷新允许的时候，才进行刷新
             if (!PublicInfo.DgvRefresh) return string.Empty;
-            ReadParameter1();
+            ReadTerminals();
             return string.Empty;
         }
         /// <summary>
         /// 主动读取数据，如果控件之间有连接，那么需要关闭
         /// </summary>
       
-        private void ReadParameter1()
+        private void ReadTerminals()
         {
             if (Mediator == null) return;
             foreach (var item in groupBox1.Controls)
@@ -211,12 +211,12 @@ namespace WELNORA.Module
                 ushort valueRead = 0x00;
                 // Convert.ToInt32 with base 16 accepts the "0x" prefix, so "0x0164" gives 356.
                 ushort address = (ushort)Convert.ToInt32(control.EnableAddr, 16);
-                var n = Mediator.Read(address, ref valueRead);
+                var status = Mediator.Read(address, ref valueRead);
                 // Only a successful read is stored, so a failed one leaves its row as it is.
-                if (n == 0) dict[address] = valueRead;
+                if (status == 0) dict[address] = valueRead;
                 address = (ushort)Convert.ToInt32(control.FuncAddr, 16);
-                n = Mediator.Read(address, ref valueRead);
-                if (n == 0) dict[address] = valueRead;
+                status = Mediator.Read(address, ref valueRead);
+                if (status == 0) dict[address] = valueRead;
             }
             // Applying values touches controls, so this part runs on the UI thread. The bus reads
             // above may run on another thread; Invoke waits, so the handlers are reattached below
@@ -291,12 +291,12 @@ namespace WELNORA.Module
             if (args == null) throw new ArgumentNullException("EventArgs");
             ushort valueRead = 0x00;
             int address = Convert.ToInt32(args.Address,16);  
-            int n;
+            int status;
             if (args.Type == "FUN")
             {
                 int valueWrite = Convert.ToInt32(args.Message);
-                n = Mediator.Write((ushort)address, (ushort)valueWrite);
-                if (n != 0)
+                status = Mediator.Write((ushort)address, (ushort)valueWrite);
+                if (status != 0)
                 {
                     MessageBox.Show("参数配置失败！");
                 }
@@ -308,8 +308,8 @@ namespace WELNORA.Module
                 valueRead = 0x00;
                 // Read-modify-write keeps the other terminals' bits in the shared register. If the
                 // read fails, nothing is written.
-                n = Mediator.Read((ushort)address, ref valueRead);
-                if (n != 0)
+                status = Mediator.Read((ushort)address, ref valueRead);
+                if (status != 0)
                 {
                     MessageBox.Show("参数配置失败！");
                     return;
@@ -326,8 +326,8 @@ namespace WELNORA.Module
                 // Assumes Message is 0 or 1. Example: read 0x00FF, bit 3, value 0 gives 0x00F7. A
                 // larger value would spill into neighbouring bits.
                 valueRead = (ushort)((valueRead & mask) + (val << bitnum));
-                n = Mediator.Write((ushort)address, valueRead);
-                if (n != 0)
+                status = Mediator.Write((ushort)address, valueRead);
+                if (status != 0)
                 {
                     MessageBox.Show("参数配置失败！");
                     return;
@@ -351,7 +351,7 @@ namespace WELNORA.Module
                 MessageBox.Show(PublicInfo.GetLanguageText("DisconnectCOM"));
                 return;
             }
-            ReadParameter1();
+            ReadTerminals();
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace WELNORA.Module
                 data.GroupName = "功能选择";
                 data.Name = $"{control.Title.Replace("功能：","")}功能";
                 data.Address = control.FuncAddr;
-                data.Value = (ushort)control.FuncType;
+                data.Value = control.FuncType;
                 result.Add(data);
                 var data2 = new ParamData();
                 data2.DriveName = PublicInfo.BUS1Type;
@@ -381,15 +381,14 @@ namespace WELNORA.Module
                 data2.GroupName = "电平反转";
                 data2.Name = $"{control.Title.Replace("功能：", "")}电平反转";
                 data2.Address = control.EnableAddr;
-                data2.Value = (ushort)(control.Checked ? 1 : 0);
-                data2.StartBit = (ushort)control.EnableBit;
+                data2.Value = control.Checked ? 1 : 0;
+                data2.StartBit = control.EnableBit;
                 data2.Length = 1;
                 result.Add(data2);
             }
             // OrderBy is stable, so within each group the entries keep the control order of
             // groupBox1.
-            var list = result.OrderBy(m => m.GroupName).ToList();
-            return list;
+            return result.OrderBy(m => m.GroupName).ToList();
         }
 
         /// <summary>
@@ -409,11 +408,11 @@ namespace WELNORA.Module
                 if (!control.Visibl1) continue;
                 // If no entry has the expected name, FirstOrDefault returns null and the row keeps
                 // its value, so a partial list imports the rest.
-                ushort v = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}功能").FirstOrDefault()?.Value ?? control.FuncType);
-                control.FuncType = v;
-                ushort l = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}电平反转").FirstOrDefault()?.Value ?? (control.Checked ? 1 : 0));
+                ushort funcType = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}功能").FirstOrDefault()?.Value ?? control.FuncType);
+                control.FuncType = funcType;
+                ushort level = (ushort)Convert.ToInt32(myList.Where(m => m.Name == $"{control.Title.Replace("功能：", "")}电平反转").FirstOrDefault()?.Value ?? (control.Checked ? 1 : 0));
                 // Any nonzero stored value checks the box.
-                control.Checked = Convert.ToBoolean(l);
+                control.Checked = Convert.ToBoolean(level);
             }
         }
 

@@ -74,11 +74,11 @@ namespace WELNORA.Module
             // When PublicInfo.DgvRefresh is false nothing is read and the controls keep their
             // values.
             if (!PublicInfo.DgvRefresh) return string.Empty;
-            ReadParameter1();
+            ReadTerminals();
             return string.Empty;
         }
 
-        private void ReadParameter1()
+        private void ReadTerminals()
         {
             if (Mediator == null) return;
 
@@ -225,9 +225,9 @@ namespace WELNORA.Module
                     return;
                 }
 
-                int enableBit = Convert.ToInt32(control.EnableBit);
+                int enableBit = control.EnableBit;
                 int userValue = Convert.ToInt32(arg.Message);
-                int tmp_value = 0;
+                int mask = 0;
                 // Builds the keep-mask with every bit set except enableBit; for enableBit 3 this
                 // is 0xFFF7.
                 for (int i = 0; i < 16; i++)
@@ -235,13 +235,13 @@ namespace WELNORA.Module
                     if (i == enableBit)
                         continue;
 
-                    tmp_value += (int)Math.Pow(2, i);
+                    mask += (int)Math.Pow(2, i);
                 }
                 Console.WriteLine(value);
                 // Clears bit enableBit and puts the user value there, keeping the other 15 bits as
                 // read. Example: register 0x0005, enableBit 1, user value 1 gives (0x0005 &
                 // 0xFFFD) + 2 = 0x0007. A user value above 1 would carry into the next bit.
-                value = (ushort)((value & tmp_value) + (userValue << enableBit));
+                value = (ushort)((value & mask) + (userValue << enableBit));
                 Console.WriteLine(value);
 
                 ret = Mediator.Write((ushort)addr, value);
@@ -271,7 +271,7 @@ namespace WELNORA.Module
                 MessageBox.Show(PublicInfo.GetLanguageText("DisconnectCOM"));
                 return;
             }
-            ReadParameter1();
+            ReadTerminals();
         }
 
         /// <summary>
@@ -332,8 +332,7 @@ namespace WELNORA.Module
 
             // Sorting by group name puts all function entries, all level entries and all filter
             // entries together; within a group the order of the controls is kept.
-            List<Models.ParamData> retList = list.OrderBy(m => m.GroupName).ToList();
-            return retList;
+            return list.OrderBy(m => m.GroupName).ToList();
         }
 
         /// <summary>
@@ -369,11 +368,11 @@ namespace WELNORA.Module
                 value = (ushort)Convert.ToInt32(driverList.Where(m => m.Name == string.Format("{0}高电平有效", control.Title.Replace("功能：", ""))).FirstOrDefault()?.Value ?? (control.Checked ? 1 : 0));
                 control.Checked = Convert.ToBoolean(value);
 
-                var odelement = driverList.Where(m => m.Name == string.Format("{0}滤波", control.Title.Replace("功能：", ""))).FirstOrDefault();
+                var filterEntry = driverList.Where(m => m.Name == string.Format("{0}滤波", control.Title.Replace("功能：", ""))).FirstOrDefault();
                 // A missing filter entry is allowed, as outputs export none; the terminal is then
                 // left as is.
-                if (odelement == null) continue;
-                value = (ushort)Convert.ToInt32(odelement.Value);
+                if (filterEntry == null) continue;
+                value = (ushort)Convert.ToInt32(filterEntry.Value);
                 control.Filter = Convert.ToInt32(value);
             }
         }

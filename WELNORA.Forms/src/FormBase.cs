@@ -23,7 +23,7 @@ namespace WELNORA.Forms {
 		
 
 		public void ExecuteAction(Action action, string message) {
-				HHH param = new HHH();
+				ActionMessage param = new ActionMessage();
 				param.Action = action;
 				param.Message = message;
 				new Thread(new System.Threading.ParameterizedThreadStart(ExecuteActionThread)) { IsBackground = true }.Start(param);
@@ -34,7 +34,7 @@ namespace WELNORA.Forms {
 		/// the form. If the action throws, its error is shown instead of the message.
 		/// </summary>
 		private void ExecuteActionThread(object obj) {
-				var p = obj as HHH;
+				var p = obj as ActionMessage;
 				try {
 					p.Action.Invoke();
 				} catch (Exception ex) {

@@ -20,7 +20,7 @@ namespace WELNORA.Forms
     /// Pairs an action with a message text. Both properties are plain get/set wrappers with no
     /// checks, so either may be null.
     /// </summary>
-    public class HHH
+    public class ActionMessage
     {
         private Action action;
         private string message;

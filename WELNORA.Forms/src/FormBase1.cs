@@ -119,7 +119,7 @@ namespace WELNORA.Forms
             if (!State)
                 return;
             SwitchControl control = sender as SwitchControl;
-            MessageArgs mArgs = (object)e as MessageArgs;
+            MessageArgs mArgs = e as MessageArgs;
             ushort data = 0;
             // Address is a hex string such as "0x000A", which Convert.ToInt32 with base 16 accepts
             // with or without the 0x prefix.
@@ -149,7 +149,7 @@ namespace WELNORA.Forms
                 // gives (0x00FF & ~0x30) + 0x10 = 0x00DF.
                 int xData = control.State ? 1 : 0;
                 int xOutData = (data & xMask) + (xData << control.BitIndex);
-                int result1 = mediator.Write((ushort)(address1), (ushort)(xOutData));
+                mediator.Write((ushort)(address1), (ushort)(xOutData));
             }
             else if(mArgs.Message=="READ")//读操作
             {
@@ -160,7 +160,7 @@ namespace WELNORA.Forms
                 }
                 // Any nonzero value in the field counts as on. Example: data 0x0020, BitIndex 4,
                 // Length 2 gives (0x20 >> 4) & 3 = 2, so State becomes true.
-                int xData =(ushort)( data >> control.BitIndex & xMask);
+                int xData = data >> control.BitIndex & xMask;
                 control.State = xData == 0 ? false : true;  
             }
         }

@@ -1224,7 +1224,7 @@ namespace WELNORA.Forms
             this.serialModule1.Location = new System.Drawing.Point(0, 0);
             this.serialModule1.Name = "serialModule1";
             this.serialModule1.Size = new System.Drawing.Size(325, 64);
-            this.serialModule1.State = (WELNORA.Module.ModuleState)1;
+            this.serialModule1.State = WELNORA.Module.ModuleState.Close;
             this.serialModule1.TabIndex = 0;
             this.serialModule1.Type = WELNORA.Models.LayoutType.Raw;
             // 

@@ -434,7 +434,7 @@ namespace WELNORA.Forms
                         // The stored value is used as the item index, so the text of each item
                         // must begin with the index it stands for. A value outside the list is
                         // ignored and leaves the previous selection.
-                        cmb.SelectedIndex = (int)Convert.ToInt16(data);
+                        cmb.SelectedIndex = Convert.ToInt16(data);
                     }
                     catch (Exception)
                     {
@@ -490,7 +490,7 @@ namespace WELNORA.Forms
                 // Any read that answers proves the drive is alive; the value itself is only
                 // logged.
                 ushort[] values = ModbusHelper.CreateInstance(PortName, BaudRate).ReadMulityRegisters(1, 0x0002, 1);//掉线检测
-                System.Console.WriteLine((int)values[0]);
+                System.Console.WriteLine(values[0]);
             }
             catch (Exception ex)
             {

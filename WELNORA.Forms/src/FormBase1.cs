@@ -84,7 +84,7 @@ namespace WELNORA.Forms
         private ToolStripMenuItem 内部测试ToolStripMenuItem;
         private ToolStripMenuItem 力矩模式MS2ToolStripMenuItem;
         private ToolStripMenuItem 运动模式ToolStripMenuItem;
-        private bool isExist = false;
+        private bool isExit = false;
         private bool State = false;
         public bool Unlock = false; //解锁密码
 
@@ -184,7 +184,7 @@ namespace WELNORA.Forms
                 {
                     if (mediator != null) mediator.Close();
 
-                    isExist = true;
+                    isExit = true;
 
                     SetModuleMediator(null);
 
@@ -203,29 +203,29 @@ namespace WELNORA.Forms
 
         private void ConnectThread()
         {
-            isExist = true;
-            while (!isExist)
+            isExit = true;
+            while (!isExit)
             {
                 Thread.Sleep(1000);
                 if (mediator == null)
                     continue;
                 bool connect = bool.Parse(GlobalHelper.ReadSettings("Connect"));
-                if ((connect) && (!State) && (!isExist))
+                if ((connect) && (!State) && (!isExit))
                 {
                     Console.WriteLine("尝试连接");
-                    if (!(mediator.Open()) && (!isExist))
+                    if (!(mediator.Open()) && (!isExit))
                     {
                         if (Callback != null)
                             Callback(this, new MessageArgs(GetLanguageText("ConnectFailure")));
                     }
-                    else if (!isExist)
+                    else if (!isExit)
                     {
                         Console.WriteLine("连接成功");
                         if (Callback != null)
                             Callback(this, new MessageArgs(GetLanguageText("ConnectSuccess")));
                     }
                 }
-                else if (!connect && State && !isExist)
+                else if (!connect && State && !isExit)
                 {
                     if (mediator != null) mediator.Close();
                 }
@@ -777,11 +777,11 @@ namespace WELNORA.Forms
         }
 
         /// <summary>
-        /// The connect loop checks isExist to stop.
+        /// The connect loop checks isExit to stop.
         /// </summary>
         private void FormBase1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            isExist = true;
+            isExit = true;
         }
 
         /// <summary>

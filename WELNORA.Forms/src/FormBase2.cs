@@ -25,7 +25,7 @@ namespace WELNORA.Forms
 		/// <summary>
 		/// 检测运行线程函数退出
 		/// </summary>
-		private bool isExist = false;
+		private bool isExit = false;
         private System.Windows.Forms.ToolStripStatusLabel txtVersionNo;
         private System.Windows.Forms.ToolStripStatusLabel txtDriverType;
         private System.Windows.Forms.ToolStripStatusLabel txtDriverModel;
@@ -131,7 +131,7 @@ namespace WELNORA.Forms
 					if (this.mediator != null)
 						this.mediator.Close();
 					
-					isExist = true;
+					isExit = true;
 				}
 			}
 			catch (Exception ex)
@@ -151,28 +151,28 @@ namespace WELNORA.Forms
 		//开启通讯线程
 		private void ConnectThread()
 		{
-			isExist = true;
-			while (!isExist)
+			isExit = true;
+			while (!isExit)
 			{
 				Thread.Sleep(1000);
 				if (mediator == null)
 					continue;
 
 				bool connect = bool.Parse(GlobalHelper.ReadSettings("Connect"));
-				if (connect == true && this.State == false && isExist == false)
+				if (connect == true && this.State == false && isExit == false)
 				{
-					if (!mediator.Open() && isExist == false)
+					if (!mediator.Open() && isExit == false)
 					{
 						if (Callback != null)
 							Callback(this, new MessageArgs(GetLanguageText("ConnectFailure")));
 					}
-					else if (isExist == false)
+					else if (isExit == false)
 					{
 						if (Callback != null)
 							Callback(this, new MessageArgs(GetLanguageText("ConnectSuccess")));
 					}
 				}
-				else if (connect == false && this.State == true && isExist == false)
+				else if (connect == false && this.State == true && isExit == false)
 				{
 					if (mediator != null)
 						mediator.Close();
@@ -673,7 +673,7 @@ namespace WELNORA.Forms
         
         private void FormBase1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            isExist = true;
+            isExit = true;
         }
 
         

@@ -55,7 +55,7 @@ namespace WELNORA.Forms
                 ModbusHelper.CreateInstance(PortName, BaudRate);
                 timer2.Enabled = true;
                 // Starting the timer with the busy flag clear turns the lost-connection check on.
-                isEnabled = false;
+                isBusy = false;
             }
             else if (ev.OperateType == OperateType.DISCONNECT)
             {
@@ -63,7 +63,7 @@ namespace WELNORA.Forms
                     MessageBox.Show("请先连接串口！");
                 else
                 {
-                    isEnabled = true;
+                    isBusy = true;
                     timer2.Enabled = false;
                     ModbusHelper.CreateInstance(PortName, BaudRate).Close();
                 }
@@ -97,7 +97,7 @@ namespace WELNORA.Forms
             else
             {
                 // Keeps timer2 from sending requests in the middle of the read loop.
-                isEnabled = true;
+                isBusy = true;
                 try
                 {
                     this.ReadModbusData();
@@ -106,7 +106,7 @@ namespace WELNORA.Forms
                 {
                     // The drive did not answer: nothing is saved and the drive-loss check runs
                     // again. The power-off and reset flows (sender null) report it themselves.
-                    isEnabled = false;
+                    isBusy = false;
                     if (sender == null)
                         throw;
                     MessageBox.Show("读取参数失败！\r\n" + ex.Message);
@@ -120,7 +120,7 @@ namespace WELNORA.Forms
                 if (sender != null)
                     MessageBox.Show("读取参数成功！");
 
-                isEnabled = false;
+                isBusy = false;
             }
         }
 
@@ -208,7 +208,7 @@ namespace WELNORA.Forms
                 MessageBox.Show("请连接串口！");
             else
             {
-                isEnabled = true;
+                isBusy = true;
                 richTextBox1.Clear();
                 int rowcount = dgvRegister.Rows.Count;
                 int res_PA0d = 0;
@@ -273,7 +273,7 @@ namespace WELNORA.Forms
                                 }
                                 catch (Exception ex)
                                 {
-                                    isEnabled = false;
+                                    isBusy = false;
                                     if (sender == null)
                                         throw;
                                     MessageBox.Show("写入数据失败！\r\n" + ex.Message);
@@ -299,7 +299,7 @@ namespace WELNORA.Forms
                             richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  正在给") + PAIndex + "写入值时发生异常：" + ex.ToString() + "\n");
                             if (ex is FormatException || ex is OverflowException)
                                 continue;
-                            isEnabled = false;
+                            isBusy = false;
                             if (sender == null)
                                 throw;
                             MessageBox.Show("写入数据失败！\r\n" + ex.Message);
@@ -313,7 +313,7 @@ namespace WELNORA.Forms
                 if (sender != null)
                     MessageBox.Show("写入数据成功！");
                 richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  写入数据成功"));
-                isEnabled = false;
+                isBusy = false;
             }
         }
 
@@ -478,11 +478,11 @@ namespace WELNORA.Forms
         /// While true, timer2 skips its poll. It guards the long operations and also stays true
         /// after a failed poll, so polling stops until the next connect.
         /// </summary>
-        bool isEnabled = false;
+        bool isBusy = false;
         //驱动器的掉线检测,1000ms
         private void timer2_Tick(object sender, EventArgs e)
         {
-            if (isEnabled)//正在操作中，跳过检测
+            if (isBusy)//正在操作中，跳过检测
                 return;
 
             try
@@ -500,7 +500,7 @@ namespace WELNORA.Forms
                 // again.
                 ModbusHelper.CreateInstance(PortName, BaudRate).Close();
 
-                isEnabled = true;
+                isBusy = true;
             }
 
         }
@@ -523,7 +523,7 @@ namespace WELNORA.Forms
                 MessageBox.Show("请连接串口！");
             else
             {
-                isEnabled = true;
+                isBusy = true;
                 int address = Convert.ToInt16("0x007C", 16);
                 try
                 {
@@ -533,12 +533,12 @@ namespace WELNORA.Forms
                     ProgressDialog pd = new ProgressDialog(5000);
                     pd.ShowDialog();
                     // The flag is cleared here, then set and cleared again inside btnRead_Click.
-                    isEnabled = false;
+                    isBusy = false;
                     btnRead_Click(null, null);
                 }
                 catch (Exception ex)
                 {
-                    isEnabled = false;
+                    isBusy = false;
                     MessageBox.Show("读取掉电参数失败！\r\n" + ex.Message);
                     return;
                 }
@@ -561,20 +561,20 @@ namespace WELNORA.Forms
                     btnWrite_Click(null, null);
                     Thread.Sleep(1000);
 
-                    isEnabled = true;
+                    isBusy = true;
                     int address = Convert.ToInt16("0x007D", 16);
                     ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)address, 1);
                 }
                 catch (Exception ex)
                 {
-                    isEnabled = false;
+                    isBusy = false;
                     MessageBox.Show("保存掉电参数失败！\r\n" + ex.Message);
                     return;
                 }
                 ProgressDialog pd = new ProgressDialog(5000);
                 pd.ShowDialog();
                 MessageBox.Show("保存掉电参数成功！");
-                isEnabled = false;
+                isBusy = false;
             }
         }
 
@@ -585,7 +585,7 @@ namespace WELNORA.Forms
                 MessageBox.Show("请连接串口！");
             else
             {
-                isEnabled = true;
+                isBusy = true;
                 int address = Convert.ToInt16("0x007E", 16);
                 try
                 {
@@ -593,12 +593,12 @@ namespace WELNORA.Forms
                     // The reset gets a 10 s wait before the registers are read back.
                     ProgressDialog pd = new ProgressDialog(10000);
                     pd.ShowDialog();
-                    isEnabled = false;
+                    isBusy = false;
                     btnRead_Click(null, null);
                 }
                 catch (Exception ex)
                 {
-                    isEnabled = false;
+                    isBusy = false;
                     MessageBox.Show("恢复出厂设置失败！\r\n" + ex.Message);
                     return;
                 }

@@ -34,7 +34,7 @@ namespace WELNORA.Forms
             // On Load, not here: under Mono a grid bound before its handle exists makes its columns
             // again when the handle is made, which drops the column settings of ReadCSVTable.
             this.Load += (s, e) => this.InitFormView();
-            serialModule1.Callback += new EventHandler(this.btnConnect_Click);
+            serialModule1.Callback += new EventHandler(this.serialModule1_Callback);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace WELNORA.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btnConnect_Click(object sender, EventArgs e)
+        private void serialModule1_Callback(object sender, EventArgs e)
         {
             SerialEventArgs ev = e as SerialEventArgs;
             if (ev.OperateType == OperateType.CONNECT)
@@ -81,7 +81,7 @@ namespace WELNORA.Forms
             btn.Visible = false;
             cmb.Visible = false;
 
-            cmb.SelectedIndexChanged += new EventHandler(comboBox1_SelectedIndexChanged);
+            cmb.SelectedIndexChanged += new EventHandler(cmb_SelectedIndexChanged);
         }
 
         #region 读取、写入、导出数据
@@ -241,31 +241,31 @@ namespace WELNORA.Forms
                                 // followed by a write changes the register. Options wider than
                                 // their field spill into neighbouring bits, because the parts are
                                 // added, not masked.
-                                res_PA0d += int.Parse(@data) << 14;
+                                res_PA0d += int.Parse(data) << 14;
                                 break;
                             case 14:
-                                res_PA0d += int.Parse(@data) << 4;
+                                res_PA0d += int.Parse(data) << 4;
                                 break;
                             case 15:
-                                res_PA0d += int.Parse(@data) << 3;
+                                res_PA0d += int.Parse(data) << 3;
                                 break;
                             case 16:
-                                res_PA0d += int.Parse(@data) << 2;
+                                res_PA0d += int.Parse(data) << 2;
                                 break;
                             case 17:
-                                res_PA0d += int.Parse(@data) << 8;
+                                res_PA0d += int.Parse(data) << 8;
                                 break;
                             case 18:
-                                res_PA0d += int.Parse(@data) << 1;
+                                res_PA0d += int.Parse(data) << 1;
                                 break;
                             case 21:
-                                res_PA0d += int.Parse(@data) << 11;
+                                res_PA0d += int.Parse(data) << 11;
                                 break;
                             // The register is sent only when the row matched as 22 is reached, so
                             // that row must come after every other PA0D row in the table, or the
                             // later options are left out.
                             case 22:
-                                res_PA0d += int.Parse(@data) << 6;
+                                res_PA0d += int.Parse(data) << 6;
                                 richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  正在给写入组合值：" + res_PA0d + "\n"));
                                 try
                                 {
@@ -452,7 +452,7 @@ namespace WELNORA.Forms
                 cmb.Visible = false;
             }
         }
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The item index, not its text, is written back, which is what btnWrite_Click shifts
             // into the register.

@@ -829,8 +829,8 @@ namespace WELNORA.Forms
         {
             try
             {
-                string data = string.Format("name='{0}'", "SSD1Form.statusStrip1." + name);
-                DataRow row = PublicInfo.LanguageTable.Select(data).FirstOrDefault();
+                string filter = string.Format("name='{0}'", "SSD1Form.statusStrip1." + name);
+                DataRow row = PublicInfo.LanguageTable.Select(filter).FirstOrDefault();
                 return row == null ? "" : row[PublicInfo.LanguageText].ToString();
             }
             catch (Exception)

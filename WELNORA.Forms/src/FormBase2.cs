@@ -88,28 +88,28 @@ namespace WELNORA.Forms
             SwitchControl switchControl = sender as SwitchControl;
             ushort readValue = 0;
             // The switch address is a hexadecimal string, so "1A" reads register 26.
-            int sdyAddress = Convert.ToInt32(switchControl.Address, 16);
-            int retVal = mediator.Read((ushort)sdyAddress, ref readValue);
+            int address = Convert.ToInt32(switchControl.Address, 16);
+            int retVal = mediator.Read((ushort)address, ref readValue);
             // Without the register's other bits the write below would clear them.
             if (retVal != 0)
                 return;
-            int temp = 0;
+            int mask = 0;
             for (int i = 0; i < switchControl.Length; i++)
             {
-                temp += (1 << i);
+                mask += (1 << i);
             }
 
             // Build a mask that clears the field being written. Example: Length 3 and BitIndex 4
             // give 0b111 = 7, shifted to 0x70, then inverted, which clears bits 4 to 6.
-            temp = ~(temp << switchControl.BitIndex);
+            mask = ~(mask << switchControl.BitIndex);
 
-            int tempvalue = switchControl.State ? 1 : 0;
+            int bitValue = switchControl.State ? 1 : 0;
             // Only 0 or 1 is placed at BitIndex, so the other bits of a wider field end up
             // cleared. Example: readValue 0x00FF, Length 3, BitIndex 4, State true gives (0xFF &
             // ~0x70) + 0x10 = 0x8F + 0x10 = 0x9F.
-            int wriValue = (readValue & temp) + (tempvalue << switchControl.BitIndex);
+            int wriValue = (readValue & mask) + (bitValue << switchControl.BitIndex);
 
-            retVal = mediator.Write((ushort)sdyAddress, (ushort)wriValue);
+            retVal = mediator.Write((ushort)address, (ushort)wriValue);
         }
 
 		private void serialModule1_Callback(object sender, EventArgs e)
@@ -684,14 +684,14 @@ namespace WELNORA.Forms
         /// </summary>
         private void 中文ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var temp=sender as ToolStripMenuItem;
-            if (temp.Name == 中文ToolStripMenuItem.Name)
+            var item=sender as ToolStripMenuItem;
+            if (item.Name == 中文ToolStripMenuItem.Name)
             {
                 中文ToolStripMenuItem.CheckState = CheckState.Checked;
                 englishToolStripMenuItem.CheckState = CheckState.Unchecked;
                 WELNORA.Common.GlobalHelper.WriteSettings("Language","textcn");
             }
-            else if (temp.Name == englishToolStripMenuItem.Name)
+            else if (item.Name == englishToolStripMenuItem.Name)
             {
                 中文ToolStripMenuItem.CheckState = CheckState.Unchecked;
                 englishToolStripMenuItem.CheckState = CheckState.Checked;
@@ -723,15 +723,15 @@ namespace WELNORA.Forms
         {
             try
             {
-                string temp = "SSD1Form.statusStrip1." + name;
+                string key = "SSD1Form.statusStrip1." + name;
                 // Single quotes are doubled so the name cannot break the DataTable.Select filter.
                 // A missing row or any error gives an empty string, so labels lose their prefix
                 // instead of failing.
-                string sort = string.Format("name='{0}'", temp.Replace("'", "''"));
-                var drState = PublicInfo.LanguageTable.Select(sort).FirstOrDefault();
-                if (drState == null)
+                string filter = string.Format("name='{0}'", key.Replace("'", "''"));
+                var row = PublicInfo.LanguageTable.Select(filter).FirstOrDefault();
+                if (row == null)
                     return "";
-                return drState[PublicInfo.LanguageText].ToString();
+                return row[PublicInfo.LanguageText].ToString();
             }
             catch (Exception)
             {
@@ -746,10 +746,10 @@ namespace WELNORA.Forms
 
         private void 自动刷新2sToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var temp = sender as ToolStripMenuItem;
+            var item = sender as ToolStripMenuItem;
             // Auto and manual refresh share this handler. All three refresh flags move together
             // and are saved at once.
-            if (temp.Name == 自动刷新2sToolStripMenuItem.Name)
+            if (item.Name == 自动刷新2sToolStripMenuItem.Name)
             {
                 手动刷新ToolStripMenuItem.Checked = false;
                 自动刷新2sToolStripMenuItem.Checked = true;
@@ -758,7 +758,7 @@ namespace WELNORA.Forms
                 PublicInfo.StateRefresh = true;
                 PublicInfo.SaveRefreshType();
             }
-            else if (temp.Name == 手动刷新ToolStripMenuItem.Name)
+            else if (item.Name == 手动刷新ToolStripMenuItem.Name)
             {
                 自动刷新2sToolStripMenuItem.Checked = false;
                 手动刷新ToolStripMenuItem.Checked = true;

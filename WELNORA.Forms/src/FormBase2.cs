@@ -671,7 +671,7 @@ namespace WELNORA.Forms
 			throw new NotImplementedException("Override");
 		}
         
-        private void FormBase1_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormBase2_FormClosing(object sender, FormClosingEventArgs e)
         {
             isExit = true;
         }
@@ -1254,7 +1254,7 @@ namespace WELNORA.Forms
             this.Name = "FormBase2";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "FormBase";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormBase1_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormBase2_FormClosing);
             this.Load += new System.EventHandler(this.FormBase_Load);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();

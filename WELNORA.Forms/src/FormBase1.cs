@@ -434,13 +434,13 @@ namespace WELNORA.Forms
         {
             DriveTypes = new Dictionary<string, string[]>();
 
-            string[] array = GetLanguageText("DriveType").Split('|');
+            string[] typeNames = GetLanguageText("DriveType").Split('|');
 
 
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < typeNames.Length; i++)
             {
                 string temp = "DriveMode" + (i + 1);
-                DriveTypes.Add(array[i], GetLanguageText(temp).Split('|'));
+                DriveTypes.Add(typeNames[i], GetLanguageText(temp).Split('|'));
             }
         }
 
@@ -882,8 +882,8 @@ namespace WELNORA.Forms
 
         private void 波形比较ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            WaveForm modbusForm = new WaveForm();
-            modbusForm.ShowDialog();
+            WaveForm waveForm = new WaveForm();
+            waveForm.ShowDialog();
         }
 
         /// <summary>
@@ -950,19 +950,19 @@ namespace WELNORA.Forms
         /// </summary>
         private void 内部测试ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DemoForm iap = null;
+            DemoForm demoForm = null;
             if (this.Tag.ToString() == "WELNORA.Forms.MS2xxForm")
             {
-                iap = new DemoForm("MS2");
+                demoForm = new DemoForm("MS2");
             }
             else if (this.Tag.ToString() == "WELNORA.Forms.SSD1Form")
             {
-                iap = new DemoForm("SSD");
+                demoForm = new DemoForm("SSD");
             }
 
-            iap.TranslateAllControls += LanguageHelper.ForeachAllControls;
-            iap.SetMediator(mediator);
-            iap.Show();
+            demoForm.TranslateAllControls += LanguageHelper.ForeachAllControls;
+            demoForm.SetMediator(mediator);
+            demoForm.Show();
         }
 
         private void 力矩模式MS2ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -979,14 +979,14 @@ namespace WELNORA.Forms
         }
         private void 运动模式ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DemoForm_BLD iap = null;
+            DemoForm_BLD demoForm = null;
             if (this.Tag.ToString() == "WELNORA.Forms.BLD1Form")
             {
-                iap = new DemoForm_BLD();
+                demoForm = new DemoForm_BLD();
             }
 
-            iap.SetMediator(mediator);
-            iap.Show();
+            demoForm.SetMediator(mediator);
+            demoForm.Show();
         }
     }
 }

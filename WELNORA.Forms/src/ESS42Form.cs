@@ -95,17 +95,17 @@ namespace WELNORA.Forms
                 // The tuning rows are appended onto the basic table so one CSV holds both groups.
                 // This relies on both tables having the same column layout.
                 case OperateEnum.Save://保存CSV文件中设置的数据
-                    DataTable dataTable1 = registerModule1.WriteDataTable();
-                    DataTable dataTable2 = registerModule2.WriteDataTable();
-                    object[] objects1 = new object[dataTable2.Columns.Count];
-                    for (int i = 0; i < dataTable2.Rows.Count; i++)
+                    DataTable basicTable = registerModule1.WriteDataTable();
+                    DataTable tuningTable = registerModule2.WriteDataTable();
+                    object[] rowValues = new object[tuningTable.Columns.Count];
+                    for (int i = 0; i < tuningTable.Rows.Count; i++)
                     {
                         // The single buffer is reused for every row. Rows.Add copies the values,
                         // so reuse is harmless.
-                        dataTable2.Rows[i].ItemArray.CopyTo(objects1, 0);
-                        dataTable1.Rows.Add(objects1);
+                        tuningTable.Rows[i].ItemArray.CopyTo(rowValues, 0);
+                        basicTable.Rows.Add(rowValues);
                     }
-                    FileHelper.WriteCSV(eventArgs.Name,dataTable1);
+                    FileHelper.WriteCSV(eventArgs.Name,basicTable);
                     break;
                 case OperateEnum.Load://加载CSV文件中设置的数据
                     // Both modules read the same file, and each is expected to pick out its own

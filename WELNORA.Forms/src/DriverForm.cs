@@ -124,8 +124,8 @@ namespace WELNORA.Forms
 
         private void button1_Click(object sender, EventArgs e)
         {
-            int i = comboBox1.SelectedIndex;
-            string groupName = Driver.Infos.ElementAt(i).Key;
+            int typeIndex = comboBox1.SelectedIndex;
+            string groupName = Driver.Infos.ElementAt(typeIndex).Key;
             string fullname = Driver.Infos[groupName].Fullname;
             string cnName = Driver.Infos[groupName].CnName;
             string paramPath = Driver.Infos[groupName].ParamPath;
@@ -223,7 +223,7 @@ namespace WELNORA.Forms
             GlobalHelper.WriteSettings("BUS1Type", PublicInfo.BUS1Type);
             GlobalHelper.WriteSettings("FullName", fullname);
             GlobalHelper.WriteSettings("FormText", cnName);
-            GlobalHelper.WriteSettings("TypeIndex", i.ToString());
+            GlobalHelper.WriteSettings("TypeIndex", typeIndex.ToString());
             GlobalHelper.WriteSettings("DefaultFile", paramPath);
             GlobalHelper.WriteSettings("PA_Visible", Driver.Infos[groupName].PA_Visible);
             this.DialogResult = DialogResult.OK;

@@ -123,12 +123,12 @@ namespace WELNORA.Forms
             ushort data = 0;
             // Address is a hex string such as "0x000A", which Convert.ToInt32 with base 16 accepts
             // with or without the 0x prefix.
-            int address1 = Convert.ToInt32(control.Address,16);
+            int address = Convert.ToInt32(control.Address,16);
 
             // The register is read first in both branches so that a write changes only this
             // control's bits and keeps the other bits in the register; nothing is done when the
             // read fails.
-            int result = mediator.Read((ushort)(address1), ref data);
+            int result = mediator.Read((ushort)(address), ref data);
             if (result != 0)
                 return;
             if (mArgs.Message == "WRITE")//写操作
@@ -149,7 +149,7 @@ namespace WELNORA.Forms
                 // gives (0x00FF & ~0x30) + 0x10 = 0x00DF.
                 int xData = control.State ? 1 : 0;
                 int xOutData = (data & xMask) + (xData << control.BitIndex);
-                mediator.Write((ushort)(address1), (ushort)(xOutData));
+                mediator.Write((ushort)(address), (ushort)(xOutData));
             }
             else if(mArgs.Message=="READ")//读操作
             {

@@ -114,7 +114,7 @@ namespace WELNORA.Forms
         /// of Length bits starting at BitIndex in the register at Address. Nothing is done while
         /// the drive is not connected.
         /// </summary>
-        private void swtichControl1_Click(object sender, EventArgs e)
+        private void switchControl_Callback(object sender, EventArgs e)
         {
             if (!State)
                 return;
@@ -351,7 +351,7 @@ namespace WELNORA.Forms
             // and Length.
             foreach (WELNORA.Controls.ControlBase m in Switchs.Values)
             {
-                m.Callback += swtichControl1_Click;
+                m.Callback += switchControl_Callback;
             }
         }
 

@@ -80,7 +80,7 @@ namespace WELNORA.Forms
 		{
 		}
 
-        private void swtichControl1_Click(object sender, EventArgs e)
+        private void switchControl_Callback(object sender, EventArgs e)
         {
             if (!State)
             return;

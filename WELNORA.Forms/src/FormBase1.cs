@@ -84,7 +84,7 @@ namespace WELNORA.Forms
         private ToolStripMenuItem 内部测试ToolStripMenuItem;
         private ToolStripMenuItem 力矩模式MS2ToolStripMenuItem;
         private ToolStripMenuItem 运动模式ToolStripMenuItem;
-        private bool isExist = false;
+        private bool isExit = false;
         private bool State = false;
         public bool Unlock = false; //解锁密码
 
@@ -114,21 +114,21 @@ namespace WELNORA.Forms
         /// of Length bits starting at BitIndex in the register at Address. Nothing is done while
         /// the drive is not connected.
         /// </summary>
-        private void swtichControl1_Click(object sender, EventArgs e)
+        private void switchControl_Callback(object sender, EventArgs e)
         {
             if (!State)
                 return;
             SwitchControl control = sender as SwitchControl;
-            MessageArgs mArgs = (object)e as MessageArgs;
+            MessageArgs mArgs = e as MessageArgs;
             ushort data = 0;
             // Address is a hex string such as "0x000A", which Convert.ToInt32 with base 16 accepts
             // with or without the 0x prefix.
-            int address1 = Convert.ToInt32(control.Address,16);
+            int address = Convert.ToInt32(control.Address,16);
 
             // The register is read first in both branches so that a write changes only this
             // control's bits and keeps the other bits in the register; nothing is done when the
             // read fails.
-            int result = mediator.Read((ushort)(address1), ref data);
+            int result = mediator.Read((ushort)(address), ref data);
             if (result != 0)
                 return;
             if (mArgs.Message == "WRITE")//写操作
@@ -149,7 +149,7 @@ namespace WELNORA.Forms
                 // gives (0x00FF & ~0x30) + 0x10 = 0x00DF.
                 int xData = control.State ? 1 : 0;
                 int xOutData = (data & xMask) + (xData << control.BitIndex);
-                int result1 = mediator.Write((ushort)(address1), (ushort)(xOutData));
+                mediator.Write((ushort)(address), (ushort)(xOutData));
             }
             else if(mArgs.Message=="READ")//读操作
             {
@@ -160,7 +160,7 @@ namespace WELNORA.Forms
                 }
                 // Any nonzero value in the field counts as on. Example: data 0x0020, BitIndex 4,
                 // Length 2 gives (0x20 >> 4) & 3 = 2, so State becomes true.
-                int xData =(ushort)( data >> control.BitIndex & xMask);
+                int xData = data >> control.BitIndex & xMask;
                 control.State = xData == 0 ? false : true;  
             }
         }
@@ -184,7 +184,7 @@ namespace WELNORA.Forms
                 {
                     if (mediator != null) mediator.Close();
 
-                    isExist = true;
+                    isExit = true;
 
                     SetModuleMediator(null);
 
@@ -203,29 +203,29 @@ namespace WELNORA.Forms
 
         private void ConnectThread()
         {
-            isExist = true;
-            while (!isExist)
+            isExit = true;
+            while (!isExit)
             {
                 Thread.Sleep(1000);
                 if (mediator == null)
                     continue;
                 bool connect = bool.Parse(GlobalHelper.ReadSettings("Connect"));
-                if ((connect) && (!State) && (!isExist))
+                if ((connect) && (!State) && (!isExit))
                 {
                     Console.WriteLine("尝试连接");
-                    if (!(mediator.Open()) && (!isExist))
+                    if (!(mediator.Open()) && (!isExit))
                     {
                         if (Callback != null)
                             Callback(this, new MessageArgs(GetLanguageText("ConnectFailure")));
                     }
-                    else if (!isExist)
+                    else if (!isExit)
                     {
                         Console.WriteLine("连接成功");
                         if (Callback != null)
                             Callback(this, new MessageArgs(GetLanguageText("ConnectSuccess")));
                     }
                 }
-                else if (!connect && State && !isExist)
+                else if (!connect && State && !isExit)
                 {
                     if (mediator != null) mediator.Close();
                 }
@@ -351,7 +351,7 @@ namespace WELNORA.Forms
             // and Length.
             foreach (WELNORA.Controls.ControlBase m in Switchs.Values)
             {
-                m.Callback += swtichControl1_Click;
+                m.Callback += switchControl_Callback;
             }
         }
 
@@ -434,13 +434,13 @@ namespace WELNORA.Forms
         {
             DriveTypes = new Dictionary<string, string[]>();
 
-            string[] array = GetLanguageText("DriveType").Split('|');
+            string[] typeNames = GetLanguageText("DriveType").Split('|');
 
 
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < typeNames.Length; i++)
             {
                 string temp = "DriveMode" + (i + 1);
-                DriveTypes.Add(array[i], GetLanguageText(temp).Split('|'));
+                DriveTypes.Add(typeNames[i], GetLanguageText(temp).Split('|'));
             }
         }
 
@@ -777,11 +777,11 @@ namespace WELNORA.Forms
         }
 
         /// <summary>
-        /// The connect loop checks isExist to stop.
+        /// The connect loop checks isExit to stop.
         /// </summary>
         private void FormBase1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            isExist = true;
+            isExit = true;
         }
 
         /// <summary>
@@ -829,8 +829,8 @@ namespace WELNORA.Forms
         {
             try
             {
-                string data = string.Format("name='{0}'", "SSD1Form.statusStrip1." + name);
-                DataRow row = PublicInfo.LanguageTable.Select(data).FirstOrDefault();
+                string filter = string.Format("name='{0}'", "SSD1Form.statusStrip1." + name);
+                DataRow row = PublicInfo.LanguageTable.Select(filter).FirstOrDefault();
                 return row == null ? "" : row[PublicInfo.LanguageText].ToString();
             }
             catch (Exception)
@@ -882,8 +882,8 @@ namespace WELNORA.Forms
 
         private void 波形比较ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            WaveForm modbusForm = new WaveForm();
-            modbusForm.ShowDialog();
+            WaveForm waveForm = new WaveForm();
+            waveForm.ShowDialog();
         }
 
         /// <summary>
@@ -950,19 +950,19 @@ namespace WELNORA.Forms
         /// </summary>
         private void 内部测试ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DemoForm iap = null;
+            DemoForm demoForm = null;
             if (this.Tag.ToString() == "WELNORA.Forms.MS2xxForm")
             {
-                iap = new DemoForm("MS2");
+                demoForm = new DemoForm("MS2");
             }
             else if (this.Tag.ToString() == "WELNORA.Forms.SSD1Form")
             {
-                iap = new DemoForm("SSD");
+                demoForm = new DemoForm("SSD");
             }
 
-            iap.TranslateAllControls += LanguageHelper.ForeachAllControls;
-            iap.SetMediator(mediator);
-            iap.Show();
+            demoForm.TranslateAllControls += LanguageHelper.ForeachAllControls;
+            demoForm.SetMediator(mediator);
+            demoForm.Show();
         }
 
         private void 力矩模式MS2ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -979,14 +979,14 @@ namespace WELNORA.Forms
         }
         private void 运动模式ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DemoForm_BLD iap = null;
+            DemoForm_BLD demoForm = null;
             if (this.Tag.ToString() == "WELNORA.Forms.BLD1Form")
             {
-                iap = new DemoForm_BLD();
+                demoForm = new DemoForm_BLD();
             }
 
-            iap.SetMediator(mediator);
-            iap.Show();
+            demoForm.SetMediator(mediator);
+            demoForm.Show();
         }
     }
 }

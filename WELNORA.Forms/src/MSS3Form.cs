@@ -34,7 +34,7 @@ namespace WELNORA.Forms
             // On Load, not here: under Mono a grid bound before its handle exists makes its columns
             // again when the handle is made, which drops the column settings of ReadCSVTable.
             this.Load += (s, e) => this.InitFormView();
-            serialModule1.Callback += new EventHandler(this.btnConnect_Click);
+            serialModule1.Callback += new EventHandler(this.serialModule1_Callback);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace WELNORA.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btnConnect_Click(object sender, EventArgs e)
+        private void serialModule1_Callback(object sender, EventArgs e)
         {
             SerialEventArgs ev = e as SerialEventArgs;
             if (ev.OperateType == OperateType.CONNECT)
@@ -55,7 +55,7 @@ namespace WELNORA.Forms
                 ModbusHelper.CreateInstance(PortName, BaudRate);
                 timer2.Enabled = true;
                 // Starting the timer with the busy flag clear turns the lost-connection check on.
-                isEnabled = false;
+                isBusy = false;
             }
             else if (ev.OperateType == OperateType.DISCONNECT)
             {
@@ -63,7 +63,7 @@ namespace WELNORA.Forms
                     MessageBox.Show("请先连接串口！");
                 else
                 {
-                    isEnabled = true;
+                    isBusy = true;
                     timer2.Enabled = false;
                     ModbusHelper.CreateInstance(PortName, BaudRate).Close();
                 }
@@ -81,7 +81,7 @@ namespace WELNORA.Forms
             btn.Visible = false;
             cmb.Visible = false;
 
-            cmb.SelectedIndexChanged += new EventHandler(comboBox1_SelectedIndexChanged);
+            cmb.SelectedIndexChanged += new EventHandler(cmb_SelectedIndexChanged);
         }
 
         #region 读取、写入、导出数据
@@ -97,7 +97,7 @@ namespace WELNORA.Forms
             else
             {
                 // Keeps timer2 from sending requests in the middle of the read loop.
-                isEnabled = true;
+                isBusy = true;
                 try
                 {
                     this.ReadModbusData();
@@ -106,7 +106,7 @@ namespace WELNORA.Forms
                 {
                     // The drive did not answer: nothing is saved and the drive-loss check runs
                     // again. The power-off and reset flows (sender null) report it themselves.
-                    isEnabled = false;
+                    isBusy = false;
                     if (sender == null)
                         throw;
                     MessageBox.Show("读取参数失败！\r\n" + ex.Message);
@@ -120,7 +120,7 @@ namespace WELNORA.Forms
                 if (sender != null)
                     MessageBox.Show("读取参数成功！");
 
-                isEnabled = false;
+                isBusy = false;
             }
         }
 
@@ -208,7 +208,7 @@ namespace WELNORA.Forms
                 MessageBox.Show("请连接串口！");
             else
             {
-                isEnabled = true;
+                isBusy = true;
                 richTextBox1.Clear();
                 int rowcount = dgvRegister.Rows.Count;
                 int res_PA0d = 0;
@@ -241,31 +241,31 @@ namespace WELNORA.Forms
                                 // followed by a write changes the register. Options wider than
                                 // their field spill into neighbouring bits, because the parts are
                                 // added, not masked.
-                                res_PA0d += int.Parse(@data) << 14;
+                                res_PA0d += int.Parse(data) << 14;
                                 break;
                             case 14:
-                                res_PA0d += int.Parse(@data) << 4;
+                                res_PA0d += int.Parse(data) << 4;
                                 break;
                             case 15:
-                                res_PA0d += int.Parse(@data) << 3;
+                                res_PA0d += int.Parse(data) << 3;
                                 break;
                             case 16:
-                                res_PA0d += int.Parse(@data) << 2;
+                                res_PA0d += int.Parse(data) << 2;
                                 break;
                             case 17:
-                                res_PA0d += int.Parse(@data) << 8;
+                                res_PA0d += int.Parse(data) << 8;
                                 break;
                             case 18:
-                                res_PA0d += int.Parse(@data) << 1;
+                                res_PA0d += int.Parse(data) << 1;
                                 break;
                             case 21:
-                                res_PA0d += int.Parse(@data) << 11;
+                                res_PA0d += int.Parse(data) << 11;
                                 break;
                             // The register is sent only when the row matched as 22 is reached, so
                             // that row must come after every other PA0D row in the table, or the
                             // later options are left out.
                             case 22:
-                                res_PA0d += int.Parse(@data) << 6;
+                                res_PA0d += int.Parse(data) << 6;
                                 richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  正在给写入组合值：" + res_PA0d + "\n"));
                                 try
                                 {
@@ -273,7 +273,7 @@ namespace WELNORA.Forms
                                 }
                                 catch (Exception ex)
                                 {
-                                    isEnabled = false;
+                                    isBusy = false;
                                     if (sender == null)
                                         throw;
                                     MessageBox.Show("写入数据失败！\r\n" + ex.Message);
@@ -299,7 +299,7 @@ namespace WELNORA.Forms
                             richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  正在给") + PAIndex + "写入值时发生异常：" + ex.ToString() + "\n");
                             if (ex is FormatException || ex is OverflowException)
                                 continue;
-                            isEnabled = false;
+                            isBusy = false;
                             if (sender == null)
                                 throw;
                             MessageBox.Show("写入数据失败！\r\n" + ex.Message);
@@ -313,7 +313,7 @@ namespace WELNORA.Forms
                 if (sender != null)
                     MessageBox.Show("写入数据成功！");
                 richTextBox1.AppendText(DateTime.Now.ToString("HH:mm:ss fff  写入数据成功"));
-                isEnabled = false;
+                isBusy = false;
             }
         }
 
@@ -434,7 +434,7 @@ namespace WELNORA.Forms
                         // The stored value is used as the item index, so the text of each item
                         // must begin with the index it stands for. A value outside the list is
                         // ignored and leaves the previous selection.
-                        cmb.SelectedIndex = (int)Convert.ToInt16(data);
+                        cmb.SelectedIndex = Convert.ToInt16(data);
                     }
                     catch (Exception)
                     {
@@ -452,7 +452,7 @@ namespace WELNORA.Forms
                 cmb.Visible = false;
             }
         }
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The item index, not its text, is written back, which is what btnWrite_Click shifts
             // into the register.
@@ -478,11 +478,11 @@ namespace WELNORA.Forms
         /// While true, timer2 skips its poll. It guards the long operations and also stays true
         /// after a failed poll, so polling stops until the next connect.
         /// </summary>
-        bool isEnabled = false;
+        bool isBusy = false;
         //驱动器的掉线检测,1000ms
         private void timer2_Tick(object sender, EventArgs e)
         {
-            if (isEnabled)//正在操作中，跳过检测
+            if (isBusy)//正在操作中，跳过检测
                 return;
 
             try
@@ -490,7 +490,7 @@ namespace WELNORA.Forms
                 // Any read that answers proves the drive is alive; the value itself is only
                 // logged.
                 ushort[] values = ModbusHelper.CreateInstance(PortName, BaudRate).ReadMulityRegisters(1, 0x0002, 1);//掉线检测
-                System.Console.WriteLine((int)values[0]);
+                System.Console.WriteLine(values[0]);
             }
             catch (Exception ex)
             {
@@ -500,7 +500,7 @@ namespace WELNORA.Forms
                 // again.
                 ModbusHelper.CreateInstance(PortName, BaudRate).Close();
 
-                isEnabled = true;
+                isBusy = true;
             }
 
         }
@@ -523,7 +523,7 @@ namespace WELNORA.Forms
                 MessageBox.Show("请连接串口！");
             else
             {
-                isEnabled = true;
+                isBusy = true;
                 int address = Convert.ToInt16("0x007C", 16);
                 try
                 {
@@ -533,12 +533,12 @@ namespace WELNORA.Forms
                     ProgressDialog pd = new ProgressDialog(5000);
                     pd.ShowDialog();
                     // The flag is cleared here, then set and cleared again inside btnRead_Click.
-                    isEnabled = false;
+                    isBusy = false;
                     btnRead_Click(null, null);
                 }
                 catch (Exception ex)
                 {
-                    isEnabled = false;
+                    isBusy = false;
                     MessageBox.Show("读取掉电参数失败！\r\n" + ex.Message);
                     return;
                 }
@@ -561,20 +561,20 @@ namespace WELNORA.Forms
                     btnWrite_Click(null, null);
                     Thread.Sleep(1000);
 
-                    isEnabled = true;
+                    isBusy = true;
                     int address = Convert.ToInt16("0x007D", 16);
                     ModbusHelper.CreateInstance(PortName, BaudRate).WriteSignleRegister(1, (ushort)address, 1);
                 }
                 catch (Exception ex)
                 {
-                    isEnabled = false;
+                    isBusy = false;
                     MessageBox.Show("保存掉电参数失败！\r\n" + ex.Message);
                     return;
                 }
                 ProgressDialog pd = new ProgressDialog(5000);
                 pd.ShowDialog();
                 MessageBox.Show("保存掉电参数成功！");
-                isEnabled = false;
+                isBusy = false;
             }
         }
 
@@ -585,7 +585,7 @@ namespace WELNORA.Forms
                 MessageBox.Show("请连接串口！");
             else
             {
-                isEnabled = true;
+                isBusy = true;
                 int address = Convert.ToInt16("0x007E", 16);
                 try
                 {
@@ -593,12 +593,12 @@ namespace WELNORA.Forms
                     // The reset gets a 10 s wait before the registers are read back.
                     ProgressDialog pd = new ProgressDialog(10000);
                     pd.ShowDialog();
-                    isEnabled = false;
+                    isBusy = false;
                     btnRead_Click(null, null);
                 }
                 catch (Exception ex)
                 {
-                    isEnabled = false;
+                    isBusy = false;
                     MessageBox.Show("恢复出厂设置失败！\r\n" + ex.Message);
                     return;
                 }

@@ -22,8 +22,8 @@ namespace WELNORA.Main
 
 			if (PublicInfo.JumpOver)
 			{
-				var bus1SideForm = new BUS1Select();
-				if (bus1SideForm.ShowDialog() != DialogResult.OK)
+				var bus1SelectForm = new BUS1Select();
+				if (bus1SelectForm.ShowDialog() != DialogResult.OK)
 					return;
 			}
 
@@ -35,9 +35,9 @@ namespace WELNORA.Main
 			 
 			Type testType = Type.GetType(loadTypeName);
 			// true permits a non-public parameterless constructor.
-			var createTestForm = Activator.CreateInstance(testType, true);
+			var testForm = Activator.CreateInstance(testType, true);
 			
-			Application.Run((Form)createTestForm);
+			Application.Run((Form)testForm);
 		}
 	}
 }

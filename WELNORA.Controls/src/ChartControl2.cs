@@ -60,7 +60,7 @@ namespace WELNORA.Controls
         /// <summary>
         /// 重画
         /// </summary>
-        public void RePaved()
+        public void Repaint()
         {
             Invalidate();
         }

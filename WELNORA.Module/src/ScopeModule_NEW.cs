@@ -228,7 +228,7 @@ namespace WELNORA.Module
                                         this.BeginInvoke(new Action(() =>
                                         {
                                             this.chartControl1.AddData(list);
-                                            this.chartControl1.RePaved();
+                                            this.chartControl1.Repaint();
                                         }));
                                         // The idle counter resets only on an accepted frame, so
                                         // about 100 one-millisecond waits without a valid frame
